@@ -1,0 +1,57 @@
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+    public class FilterBoxConstants
+    {
+        internal static string[] ComparerList = new string[] { "NoFilter", "Equals", "NotEquals", "LessThan", "LessThanOrEqualTo", "GreaterThan", "GreaterThanOrEqualTo", "Like", "Match" };
+        internal const string ClientItemOnSelect = "window.sfEGridfilterTextCellFnCall(this)";
+        internal const string CSSResourceLocation = "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.";
+        internal const string DateTimeImage = "calendar.png";
+        internal const string FilterBoxScript = "FilterBoxScript.js";
+        internal const string FilterImage = "filter.png";
+        internal const string ImagesResourceLocation = "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Images.";
+        internal const string ScriptResourceLocation = "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Scripts.";
+        internal const string ScriptsName = "Syncfusion.Web.UI.WebControls.Grid.ClientScripts.";
+
+        internal static string GetRepString(string filterType)
+        {
+            string str = filterType;
+            if (str != null)
+            {
+                if (!(str == "Equals"))
+                {
+                    if (str == "NotEquals")
+                    {
+                        return "!=";
+                    }
+                    if (str == "LessThan")
+                    {
+                        return "<";
+                    }
+                    if (str == "LessThanOrEqualTo")
+                    {
+                        return "<=";
+                    }
+                    if (str == "GreaterThan")
+                    {
+                        return ">";
+                    }
+                    if (str == "GreaterThanOrEqualTo")
+                    {
+                        return ">=";
+                    }
+                    if (str == "Like")
+                    {
+                        return "*";
+                    }
+                    if (str == "Match")
+                    {
+                        return "";
+                    }
+                    return "";
+                }
+                return "=";
+            }
+            return "";
+        }
+    }
+}

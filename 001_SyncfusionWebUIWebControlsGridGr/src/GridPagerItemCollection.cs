@@ -1,0 +1,165 @@
+using System;
+using System.Web.UI;
+using Syncfusion.Grouping;
+
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+	public class GridPagerItemCollection : StateManagedCollection
+    {
+		//Member variables
+		GridPager _gridPager;
+        
+        static readonly Type[] knownTypes = new Type[] { typeof(NextPreviousGridPagerItem) };
+
+   
+
+		//Events
+		public event EventHandler FieldsChanged;
+
+		//Constructor
+		public GridPagerItemCollection(GridPager gridPager) 
+		{
+			_gridPager = gridPager;
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		public GridPagerItem this[int index] 
+		{
+			get 
+			{
+				int i = 0;
+				GridPagerItem item = null;
+				foreach(GridPagerItem item_i in this)
+				{
+					if(i==index)
+					{
+						item = item_i as GridPagerItem;
+						break;
+					}
+					i++;
+				}
+				return item;
+			}
+		}
+
+		public void Add(GridPagerItem item) 
+		{
+			((System.Collections.IList)this).Add(item);
+		}
+
+		public GridPagerItemCollection CloneItems(GridPager gridPager)
+		{
+			GridPagerItemCollection cols  = new GridPagerItemCollection(gridPager);
+			foreach(GridPagerItem item in this)
+				cols.Add(item);
+			return cols;
+		}
+
+
+		public bool Contains(GridPagerItem item) 
+		{
+			return ((System.Collections.IList)this).Contains(item);
+		}
+
+
+		public void CopyTo(GridPagerItem[] array, int index) 
+		{
+			base.CopyTo(array, index);
+		}
+
+
+
+		protected override object CreateKnownType(int index) 
+		{
+			switch (index) 
+			{
+				case 0:
+					return new NextPreviousGridPagerItem();
+				default:
+					throw new ArgumentOutOfRangeException("index");
+			}
+		}
+
+
+		protected override Type[] GetKnownTypes() 
+		{
+			return knownTypes;
+		}
+
+
+		public int IndexOf(GridPagerItem item) 
+		{
+			return ((System.Collections.IList)this).IndexOf(item);
+		}
+
+
+		public void Insert(int index, GridPagerItem item) 
+		{
+			((System.Collections.IList)this).Insert(index, item);
+		}
+
+
+		protected override void OnClearComplete() 
+		{
+			OnFieldsChanged();
+		}
+
+
+		protected override void OnInsertComplete(int index, object value) 
+		{
+			GridPagerItem item = value as GridPagerItem;
+			if(item != null)
+				item.ItemChanged += new EventHandler(OnFieldsChanged);
+			item.SetGridPager(_gridPager);
+			OnFieldsChanged();
+		}
+
+
+		protected override void OnRemoveComplete(int index, object value) 
+		{
+			GridPagerItem item = value as GridPagerItem;
+			if(item != null)
+				item.ItemChanged -= new EventHandler(OnFieldsChanged);
+			OnFieldsChanged();
+		}
+
+
+		protected override void OnValidate(object value) 
+		{
+			base.OnValidate(value);
+			if (!(value is GridPagerItem))
+				throw new ArgumentException("object is not of type GridPagerItem");
+		}
+
+
+		public void Remove(GridPagerItem item) 
+		{
+			((System.Collections.IList)this).Remove(item);
+		}
+
+
+		public void RemoveAt(int index) 
+		{
+			((System.Collections.IList)this).RemoveAt(index);
+		}
+
+
+		protected override void SetDirtyObject(object o) 
+		{
+			((GridPagerItem)o).SetDirty();
+		}
+
+
+		private void OnFieldsChanged(object sender, EventArgs args) 
+		{
+			OnFieldsChanged();
+		}
+
+
+		private void OnFieldsChanged() 
+		{
+			if (FieldsChanged != null)
+				FieldsChanged(this, EventArgs.Empty);
+		}
+	}
+}

@@ -1,0 +1,166 @@
+using System.ComponentModel;
+using System.Xml.Serialization;
+using Syncfusion.Grouping;
+using Syncfusion.ComponentModel;
+
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+	/// <summary>
+	/// Holds row for group which containes <see cref="GridRow"/> elements inside.
+	/// </summary>
+	/// <remarks>
+	/// Each <see cref="Group"/> has a RowElementsSection to keep all its part that represents a group.
+	/// </remarks>
+	public class GridRowElementsSection : RowElementsSection, IGridTableCellAppearanceSource
+	{
+		private GridTableCellAppearance appearance;
+
+		/// <summary>
+		/// Creates a new GridRowElementsSection object that belongs to
+		/// specified table <paramref name="parent"/> Group.
+		/// </summary>
+		/// <param name="parent">Parent <see cref="Group"/> instance.</param>
+		public GridRowElementsSection(Group parent) :
+			base(parent)
+		{
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (appearance != null)
+				appearance.Dispose();
+			appearance = null;
+
+			base.Dispose(disposing);
+		}
+
+		[XmlIgnore]
+		[Browsable(false),
+		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public new GridTableDescriptor ParentTableDescriptor
+		{
+			get{ return (GridTableDescriptor)base.ParentTableDescriptor; }
+		}
+
+		public new GridEngine Engine
+		{
+			get{ return (GridEngine)base.Engine; }
+		}
+
+		public new GridTable EngineTable
+		{
+			get{ return (GridTable)base.EngineTable; }
+		}
+
+		[XmlIgnore]
+		[Browsable(false),
+		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public new GridRecord ParentRecord
+		{
+			get{ return (GridRecord)base.ParentRecord; }
+		}
+
+		[XmlIgnore]
+		[Browsable(false),
+		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public new GridChildTable ParentChildTable
+		{
+			get{ return (GridChildTable)base.ParentChildTable; }
+		}
+
+		[Browsable(false),
+		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
+		 XmlIgnore]
+		public new GridTable ParentTable
+		{
+			get { return (GridTable)base.ParentTable; }
+			set { base.ParentTable = value; }
+		}
+
+
+		public GridTableCellAppearance GetBaseAppearance()
+		{
+			for (Element e = this.ParentElement; e != null; e = e.ParentElement)
+			{
+				if (e is IGridTableCellAppearanceSource && ((IGridTableCellAppearanceSource)e).ShouldSerializeAppearance())
+					return ((IGridTableCellAppearanceSource)e).GetAppearance();
+			}
+			return null;
+		}
+
+		// IGridTableCellAppearanceSource
+
+		/// <summary>
+		/// Gets the table cell appearance information that specifies how the data records will render in the Grid
+		/// if <see cref="Appearance"/> is not initialized.
+		/// </summary>
+		/// <remarks>
+		/// Use <see cref="GetBaseAppearance()"/> to get this instance based on hierarchy.
+		/// </remarks>
+		[Browsable(false),
+		 DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
+		 XmlIgnore]
+		public GridTableCellAppearance ReadOnlyAppearance
+		{
+			get
+			{
+				if (appearance == null)
+					return GetBaseAppearance();
+				return Appearance;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the table cell appearance of this element.
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridTableCellAppearance Appearance
+		{
+			get
+			{
+				if (appearance == null)
+					appearance = new GridTableCellAppearance(this as IGridTableCellAppearanceSource);
+				return appearance;
+			}
+			set
+			{
+				if(value != null)
+					Appearance.InitializeFrom(value);
+				else
+					ResetAppearance();
+			}
+		}
+
+		/// <summary>
+		/// This function is for designer serialization. Whether to serialize the Appearance	value or not.
+		/// </summary>
+		/// <returns>True if the property want to be serialized.</returns>
+		public bool ShouldSerializeAppearance()
+		{
+			return (appearance != null && appearance.IsModified);
+		}
+		
+		/// <summary>
+		/// Resets the Appearance value to default value.
+		/// </summary>
+		public void ResetAppearance()
+		{
+			if (appearance != null && appearance.IsModified)
+				appearance.Reset();
+		}
+
+
+		GridTableCellAppearance IGridTableCellAppearanceSource.GetAppearance()
+		{
+			return Appearance;
+		}
+
+		void IGridTableCellAppearanceSource.RaiseAppearanceChanged(GridTableCellStyleInfoChangedEventArgs e)
+		{
+		}
+
+		void IGridTableCellAppearanceSource.RaiseAppearanceChanging(GridTableCellStyleInfoChangedEventArgs e)
+		{
+		}
+	}
+}

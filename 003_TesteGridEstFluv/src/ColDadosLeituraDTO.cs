@@ -1,0 +1,45 @@
+using System.ComponentModel;
+using System.Collections.Generic;
+
+namespace TesteGridEstFluv
+{
+    public class ColDadosLeituraDTO
+    {
+        private static List<DadosLeituraDTO> listDadoLeitura = new List<DadosLeituraDTO>();
+        private int quantidadeDadoLeitura;
+
+        /// <summary>
+        /// Metodo utilizado para setar os dados no grid
+        /// </summary>
+        [DataObjectMethodAttribute(DataObjectMethodType.Select)]
+        public List<DadosLeituraDTO> GetLista()
+        {           
+            return listDadoLeitura;
+        }
+
+        /// <summary>
+        /// Metodo utilizado para limpar a lista
+        /// </summary>
+        public void ApagarLista()
+        {
+            listDadoLeitura = new List<DadosLeituraDTO>();
+        }
+
+        /// <summary>
+        /// Metodo utilizado para adicionar um DadoLeitura a Lista
+        /// </summary>
+        public void Add(DadosLeituraDTO dadoLeitura)
+        {
+            listDadoLeitura.Add(dadoLeitura);
+        }
+
+        /// <summary>
+        /// Quantidade de dados na lista (utilizado para o count do grid)
+        /// </summary>
+        public int QuantidadeDadoLeitura
+        {
+            get { return quantidadeDadoLeitura; }
+            set { quantidadeDadoLeitura = value; }
+        }
+    }
+}
