@@ -31,4 +31,5 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             get { return bar; }
         }
 	}
+	public delegate void BarEventHandler(object sender, BarEventArgs e);
 }

@@ -215,7 +215,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		Bindable(true),
 		Description("Specifies the path to the image displayed by the BarItem."),
 		DefaultValue(""),
-		Editor(typeof(Syncfusion.Web.UI.WebControls.Grid.Grouping.Design.ImageUrlEditor), typeof(UITypeEditor))
+		Editor(typeof(System.Web.UI.Design.ImageUrlEditor), typeof(UITypeEditor))
 		]
 		public string ImageUrl
 		{

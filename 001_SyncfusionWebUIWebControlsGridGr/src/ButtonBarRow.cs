@@ -442,7 +442,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					else
 					{
 						HtmlGenericControlEx.SetStyle( cellText, CSSManager.CSSStyle.Position, "relative" );
-						HtmlGenericControlEx.SetAlign( cellText ,TextAlign.Center );
+						HtmlGenericControlEx.SetAlign( cellText ,HorizontalAlign.Center );
 						
 						HtmlGenericControlEx.SetStyle( tbl ,CSSManager.CSSStyle.Height ,btnHeight.ToString() );
 						HtmlGenericControlEx.SetStyle( tbl ,CSSManager.CSSStyle.Width , btnWidth.ToString() );

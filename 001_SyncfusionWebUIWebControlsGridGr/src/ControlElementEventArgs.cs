@@ -87,6 +87,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             this.newValue = newValue;
         }
     }
+    public delegate void BarButtonItemClickEventHandler(object sender, ButtonBarItemClickEventArgs e);
 
     /// <summary>
 	/// Summary description for PageSizeEventArgs.
@@ -116,5 +117,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             get { return pageSize; }
         }
 	}
+	public delegate void PageSizeEventHandler(object sender, PageSizeEventArgs e);
 
 }

@@ -29,4 +29,5 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         #endregion
 	}
+	public delegate void CreateEngineEventHandler(object sender, CreateEngineEventArgs e);
 }

@@ -40,8 +40,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Category("Behavior")]
         public event OnSearchTextEventHandler SearchDataSourceEvent
         {
-            add { af += value; }
-            remove { af -= value; }
+            add { onSearchTextHandler += value; }
+            remove { onSearchTextHandler -= value; }
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         public bool RaiseOnSearchBoxBeforeUpdatingDataSource(string searchString)
         {
             SearchEventArgs e = new SearchEventArgs(searchString);
-            if (af != null)
-                this.af(this, e);
+            if (onSearchTextHandler != null)
+                this.onSearchTextHandler(this, e);
             return e.Cancel;
         }
         #endregion

@@ -26,14 +26,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event RecordValueChangingEventHandler RecordValueChanging
   {
-   add { this.bd += value; }
-   remove { this.bd -= value; }
+   add { this.recordValueChangingHandler += value; }
+   remove { this.recordValueChangingHandler -= value; }
   }
 
   protected virtual void OnRecordValueChanging(RecordValueChangingEventArgs e)
   {
-   if (this.bd != null)
-    this.bd(this, e);
+   if (this.recordValueChangingHandler != null)
+    this.recordValueChangingHandler(this, e);
   }
 
   void ITableEventsTarget.OnRecordValueChanging(RecordValueChangingEventArgs e)
@@ -47,14 +47,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event TableEventHandler CategorizingRecords
   {
-   add { this.be += value; }
-   remove { this.be -= value; }
+   add { this.categorizingRecordsHandler += value; }
+   remove { this.categorizingRecordsHandler -= value; }
   }
 
   protected virtual void OnCategorizingRecords(TableEventArgs e)
   {
-   if (this.be != null)
-    this.be(this, e);
+   if (this.categorizingRecordsHandler != null)
+    this.categorizingRecordsHandler(this, e);
   }
 
   void ITableEventsTarget.OnCategorizingRecords(TableEventArgs e)
@@ -68,14 +68,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event GroupEventHandler SortingItemsInGroup
   {
-   add { this.bf += value; }
-   remove { this.bf -= value; }
+   add { this.sortingItemsInGroupHandler += value; }
+   remove { this.sortingItemsInGroupHandler -= value; }
   }
 
   protected virtual void OnSortingItemsInGroup(GroupEventArgs e)
   {
-   if (this.bf != null)
-    this.bf(this, e);
+   if (this.sortingItemsInGroupHandler != null)
+    this.sortingItemsInGroupHandler(this, e);
   }
 
   void ITableEventsTarget.OnSortingItemsInGroup(GroupEventArgs e)
@@ -90,14 +90,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event RecordEventHandler RecordCollapsing
   {
-   add { this.bg += value; }
-   remove { this.bg -= value; }
+   add { this.recordCollapsingHandler += value; }
+   remove { this.recordCollapsingHandler -= value; }
   }
 
   protected virtual void OnRecordCollapsing(RecordEventArgs e)
   {
-   if (this.bg != null)
-    this.bg(this, e);
+   if (this.recordCollapsingHandler != null)
+    this.recordCollapsingHandler(this, e);
   }
 
   void ITableEventsTarget.OnRecordCollapsing(RecordEventArgs e)
@@ -112,14 +112,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event ExceptionRaisedEventHandler ExceptionRaised
   {
-   add { this.bh += value; }
-   remove { this.bh -= value; }
+   add { this.exceptionRaisedHandler += value; }
+   remove { this.exceptionRaisedHandler -= value; }
   }
 
   protected virtual void OnExceptionRaised(ExceptionRaisedEventArgs e)
   {
-   if (this.bh != null)
-    this.bh(this, e);
+   if (this.exceptionRaisedHandler != null)
+    this.exceptionRaisedHandler(this, e);
   }
 
   void ITableEventsTarget.OnExceptionRaised(ExceptionRaisedEventArgs e)
@@ -147,14 +147,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event RecordEventHandler RecordExpanded
   {
-   add { this.bj += value; }
-   remove { this.bj -= value; }
+   add { this.recordExpandedHandler += value; }
+   remove { this.recordExpandedHandler -= value; }
   }
 
   protected virtual void OnRecordExpanded(RecordEventArgs e)
   {
-   if (this.bj != null)
-    this.bj(this, e);
+   if (this.recordExpandedHandler != null)
+    this.recordExpandedHandler(this, e);
   }
 
   void ITableEventsTarget.OnRecordExpanded(RecordEventArgs e)
@@ -168,14 +168,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event GroupEventHandler GroupCollapsed
   {
-   add { this.bk += value; }
-   remove { this.bk -= value; }
+   add { this.groupCollapsedHandler += value; }
+   remove { this.groupCollapsedHandler -= value; }
   }
 
   protected virtual void OnGroupCollapsed(GroupEventArgs e)
   {
-   if (this.bk != null)
-    this.bk(this, e);
+   if (this.groupCollapsedHandler != null)
+    this.groupCollapsedHandler(this, e);
   }
 
   void ITableEventsTarget.OnGroupCollapsed(GroupEventArgs e)
@@ -189,14 +189,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("User Action")]
   public event SelectedRecordsChangedEventHandler SelectedRecordsChanging
   {
-   add { this.bl += value; }
-   remove { this.bl -= value; }
+   add { this.selectedRecordsChangingHandler += value; }
+   remove { this.selectedRecordsChangingHandler -= value; }
   }
 
   protected virtual void OnSelectedRecordsChanging(SelectedRecordsChangedEventArgs e)
   {
-   if (this.bl != null)
-    this.bl(this, e);
+   if (this.selectedRecordsChangingHandler != null)
+    this.selectedRecordsChangingHandler(this, e);
   }
 
   void ITableEventsTarget.OnSelectedRecordsChanging(SelectedRecordsChangedEventArgs e)
@@ -211,14 +211,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event TableListChangedEventHandler SourceListListChanged
   {
-   add { this.bm += value; }
-   remove { this.bm -= value; }
+   add { this.sourceListListChangedHandler += value; }
+   remove { this.sourceListListChangedHandler -= value; }
   }
 
   protected virtual void OnSourceListListChanged(TableListChangedEventArgs e)
   {
-   if (this.bm != null)
-    this.bm(this, e);
+   if (this.sourceListListChangedHandler != null)
+    this.sourceListListChangedHandler(this, e);
   }
 
   void ITableEventsTarget.OnSourceListListChanged(TableListChangedEventArgs e)
@@ -233,14 +233,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event TableEventHandler InvalidatingCounters
   {
-   add { this.bn += value; }
-   remove { this.bn -= value; }
+   add { this.invalidatingCountersHandler += value; }
+   remove { this.invalidatingCountersHandler -= value; }
   }
 
   protected virtual void OnInvalidatingCounters(TableEventArgs e)
   {
-   if (this.bn != null)
-    this.bn(this, e);
+   if (this.invalidatingCountersHandler != null)
+    this.invalidatingCountersHandler(this, e);
   }
 
   void ITableEventsTarget.OnInvalidatingCounters(TableEventArgs e)
@@ -255,14 +255,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event RecordEventHandler RecordDeleting
   {
-   add { this.bo += value; }
-   remove { this.bo -= value; }
+   add { this.recordDeletingHandler += value; }
+   remove { this.recordDeletingHandler -= value; }
   }
 
   protected virtual void OnRecordDeleting(RecordEventArgs e)
   {
-   if (this.bo != null)
-    this.bo(this, e);
+   if (this.recordDeletingHandler != null)
+    this.recordDeletingHandler(this, e);
   }
 
   void ITableEventsTarget.OnRecordDeleting(RecordEventArgs e)
@@ -276,14 +276,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event GroupEventHandler SortedItemsInGroup
   {
-   add { this.bp += value; }
-   remove { this.bp -= value; }
+   add { this.sortedItemsInGroupHandler += value; }
+   remove { this.sortedItemsInGroupHandler -= value; }
   }
 
   protected virtual void OnSortedItemsInGroup(GroupEventArgs e)
   {
-   if (this.bp != null)
-    this.bp(this, e);
+   if (this.sortedItemsInGroupHandler != null)
+    this.sortedItemsInGroupHandler(this, e);
   }
 
   void ITableEventsTarget.OnSortedItemsInGroup(GroupEventArgs e)
@@ -297,14 +297,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event GroupEventHandler GroupExpanding
   {
-   add { this.bq += value; }
-   remove { this.bq -= value; }
+   add { this.groupExpandingHandler += value; }
+   remove { this.groupExpandingHandler -= value; }
   }
 
   protected virtual void OnGroupExpanding(GroupEventArgs e)
   {
-   if (this.bq != null)
-    this.bq(this, e);
+   if (this.groupExpandingHandler != null)
+    this.groupExpandingHandler(this, e);
   }
 
   void ITableEventsTarget.OnGroupExpanding(GroupEventArgs e)
@@ -319,14 +319,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   Category("Table")]
   public event GroupEventHandler GroupSummaryInvalidated
   {
-   add { this.br += value; }
-   remove { this.br -= value; }
+   add { this.groupSummaryInvalidatedHandler += value; }
+   remove { this.groupSummaryInvalidatedHandler -= value; }
   }
 
   protected virtual void OnGroupSummaryInvalidated(GroupEventArgs e)
   {
-   if (this.br != null)
-    this.br(this, e);
+   if (this.groupSummaryInvalidatedHandler != null)
+    this.groupSummaryInvalidatedHandler(this, e);
   }
 
   void ITableEventsTarget.OnGroupSummaryInvalidated(GroupEventArgs e)
@@ -546,8 +546,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowUpdateEventHandler DataSourceControlRowUpdating
   {
-   add { this.bs += value; }
-   remove { this.bs -= value; }
+   add { this.rowUpdateHandler += value; }
+   remove { this.rowUpdateHandler -= value; }
   }
 
   [
@@ -556,8 +556,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowUpdatedEventHandler DataSourceControlRowUpdated
   {
-   add { this.bt += value; }
-   remove { this.bt -= value; }
+   add { this.rowUpdatedHandler += value; }
+   remove { this.rowUpdatedHandler -= value; }
   }
 
   [
@@ -566,8 +566,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowDeleteEventHandler DataSourceControlRowDeleting
   {
-   add { this.bu += value; }
-   remove { this.bu -= value; }
+   add { this.rowDeleteHandler += value; }
+   remove { this.rowDeleteHandler -= value; }
   }
 
   [
@@ -576,8 +576,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowDeletedEventHandler DataSourceControlRowDeleted
   {
-   add { this.bv += value; }
-   remove { this.bv -= value; }
+   add { this.rowDeletedHandler += value; }
+   remove { this.rowDeletedHandler -= value; }
   }
 
   [
@@ -586,8 +586,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowAddingEventHandler DataSourceControlRowAdding
   {
-   add { this.bw += value; }
-   remove { this.bw -= value; }
+   add { this.rowAddingHandler += value; }
+   remove { this.rowAddingHandler -= value; }
   }
 
   [
@@ -596,45 +596,45 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
   ]
   public event GridDataSourceControlRowAddedEventHandler DataSourceControlRowAdded
   {
-   add { this.bx += value; }
-   remove { this.bx -= value; }
+   add { this.rowAddedHandler += value; }
+   remove { this.rowAddedHandler -= value; }
   }
 
   protected virtual void OnDataSourceControlRowUpdating(GridDataSourceControlRowUpdateEventArgs e)
   {
-   if (this.bs != null)
-    this.bs(this, e);
+   if (this.rowUpdateHandler != null)
+    this.rowUpdateHandler(this, e);
   }
 
   protected virtual void OnDataSourceControlRowUpdated(GridDataSourceControlRowUpdatedEventArgs e)
   {
-   if (this.bt != null)
-    this.bt(this, e);
+   if (this.rowUpdatedHandler != null)
+    this.rowUpdatedHandler(this, e);
   }
 
   protected virtual void OnDataSourceControlRowDeleting(GridDataSourceControlRowDeleteEventArgs e)
   {
-   if (this.bu != null)
-    this.bu(this, e);
+   if (this.rowDeleteHandler != null)
+    this.rowDeleteHandler(this, e);
   }
 
   protected virtual void OnDataSourceControlRowDeleted(GridDataSourceControlRowDeletedEventArgs e)
   {
-   if (this.bv != null)
-    this.bv(this, e);
+   if (this.rowDeletedHandler != null)
+    this.rowDeletedHandler(this, e);
   }
 
 
   protected virtual void OnDataSourceControlRowAdding(GridDataSourceControlRowAddingEventArgs e)
   {
-   if (this.bw != null)
-    this.bw(this, e);
+   if (this.rowAddingHandler != null)
+    this.rowAddingHandler(this, e);
   }
 
   protected virtual void OnDataSourceControlRowAdded(GridDataSourceControlRowAddedEventArgs e)
   {
-   if (this.bx != null)
-    this.bx(this, e);
+   if (this.rowAddedHandler != null)
+    this.rowAddedHandler(this, e);
   }
 
   #endregion

@@ -43,10 +43,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// Represents an Essential Grid for ASP.NET GridGroupingControl control.
 	/// </summary>
-	[ToolboxBitmap(typeof( GridGroupingControl ),"ToolboxIcons.GridGroupingControl.bmp")]
-	[ToolboxData("<{0}:GridGroupingControl runat=server></{0}:GridGroupingControl>")]
-    [Designer(typeof(GridGroupingWebControlDesigner), typeof(System.ComponentModel.Design.IDesigner))]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Assert, Name = "FullTrust")]
     public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat, IPagingContainer, IImagePropertiesOwner, IPropertiesCollectionOwner, IOptionsOwner, System.Web.UI.IPostBackEventHandler, ICustomTypeDescriptor, ITableEventsTarget
     {
         #region Fields

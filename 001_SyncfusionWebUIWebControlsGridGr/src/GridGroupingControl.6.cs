@@ -14,6 +14,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using Syncfusion.Web.UI.WebControls.Shared.HelpDescriptors;
 using System.Web.UI.HtmlControls;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -17,7 +17,7 @@ using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization;
 using Table = System.Web.UI.WebControls.Table;
 
-namespace Syncfusion.Web.UI.WebControls.Grid.Grouping;
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
 
 public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat, IPagingContainer, IImagePropertiesOwner,
     IPropertiesCollectionOwner, IOptionsOwner, IPostBackEventHandler, ICustomTypeDescriptor,
@@ -527,4 +527,5 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
 
         return cell;
     }
+}
 }

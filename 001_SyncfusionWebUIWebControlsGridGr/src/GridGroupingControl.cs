@@ -101,6 +101,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private GroupEventHandler groupRemovingHandler;
         private GroupEventHandler sortingItemsInGroupHandler;
         private GroupEventHandler sortedItemsInGroupHandler;
+        private TableEventHandler invalidatingCountersHandler;
         internal PropertyDescriptorCollection pdcCache;
         private PropertyDescriptorCollection typeProperties;
         private GridDataSourceControlRowUpdateEventHandler rowUpdateHandler;
@@ -116,6 +117,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler saveCellFormattedTextHandler;
         private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler saveCellTextHandler;
         private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler pasteCellTextHandler;
+        private Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler parseCommonFormatsHandler;
         private GridGroupingWebControlDesigner designer;
         private XmlSerializer xmlSerializer;
         private JScriptSerializer scripter;

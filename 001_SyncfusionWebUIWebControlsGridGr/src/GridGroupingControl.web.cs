@@ -230,14 +230,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Lets you setup covered ranges (in other words merge cells).")]
         public event GridTableQueryCoveredRangeEventHandler QueryCoveredRange
         {
-            add { this.bz += value; }
-            remove { this.bz -= value; }
+            add { this.queryCoveredRangeHandler += value; }
+            remove { this.queryCoveredRangeHandler -= value; }
         }
 
         protected virtual void OnQueryCoveredRange(GridTableQueryCoveredRangeEventArgs e)
         {
-           if (this.bz != null)
-              this.bz(this, e);
+           if (this.queryCoveredRangeHandler != null)
+              this.queryCoveredRangeHandler(this, e);
         }
 
         internal void RaiseRecordValueChanging(Syncfusion.Grouping.RecordValueChangingEventArgs e)
@@ -411,14 +411,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Occurs for each cell before it gets rendered. Good place to customize the contents of the cell.")]
         public event GridTableCellStyleInfoEventHandler QueryCellStyleInfo
         {
-            add { this.ca += value; }
-            remove { this.ca -= value; }
+            add { this.queryCellStyleInfoHandler += value; }
+            remove { this.queryCellStyleInfoHandler -= value; }
         }
 
         protected virtual void OnQueryCellStyleInfo(GridTableCellStyleInfoEventArgs e)
         {
-            if (this.ca != null)
-                this.ca(this, e);
+            if (this.queryCellStyleInfoHandler != null)
+                this.queryCellStyleInfoHandler(this, e);
         }
 
         private void engine_QueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)
@@ -433,14 +433,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Occurs each time the GridStyleInfo.Text is called to get the string that represents the underlying cell's value")]
         public event Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler QueryCellText
         {
-            add { this.cb += value; }
-            remove { this.cb -= value; }
+            add { this.queryCellTextHandler += value; }
+            remove { this.queryCellTextHandler -= value; }
         }
 
         protected virtual void OnQueryCellText(Syncfusion.Windows.Forms.Grid.GridCellTextEventArgs e)
         {
-            if (this.cb != null)
-                this.cb(this, e);
+            if (this.queryCellTextHandler != null)
+                this.queryCellTextHandler(this, e);
         }
 
         [Syncfusion.Documentation.DocumentationExcludeAttribute]
@@ -456,14 +456,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Occurs each time the GridStyleInfo.Text is called to set the raw string that represents the underlying cell's value.")]
         public event Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler SaveCellText
         {
-            add { this.cc += value; }
-            remove { this.cc -= value; }
+            add { this.saveCellTextHandler += value; }
+            remove { this.saveCellTextHandler -= value; }
         }
 
         protected virtual void OnSaveCellText(Syncfusion.Windows.Forms.Grid.GridCellTextEventArgs e)
         {
-            if (this.cc != null)
-                this.cc(this, e);
+            if (this.saveCellTextHandler != null)
+                this.saveCellTextHandler(this, e);
         }
 
         [Syncfusion.Documentation.DocumentationExcludeAttribute]
@@ -479,14 +479,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Occurs each time the GridStyleInfo.Text is called to get the string that represents the underlying cell's value")]
         public event Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler QueryCellFormattedText
         {
-            add { this.cd += value; }
-            remove { this.cd -= value; }
+            add { this.queryCellFormattedTextHandler += value; }
+            remove { this.queryCellFormattedTextHandler -= value; }
         }
 
         protected virtual void OnQueryCellFormattedText(Syncfusion.Windows.Forms.Grid.GridCellTextEventArgs e)
         {
-            if (this.cd != null)
-                this.cd(this, e);
+            if (this.queryCellFormattedTextHandler != null)
+                this.queryCellFormattedTextHandler(this, e);
         }
 
         [Syncfusion.Documentation.DocumentationExcludeAttribute]
@@ -502,14 +502,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Handle this event to provide support for parsing the formatted string and convert it into the the underlying cell's value.")]
         public event Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler ParseCommonFormats
         {
-            add { this.cf += value; }
-            remove { this.cf -= value; }
+            add { this.parseCommonFormatsHandler += value; }
+            remove { this.parseCommonFormatsHandler -= value; }
         }
 
         protected virtual void OnParseCommonFormats(Syncfusion.Windows.Forms.Grid.GridCellTextEventArgs e)
         {
-            if (this.cf != null)
-                this.cf(this, e);
+            if (this.parseCommonFormatsHandler != null)
+                this.parseCommonFormatsHandler(this, e);
         }
 
         [Syncfusion.Documentation.DocumentationExcludeAttribute]
@@ -525,14 +525,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [Description("Occurs each time the GridStyleInfo.FormattedText is called to set the raw string that represents the underlying cell's value.")]
         public event Syncfusion.Windows.Forms.Grid.GridCellTextEventHandler SaveCellFormattedText
         {
-            add { this.ce += value; }
-            remove { this.ce -= value; }
+            add { this.saveCellFormattedTextHandler += value; }
+            remove { this.saveCellFormattedTextHandler -= value; }
         }
 
         protected virtual void OnSaveCellFormattedText(Syncfusion.Windows.Forms.Grid.GridCellTextEventArgs e)
         {
-            if (this.ce != null)
-                this.ce(this, e);
+            if (this.saveCellFormattedTextHandler != null)
+                this.saveCellFormattedTextHandler(this, e);
         }
 
         [Syncfusion.Documentation.DocumentationExcludeAttribute]

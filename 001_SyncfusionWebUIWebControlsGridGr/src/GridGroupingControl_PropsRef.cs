@@ -18,6 +18,7 @@ using Syncfusion.Web.UI.WebControls.Shared.Common;
 using Syncfusion.ComponentModel;
 using System.Security;
 using System.Security.Permissions;
+using Table = System.Web.UI.WebControls.Table;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -35,11 +35,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             add
             {
-                cg += value;
+                beforeRenderHandler += value;
             }
             remove
             {
-                cg -= value;
+                beforeRenderHandler -= value;
             }
         }
         #endregion
@@ -606,8 +606,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		
         protected virtual void OnBeforeRender(EventArgs e)
         {
-            if (cg != null)
-                cg(this, e);
+            if (beforeRenderHandler != null)
+                beforeRenderHandler(this, e);
         }
 
         #region MISC

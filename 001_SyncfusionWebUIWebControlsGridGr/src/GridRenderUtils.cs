@@ -18,6 +18,11 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grouping;
 using Syncfusion.Drawing;
 using Syncfusion.Resources;
+using Table = Syncfusion.Grouping.Table;
+using BorderStyle = System.Web.UI.WebControls.BorderStyle;
+using Image = System.Drawing.Image;
+using CheckBox = System.Web.UI.WebControls.CheckBox;
+using Control = System.Web.UI.Control;
 
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

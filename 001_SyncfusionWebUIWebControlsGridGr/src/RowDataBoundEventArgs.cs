@@ -52,4 +52,5 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             _row = tRow;
         }
     }
+    public delegate void RowDataBoundEventHandler(object sender, RowDataBoundEventArgs e);
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Syncfusion.Collections;
 using System.Drawing.Design;
-using System.Web.Design;
 using System.Web.UI.Design;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

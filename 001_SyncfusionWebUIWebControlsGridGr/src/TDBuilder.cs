@@ -519,6 +519,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
     }
+    public delegate void GridDataSourceControlRowUpdateEventHandler(object sender, GridDataSourceControlRowUpdateEventArgs e);
 
     /// <summary>
     /// Provides data for the after a row is updated by a IDataSourceControl update operation.
@@ -658,6 +659,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
     }
+    public delegate void GridDataSourceControlRowUpdatedEventHandler(object sender, GridDataSourceControlRowUpdatedEventArgs e);
 
     /// <summary>
     /// Provides data for row adding events.
@@ -688,6 +690,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
         }
     }
+    public delegate void GridDataSourceControlRowAddingEventHandler(object sender, GridDataSourceControlRowAddingEventArgs e);
 
     /// <summary>
     /// Provides data for the after a row is rowInserted by a IDataSourceControl insert operation.
@@ -785,6 +788,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
     }
+    public delegate void GridDataSourceControlRowAddedEventHandler(object sender, GridDataSourceControlRowAddedEventArgs e);
 
     /// <summary>
     /// Provides data for delete row events.
@@ -845,6 +849,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
     }
+    public delegate void GridDataSourceControlRowDeleteEventHandler(object sender, GridDataSourceControlRowDeleteEventArgs e);
 
     /// <summary>
     /// Provides data for the after a row is rowDeleted by a IDataSourceControl delete operation.
@@ -945,6 +950,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
     }
+    public delegate void GridDataSourceControlRowDeletedEventHandler(object sender, GridDataSourceControlRowDeletedEventArgs e);
 
     /// <summary>
     /// Provides data for the search event.
@@ -973,4 +979,5 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             _searchString = searchString;
         }
     }
+    public delegate void OnSearchTextEventHandler(object sender, SearchEventArgs e);
 }

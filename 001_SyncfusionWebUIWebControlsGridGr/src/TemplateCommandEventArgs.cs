@@ -55,6 +55,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         }
 
     }
+    public delegate void TemplateCommandEventHandler(object sender, TemplateCommandEventArgs e);
 
     /// <summary>
     /// Holds the same cell and command pair, but gives access to the full CommandEventArgs rather
