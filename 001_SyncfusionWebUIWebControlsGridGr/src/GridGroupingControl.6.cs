@@ -494,8 +494,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         public void MoveNextPage()
         {
             int currentPage = CurrentPage;
-            // if paging is off or the current page beyond Pages, return
-            if (!IsPagingOn(currentPage, PageSize) || currentPage == Pages + 1)
+            // if paging is off or this is the last page, return
+            if (!IsPagingOn(currentPage, PageSize) || currentPage >= Pages)
                 return;
 
             CurrentPage++;

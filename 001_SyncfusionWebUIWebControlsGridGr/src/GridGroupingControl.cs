@@ -748,7 +748,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			get 
 			{
-				return BorderCollapse.Separate;
+				return ViewState["BorderCollapse"] == null ? BorderCollapse.Collapse : (BorderCollapse)ViewState["BorderCollapse"];
 			}
 			set 
 			{

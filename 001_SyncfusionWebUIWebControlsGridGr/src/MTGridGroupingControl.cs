@@ -561,6 +561,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			public void Render(HtmlTextWriter writer)
 			{
+				foreach (TableColGroupCol col in cols)
+					col.Render(writer);
 			}
 		}
 
