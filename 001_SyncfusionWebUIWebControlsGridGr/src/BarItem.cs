@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.UI;
 using Syncfusion.Collections;
-using Syncfusion.Serialization.Design;
-using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

@@ -12,7 +12,6 @@ using System.Web.UI.WebControls;
 using System.Resources;
 using Syncfusion.Collections;
 using Syncfusion.Grouping;
-using Syncfusion.Windows.Forms.Tools;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

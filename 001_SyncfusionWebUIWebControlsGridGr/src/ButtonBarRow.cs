@@ -18,8 +18,6 @@ using Syncfusion.Documentation;
 using Syncfusion.Web.UI;
 using Syncfusion.Web.UI.WebControls.Shared;
 using Syncfusion.Web.UI.WebControls.Shared.Common;
-using Syncfusion.Web.UI.HTML;
-using Syncfusion.Web.UI.DesignTime.Controls;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping

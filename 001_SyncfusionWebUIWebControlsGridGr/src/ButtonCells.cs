@@ -9,7 +9,6 @@ using System.Security.Permissions;
 
 using Syncfusion.Grouping;
 using Syncfusion.Grouping.Summaries;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Collections;
 
 using Syncfusion.Grouping.Exceptions;

@@ -26,8 +26,6 @@ using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Grid.Grouping;
 using Syncfusion.Grouping;
 using Syncfusion.Collections;
-using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
 using Syncfusion.Web.UI.WebControls.Shared;
 using GridToolTipInfo = Syncfusion.Web.UI.WebControls.Shared.GridToolTipInfo;

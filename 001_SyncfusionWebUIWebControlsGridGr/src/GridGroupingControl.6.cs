@@ -12,7 +12,6 @@ using Syncfusion.Web.UI.WebControls.Shared.Common;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Drawing.Design;
-using Syncfusion.Web.UI.WebControls.Shared.HelpDescriptors;
 using System.Web.UI.HtmlControls;
 using Table = System.Web.UI.WebControls.Table;
 

@@ -16,17 +16,13 @@ using System.Web.UI.Design;
 
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Globalization;
 using Syncfusion.Windows.Forms.Grid;
 
 using Syncfusion.Web.UI;
 using Syncfusion.Web.UI.WebControls;
-using Syncfusion.Web.UI.WebControls.Design;
 using Syncfusion.Web.UI.WebControls.Shared;
 using Syncfusion.Web.UI.WebControls.Shared.Common;
-using Syncfusion.Web.UI.WebControls.Design.Editors;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Common;
-using Syncfusion.Tools.Web;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

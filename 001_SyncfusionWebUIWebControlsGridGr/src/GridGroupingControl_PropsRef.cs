@@ -10,10 +10,7 @@ using System.Xml.Serialization;
 
 using Syncfusion.Grouping;
 using Syncfusion.Grid;
-using Syncfusion.Grid.Grouping.Design;
-using Syncfusion.Globalization;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Design;
-using Syncfusion.Shared;
 using Syncfusion.Web.UI.WebControls.Shared.Common;
 using Syncfusion.ComponentModel;
 using System.Security;

@@ -14,7 +14,6 @@ using MwtUtils = Syncfusion.Web.UI.WebControls.Shared.Utilities;
 using Table = System.Web.UI.WebControls.Table;
 
 using Syncfusion.Web.UI.WebControls;
-using Syncfusion.Web.UI.HTML;
 using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Shared;
 using Syncfusion.Web.UI.WebControls.Shared.Common;

@@ -17,7 +17,6 @@ using Syncfusion.Web.UI.WebControls.Shared;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grouping;
 using Syncfusion.Drawing;
-using Syncfusion.Resources;
 using Table = Syncfusion.Grouping.Table;
 using BorderStyle = System.Web.UI.WebControls.BorderStyle;
 using Image = System.Drawing.Image;

@@ -3,7 +3,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
   using System.ComponentModel;
   using System.Web.UI;
   using System.Web.UI.WebControls;
-  using Syncfusion.Web.UI.HTML;
   using System.Web.UI.HtmlControls;
   using System.Drawing;
   using System.Globalization;

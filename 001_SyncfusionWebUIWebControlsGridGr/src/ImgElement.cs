@@ -9,7 +9,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	using Syncfusion.Web.UI;
 	using Syncfusion.Web.UI.WebControls.Shared.Common.Controls;
 
-    using Syncfusion.Web.UI.WebControls.Shared.Common.Resources;
 
 	#endregion Imports
 

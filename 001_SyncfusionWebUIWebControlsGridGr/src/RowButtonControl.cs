@@ -15,9 +15,7 @@ using System.ComponentModel;
 
 using Syncfusion.Web.UI.WebControls.Grid;
 using Syncfusion.Web.UI.WebControls.Shared;
-using Syncfusion.Web.UI.WebControls.Grid.GridSupportClasses;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
-using Syncfusion.Grid.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {

@@ -15,7 +15,7 @@ namespace Syncfusion.Core.Licensing
 
 namespace Syncfusion.Web.UI.WebControls.Shared
 {
-	public partial class Utilities
+	public static partial class Utilities
 	{
 		public static void ValidateLicense(Type type)
 		{

@@ -15,14 +15,12 @@ using System.Web.UI.WebControls;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Collections;
-using Syncfusion.Windows.Serialization;
 using Syncfusion.Web.UI;
 using Syncfusion.Web.UI.WebControls.ImageProvider;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Web;
 using Syncfusion.Web.UI.WebControls.Shared;
-using Syncfusion.Collections.Compression;
 using Syncfusion.Core.Licensing;
 using Syncfusion.Documentation;
 namespace Syncfusion.Web.UI.WebControls.Grid

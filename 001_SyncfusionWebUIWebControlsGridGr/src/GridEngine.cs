@@ -1,0 +1,344 @@
+/*
+ * The grid's grouping engine: the engine of Syncfusion.Grouping (bound data, table descriptor,
+ * table, categorization, events) creating the grid's kinds of descriptors, tables, groups, records
+ * and rows, plus what the grid needs around it: the cell appearance, base styles and the table and
+ * group options, the grid control it belongs to, and the QueryCellStyleInfo event raised for every
+ * cell style a GridTable builds. Version increases whenever appearance or options change, so cached
+ * base styles know when to rebuild.
+ */
+using System;
+using System.ComponentModel;
+using System.Xml;
+using System.Xml.Serialization;
+using Syncfusion.Grouping;
+using Syncfusion.Styles;
+
+namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
+{
+	/// <summary>
+	/// The engine behind a <see cref="GridGroupingControl"/>.
+	/// </summary>
+	public class GridEngine : Engine
+	{
+		private GridGroupingControl parentControl;
+		private GridTableCellAppearance appearance;
+		private GridTableBaseStyleCollection baseStyles;
+		private GridTableOptionsStyleInfo tableOptions;
+		private GridGroupOptionsStyleInfo topLevelGroupOptions;
+		private GridGroupOptionsStyleInfo childGroupOptions;
+		private GridGroupOptionsStyleInfo nestedTableGroupOptions;
+		private int version;
+		private GridTable mainTable;
+
+		/// <summary>
+		/// Default caption of sub-groups: the grouped column, the group's value and its record count.
+		/// </summary>
+		internal const string DefaultChildGroupCaptionText = "{CategoryName}: {Category} - {RecordCount} Items";
+
+		public GridEngine()
+		{
+		}
+
+		/// <summary>
+		/// Reads an engine written with an XmlSerializer for GridEngine.
+		/// </summary>
+		public static GridEngine CreateFromXml(XmlReader xr)
+		{
+			XmlSerializer serializer = new XmlSerializer(typeof(GridEngine));
+			return (GridEngine)serializer.Deserialize(xr);
+		}
+
+		/// <summary>
+		/// Occurs for every cell style a table of this engine builds; handlers may change the style.
+		/// </summary>
+		public event GridTableCellStyleInfoEventHandler QueryCellStyleInfo;
+
+		internal void RaiseQueryCellStyleInfo(object sender, GridTableCellStyleInfoEventArgs e)
+		{
+			if (QueryCellStyleInfo != null)
+				QueryCellStyleInfo(sender, e);
+		}
+
+		/// <summary>
+		/// The grid control the engine belongs to.
+		/// </summary>
+		[XmlIgnore, Browsable(false)]
+		public GridGroupingControl ParentControl
+		{
+			get { return parentControl; }
+		}
+
+		/// <summary>
+		/// Makes the grid control the owner of the engine and the receiver of its events.
+		/// </summary>
+		public void SetParentControl(GridGroupingControl control)
+		{
+			parentControl = control;
+			TableEventsTarget = control;
+			IncrementVersion();
+		}
+
+		/// <summary>
+		/// Increases on every change of appearance, base styles or options.
+		/// </summary>
+		[XmlIgnore, Browsable(false)]
+		public int Version
+		{
+			get { return version; }
+		}
+
+		internal void IncrementVersion()
+		{
+			version++;
+		}
+
+		[XmlIgnore, Browsable(false)]
+		public new GridTableDescriptor TableDescriptor
+		{
+			get { return (GridTableDescriptor)base.TableDescriptor; }
+		}
+
+		[XmlIgnore, Browsable(false)]
+		public new GridTable Table
+		{
+			get { return (GridTable)base.Table; }
+		}
+
+		#region Appearance and options
+
+		[XmlIgnore]
+		public GridTableCellAppearance Appearance
+		{
+			get
+			{
+				if (appearance == null)
+				{
+					appearance = new GridTableCellAppearance();
+					appearance.Changed += new GridTableCellStyleInfoChangedEventHandler(Appearance_Changed);
+				}
+				return appearance;
+			}
+		}
+
+		[XmlIgnore]
+		public GridTableBaseStyleCollection BaseStyles
+		{
+			get
+			{
+				if (baseStyles == null)
+					baseStyles = new GridTableBaseStyleCollection();
+				return baseStyles;
+			}
+		}
+
+		public bool ShouldSerializeBaseStyles()
+		{
+			return baseStyles != null && baseStyles.Count > 0;
+		}
+
+		public void ResetBaseStyles()
+		{
+			if (baseStyles != null)
+				baseStyles.Clear();
+			IncrementVersion();
+		}
+
+		[XmlIgnore]
+		public GridTableOptionsStyleInfo TableOptions
+		{
+			get
+			{
+				if (tableOptions == null)
+					tableOptions = NewOptions(new GridTableOptionsStyleInfo());
+				return tableOptions;
+			}
+		}
+
+		[XmlIgnore]
+		public GridGroupOptionsStyleInfo TopLevelGroupOptions
+		{
+			get
+			{
+				if (topLevelGroupOptions == null)
+					topLevelGroupOptions = NewOptions(new GridGroupOptionsStyleInfo());
+				return topLevelGroupOptions;
+			}
+		}
+
+		[XmlIgnore]
+		public GridGroupOptionsStyleInfo ChildGroupOptions
+		{
+			get
+			{
+				if (childGroupOptions == null)
+				{
+					childGroupOptions = new GridGroupOptionsStyleInfo();
+					childGroupOptions.CaptionText = DefaultChildGroupCaptionText;
+					childGroupOptions = NewOptions(childGroupOptions);
+				}
+				return childGroupOptions;
+			}
+		}
+
+		[XmlIgnore]
+		public GridGroupOptionsStyleInfo NestedTableGroupOptions
+		{
+			get
+			{
+				if (nestedTableGroupOptions == null)
+					nestedTableGroupOptions = NewOptions(new GridGroupOptionsStyleInfo());
+				return nestedTableGroupOptions;
+			}
+		}
+
+		private T NewOptions<T>(T options) where T : StyleInfoBase
+		{
+			options.Changed += new StyleChangedEventHandler(Options_Changed);
+			return options;
+		}
+
+		/// <summary>
+		/// An option changed: the tables show their elements anew, unless only a caption text
+		/// changed (captions are read when shown) or the table does not exist yet.
+		/// </summary>
+		private void Options_Changed(object sender, StyleChangedEventArgs e)
+		{
+			IncrementVersion();
+			if (e.Property != null && e.Property.PropertyName == "CaptionText")
+				return;
+			ClearDisplayCaches();
+		}
+
+		private void Appearance_Changed(object sender, GridTableCellStyleInfoChangedEventArgs e)
+		{
+			IncrementVersion();
+		}
+
+		/// <summary>
+		/// Makes the tables build their display elements again (an option changed what is shown).
+		/// </summary>
+		private void ClearDisplayCaches()
+		{
+			if (mainTable != null)
+				ClearDisplayCaches(mainTable);
+		}
+
+		private static void ClearDisplayCaches(GridTable table)
+		{
+			table.ClearCollectionCaches();
+			foreach (Table related in table.RelatedTables)
+			{
+				GridTable gt = related as GridTable;
+				if (gt != null)
+					ClearDisplayCaches(gt);
+			}
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Takes over the data source, settings, appearance and options of another engine.
+		/// </summary>
+		public override void InitializeFrom(Engine other)
+		{
+			base.InitializeFrom(other);
+			GridEngine g = other as GridEngine;
+			if (g == null || g == this)
+				return;
+			if (g.appearance != null)
+				Appearance.InitializeFrom(g.appearance);
+			if (g.baseStyles != null)
+			{
+				BaseStyles.Clear();
+				foreach (GridTableBaseStyle bs in g.baseStyles)
+					BaseStyles.Add(bs);
+			}
+			if (g.tableOptions != null)
+				TableOptions.CopyFrom(g.tableOptions);
+			if (g.topLevelGroupOptions != null)
+				TopLevelGroupOptions.CopyFrom(g.topLevelGroupOptions);
+			if (g.childGroupOptions != null)
+				ChildGroupOptions.CopyFrom(g.childGroupOptions);
+			if (g.nestedTableGroupOptions != null)
+				NestedTableGroupOptions.CopyFrom(g.nestedTableGroupOptions);
+			IncrementVersion();
+		}
+
+		#region Factories
+
+		public override TableDescriptor CreateTableDescriptor()
+		{
+			return new GridTableDescriptor();
+		}
+
+		public override Table CreateTable(TableDescriptor tableDescriptor, Table relationParentTable)
+		{
+			GridTable table = new GridTable(this, tableDescriptor, relationParentTable);
+			if (relationParentTable == null)
+				mainTable = table;
+			return table;
+		}
+
+		public override RelationDescriptor CreateRelationDescriptor()
+		{
+			return new GridRelationDescriptor();
+		}
+
+		public override ChildTable CreateChildTable(Element parent)
+		{
+			return new GridChildTable(parent);
+		}
+
+		public override Group CreateGroup(Section parent)
+		{
+			return new GridGroup(parent);
+		}
+
+		public override Record CreateRecord(Table table)
+		{
+			return new GridRecord(table);
+		}
+
+		public override Record CreateAddNewRecord(Table table)
+		{
+			return new GridAddNewRecord(table);
+		}
+
+		public override NestedTable CreateNestedTable(Record parent, RelationDescriptor relation)
+		{
+			return new GridNestedTable(parent, relation);
+		}
+
+		public override CaptionSection CreateCaptionSection(Group parent)
+		{
+			return new GridCaptionSection(parent);
+		}
+
+		public override CaptionRow CreateCaptionRow(CaptionSection parent)
+		{
+			return new GridCaptionRow(parent);
+		}
+
+		public override ColumnHeaderRow CreateColumnHeaderRow(ColumnHeaderSection parent)
+		{
+			return new GridColumnHeaderRow(parent);
+		}
+
+		public override AddNewRecordSection CreateAddNewRecordSection(Group parent)
+		{
+			return new GridAddNewRecordSection(parent);
+		}
+
+		public override RecordsDetails CreateRecordsDetails(Group parent)
+		{
+			return new GridRecordsDetails(parent);
+		}
+
+		public override SummaryRow CreateSummaryRow(SummarySection parent, SummaryRowDescriptor summaryRowDescriptor)
+		{
+			return new GridSummaryRow(parent, summaryRowDescriptor);
+		}
+
+		#endregion
+	}
+}
