@@ -13,7 +13,6 @@ using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Grid.BaseGrid;
 using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI.WebControls.Expressions;

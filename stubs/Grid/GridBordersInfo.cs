@@ -49,16 +49,6 @@ namespace Syncfusion.Windows.Forms.Grid
 			set { Set(BottomSide, value); }
 		}
 
-		/// <summary>Sets all four sides.</summary>
-		public GridBorder All
-		{
-			set
-			{
-				for (int side = 0; side < 4; side++)
-					Set(side, value);
-			}
-		}
-
 		internal GridBorder GetSide(int side)
 		{
 			return sides[side];

@@ -10,7 +10,8 @@ namespace Syncfusion.Grouping
 		Caption,
 		DefaultCaption,
 		ColumnHeader,
-		Header,
+		/// <summary>The column header row seen as a header row (003's covered-range handler asks for it by this name).</summary>
+		Header = ColumnHeader,
 		FilterBar,
 		Record,
 		RecordPreview,
