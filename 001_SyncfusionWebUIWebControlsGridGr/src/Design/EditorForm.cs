@@ -47,7 +47,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			private bool m_bGridFilterEnabled;
 			/// <summary>
 			/// Holds the column-set collection being edited, with its descriptor and owning object;
-			/// its PropertyValue stays null until EditColumnSets or a caller fills it.
+			/// LoadData puts a copy of the grid's column sets in PropertyValue.
 			/// </summary>
 			private PropertyValueSetter m_columnSetsSetter;
 		#endregion
@@ -130,13 +130,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 
 		
 		/// <summary>
-		/// Requires GridControl to be set. If column sets were never edited or supplied,
-		/// PropertyValue is null and null is passed to SetColumnSets.
+		/// Requires GridControl to be set. The column sets are the copy LoadData took (or the
+		/// edited one), and the Filter toggle goes to the table's AllowFilter.
 		/// </summary>
 		public void SaveChanges()
 		{
 			this.m_gridControl.TableDescriptor.SetColumnsCollection(this.m_columnsArray);
 			this.m_gridControl.TableDescriptor.SetColumnSets(this.m_columnSetsSetter.PropertyValue as GridColumnSetDescriptorCollection);
+			this.m_gridControl.TableDescriptor.AllowFilter = this.m_bGridFilterEnabled;
 			this.m_gridControl.RefreshDesigner();
 		}
 		
@@ -287,6 +288,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			{
 				PropertyDescriptor cPd = TypeDescriptor.GetProperties(gridControl.TableDescriptor)["Columns"];
 				this.m_columnsArray = gridControl.TableDescriptor.Columns.Clone();
+				this.m_columnSetsSetter.PropertyValue = gridControl.TableDescriptor.ColumnSets.Clone();
+				this.GridFilterEnabled = gridControl.TableDescriptor.AllowFilter;
 			}
 		}
 		
