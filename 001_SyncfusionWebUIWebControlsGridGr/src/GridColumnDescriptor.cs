@@ -131,21 +131,21 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			set { editFormColumnIndex = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate ItemTemplate
 		{
 			get { return itemTemplate; }
 			set { itemTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate EditItemTemplate
 		{
 			get { return editItemTemplate; }
 			set { editItemTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate HeaderTemplate
 		{
 			get { return headerTemplate; }
@@ -224,7 +224,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// The appearance of the column's cells; it takes precedence over the table's appearance.
 		/// </summary>
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content), PersistenceMode(PersistenceMode.InnerProperty)]
+		[XmlIgnore, DesignerSerializationVisibility(DesignerSerializationVisibility.Content), PersistenceMode(PersistenceMode.InnerProperty)]
 		public GridTableCellAppearance Appearance
 		{
 			get

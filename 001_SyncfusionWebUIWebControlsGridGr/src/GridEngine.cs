@@ -7,6 +7,7 @@
  * base styles know when to rebuild.
  */
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Xml;
 using System.Xml.Serialization;
@@ -87,6 +88,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get { return version; }
 		}
 
+		private GridTableDescriptor schemaTableDescriptor;
+
 		internal void IncrementVersion()
 		{
 			version++;
@@ -96,6 +99,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public new GridTableDescriptor TableDescriptor
 		{
 			get { return (GridTableDescriptor)base.TableDescriptor; }
+		}
+
+		/// <summary>
+		/// The table descriptor as the XML schema holds it (WriteXmlSchema, view state); InitializeFrom takes it over.
+		/// </summary>
+		[XmlElement("TableDescriptor"), Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
+		public GridTableDescriptor SchemaTableDescriptor
+		{
+			get { return schemaTableDescriptor != null ? schemaTableDescriptor : TableDescriptor; }
+			set { schemaTableDescriptor = value; }
 		}
 
 		[XmlIgnore, Browsable(false)]
@@ -261,6 +274,37 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				ChildGroupOptions.CopyFrom(g.childGroupOptions);
 			if (g.nestedTableGroupOptions != null)
 				NestedTableGroupOptions.CopyFrom(g.nestedTableGroupOptions);
+			if (g.schemaTableDescriptor != null && g.schemaTableDescriptor.Columns.Count > 0)
+			{
+				GridTableDescriptor from = g.schemaTableDescriptor;
+				GridTableDescriptor td = TableDescriptor;
+				// the columns of the schema, keeping the templates and appearances the page gave them before
+				ArrayList columns = new ArrayList();
+				foreach (GridColumnDescriptor cd in from.Columns)
+				{
+					GridColumnDescriptor copy = cd.Clone();
+					GridColumnDescriptor live = td.Columns[cd.Name];
+					if (live != null)
+					{
+						copy.ItemTemplate = live.ItemTemplate;
+						copy.EditItemTemplate = live.EditItemTemplate;
+						copy.HeaderTemplate = live.HeaderTemplate;
+						if (live.ShouldSerializeAppearance())
+							copy.Appearance.InitializeFrom(live.Appearance);
+					}
+					columns.Add(copy);
+				}
+				td.Columns.Clear();
+				foreach (GridColumnDescriptor cd in columns)
+					td.Columns.Add(cd);
+				td.VisibleColumns.Clear();
+				foreach (GridVisibleColumnDescriptor vc in from.VisibleColumns)
+					td.VisibleColumns.Add(vc.Name);
+				td.SortedColumns.InitializeFrom(from.SortedColumns, false);
+				td.GroupedColumns.InitializeFrom(from.GroupedColumns, false);
+				td.AllowFilter = from.AllowFilter;
+				td.AllowColumnResize = from.AllowColumnResize;
+			}
 			IncrementVersion();
 		}
 

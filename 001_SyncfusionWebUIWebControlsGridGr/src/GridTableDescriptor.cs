@@ -92,7 +92,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 		}
 
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridColumnSetDescriptorCollection ColumnSets
 		{
 			get { return columnSets; }
@@ -275,7 +275,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get { return base.ParentRelation as GridRelationDescriptor; }
 		}
 
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public new GridSummaryRowDescriptorCollection SummaryRows
 		{
 			get { return (GridSummaryRowDescriptorCollection)base.SummaryRows; }
@@ -318,7 +318,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// The appearance of the table's cells; it takes precedence over the engine's appearance.
 		/// </summary>
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridTableCellAppearance Appearance
 		{
 			get
@@ -383,7 +383,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			set { allowColumnResize = value; }
 		}
 
-		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public EditFormSettings EditFormSettings
 		{
 			get
@@ -429,35 +429,35 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		#region Templates
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[XmlIgnore, Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate ExpandBtnTemplate
 		{
 			get { return expandBtnTemplate; }
 			set { expandBtnTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[XmlIgnore, Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate RowBtnTemplate
 		{
 			get { return rowBtnTemplate; }
 			set { rowBtnTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[XmlIgnore, Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate GroupCaptionTemplate
 		{
 			get { return groupCaptionTemplate; }
 			set { groupCaptionTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridFormEditCell))]
+		[XmlIgnore, Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridFormEditCell))]
 		public ITemplate FormModeTemplate
 		{
 			get { return formModeTemplate; }
 			set { formModeTemplate = value; }
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridFormEditCell))]
+		[XmlIgnore, Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridFormEditCell))]
 		public ITemplate InlineFormModeTemplate
 		{
 			get { return inlineFormModeTemplate; }

@@ -392,6 +392,12 @@ namespace Syncfusion.Grouping
 			return Add(new SortColumnDescriptor(name, direction));
 		}
 
+		/// <summary>Adds a descriptor read back from an XML schema.</summary>
+		public int Add(object descriptor)
+		{
+			return Add((SortColumnDescriptor)descriptor);
+		}
+
 		public int Add(SortColumnDescriptor descriptor)
 		{
 			int i = IndexOf(descriptor.Name);

@@ -2,6 +2,7 @@
 // table - fields discovered from the bound list, sorted/grouped/primary key columns, record filters, relations,
 // summaries and summary rows. Any change marks the engine's tables for a new categorization.
 using System;
+using System.Xml.Serialization;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
@@ -69,17 +70,24 @@ namespace Syncfusion.Grouping
 		/// <summary>Occurs when the fields were discovered anew from the bound list.</summary>
 		public event EventHandler ItemPropertiesChanged;
 
+		[XmlIgnore]
 		public Engine Engine { get { return engine; } }
 
 		/// <summary>Increases on every change; tables compare it to know when to categorize again.</summary>
 		internal int Version { get { return version; } }
 
+		[XmlIgnore]
 		public FieldDescriptorCollection Fields { get { return fields; } }
+		[XmlArrayItem(typeof(SortColumnDescriptor))]
 		public SortColumnDescriptorCollection SortedColumns { get { return sortedColumns; } }
+		[XmlArrayItem(typeof(SortColumnDescriptor))]
 		public SortColumnDescriptorCollection GroupedColumns { get { return groupedColumns; } }
+		[XmlIgnore]
 		public SortColumnDescriptorCollection PrimaryKeyColumns { get { return primaryKeyColumns; } }
+		[XmlIgnore]
 		public RecordFilterDescriptorCollection RecordFilters { get { return recordFilters; } }
 
+		[XmlIgnore]
 		public RelationDescriptorCollection Relations
 		{
 			get
@@ -94,6 +102,7 @@ namespace Syncfusion.Grouping
 		}
 
 		/// <summary>The summaries computed per group: those added here plus those of the summary rows' columns.</summary>
+		[XmlIgnore]
 		public SummaryDescriptorCollection Summaries
 		{
 			get
@@ -103,6 +112,7 @@ namespace Syncfusion.Grouping
 			}
 		}
 
+		[XmlIgnore]
 		public SummaryRowDescriptorCollection SummaryRows
 		{
 			get
@@ -117,6 +127,7 @@ namespace Syncfusion.Grouping
 		}
 
 		/// <summary>The relation whose child this descriptor is, or null for the main table.</summary>
+		[XmlIgnore]
 		public RelationDescriptor ParentRelation { get { return parentRelation; } }
 
 		public virtual bool AllowNew
