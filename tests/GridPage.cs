@@ -1,5 +1,7 @@
 // A page holding one GridGroupingControl in a form, as 003's Default.aspx holds its grid; the test sets the grid up
-// in the callback given, which runs at each request (as a page's markup and Page_Load do).
+// in the callback given, which runs at each request (as a page's markup and Page_Load do). The optional markup
+// callback runs when the grid is created, before the life cycle begins (declared properties, sibling controls
+// such as an ObjectDataSource).
 using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -9,11 +11,17 @@ namespace Tests
 {
 	internal class GridPage : Page
 	{
+		private readonly Action<GridGroupingControl> markup;
 		private readonly Action<GridGroupingControl, bool> setUp;
 		public GridGroupingControl Grid;
 
-		public GridPage(Action<GridGroupingControl, bool> setUp)
+		public GridPage(Action<GridGroupingControl, bool> setUp) : this(null, setUp)
 		{
+		}
+
+		public GridPage(Action<GridGroupingControl> markup, Action<GridGroupingControl, bool> setUp)
+		{
+			this.markup = markup;
 			this.setUp = setUp;
 		}
 
@@ -25,6 +33,8 @@ namespace Tests
 			Grid = new GridGroupingControl();
 			Grid.ID = "Grid1";
 			form.Controls.Add(Grid);
+			if (markup != null)
+				markup(Grid);
 			base.OnInit(e);
 		}
 

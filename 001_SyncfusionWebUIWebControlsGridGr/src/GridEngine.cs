@@ -302,6 +302,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					td.VisibleColumns.Add(vc.Name);
 				td.SortedColumns.InitializeFrom(from.SortedColumns, false);
 				td.GroupedColumns.InitializeFrom(from.GroupedColumns, false);
+				td.RecordFilters.Clear();
+				foreach (RecordFilterDescriptor rf in from.RecordFilters)
+					td.RecordFilters.Add(rf.Clone());
 				td.AllowFilter = from.AllowFilter;
 				td.AllowColumnResize = from.AllowColumnResize;
 			}

@@ -69,6 +69,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		// collection
 
 		[
+		XmlIgnore,
 		Category("Conditions Filter"),
 		NotifyParentProperty(true),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content), PersistenceMode(PersistenceMode.InnerProperty),

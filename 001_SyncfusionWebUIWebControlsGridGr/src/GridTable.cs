@@ -498,7 +498,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							info.HasValue = true;
 						}
 						else
-							info.CellType = GridTableCellType.SummaryFillRowCell;
+							// a column without a summary: a plain cell (CreateCell reads the summary
+							// column of every SummaryFillRowCell, and this cell has none)
+							info.CellType = GridTableCellType.Default;
 					}
 					break;
 				}

@@ -3,7 +3,8 @@
  * display element (record, caption row, ...), and the display row and column index. When the cell
  * value of a record field cell's style changes (e.g. an edited text set through FormattedText),
  * the new value is written into the record (Record.SetValue, which raises the record value events),
- * or, for an unbound column, handed to the grid's SaveValue event.
+ * or, for an unbound column, handed to the grid's SaveValue event. The grid's QueryCellText,
+ * QueryCellFormattedText and SaveCellFormattedText events see the cell's texts.
  */
 using System;
 using Syncfusion.Grouping;
@@ -72,12 +73,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// A new cell value of a record field cell goes into the record's data when it differs from
-		/// the value there.
+		/// A new cell value of a record field cell (or of a field cell of the add-new row) goes into the
+		/// record's data when it differs from the value there.
 		/// </summary>
 		public override void OnStyleChanged(StyleInfoBase style, StyleInfoProperty sip)
 		{
-			if (sip == GridStyleInfoStore.CellValueProperty && tableCellType == GridTableCellType.DataCell)
+			if (sip == GridStyleInfoStore.CellValueProperty
+				&& (tableCellType == GridTableCellType.DataCell || tableCellType == GridTableCellType.AddNewRecordFieldCell))
 				SaveCellValue(((GridStyleInfo)style).CellValue);
 			base.OnStyleChanged(style, sip);
 		}
@@ -104,6 +106,42 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (object.Equals(record.GetValue(fd), value))
 				return;
 			record.SetValue(fd, value);
+		}
+
+		/// <summary>
+		/// The grid's QueryCellText (Text) or QueryCellFormattedText (FormattedText) handlers may
+		/// give the text a cell shows (Handled and Text).
+		/// </summary>
+		public override string QueryText(GridStyleInfo style, string text, bool formatted)
+		{
+			GridGroupingControl grid = Grid;
+			if (grid == null)
+				return text;
+			GridCellTextEventArgs e = new GridCellTextEventArgs(text, style, style.CellValue, 0);
+			if (formatted)
+				grid.RaiseQueryCellFormattedText(e);
+			else
+				grid.RaiseQueryCellText(e);
+			return e.Handled ? e.Text : text;
+		}
+
+		/// <summary>
+		/// The grid's SaveCellFormattedText handlers may take a text typed into the cell (Handled);
+		/// otherwise it is parsed into the cell value.
+		/// </summary>
+		public override bool SaveFormattedText(GridStyleInfo style, string text)
+		{
+			GridGroupingControl grid = Grid;
+			if (grid == null)
+				return false;
+			GridCellTextEventArgs e = new GridCellTextEventArgs(text, style, style.CellValue, 0);
+			grid.RaiseSaveCellFormattedText(e);
+			return e.Handled;
+		}
+
+		private GridGroupingControl Grid
+		{
+			get { return table != null && table.Engine != null ? table.Engine.ParentControl : null; }
 		}
 
 		public override string ToString()

@@ -64,6 +64,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get { return base.Engine as GridEngine; }
 		}
 
+		/// <summary>
+		/// The record filters; the XML schema (view state) holds them with the grid's filter and condition types.
+		/// </summary>
+		[XmlArrayItem(typeof(GridRecordFilterDescriptor)), XmlArrayItem(typeof(RecordFilterDescriptor))]
+		public new RecordFilterDescriptorCollection RecordFilters
+		{
+			get { return base.RecordFilters; }
+		}
+
 		#region Columns
 
 		/// <summary>

@@ -265,7 +265,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		[DefaultValue(true)]
 		[NotifyParentProperty(true)]
 		[Description("Specifies a value indicating whether to display a confirmation dialog when the end user tries to delete a row from the grid.")]
-        internal bool ConfirmDelete
+        public bool ConfirmDelete
 		{
 			get { return confirmDelete; }
 

@@ -81,20 +81,32 @@ namespace Syncfusion.Windows.Forms.Grid
 			return useCurrent ? CultureInfo.CurrentCulture : CultureInfo.InvariantCulture;
 		}
 
-		/// <summary>The cell value as a string ("" for null and DBNull).</summary>
+		/// <summary>The cell value as a string ("" for null and DBNull); the identity may replace it.</summary>
 		public string Text
 		{
-			get { return FormatCellValue(CellValue, null, GetCulture(true)); }
+			get { return QueryText(FormatCellValue(CellValue, null, GetCulture(true)), false); }
 		}
 
 		/// <summary>
-		/// The cell value formatted with Format and the style's culture. Setting it parses the text
-		/// into the cell value (see ApplyFormattedText).
+		/// The cell value formatted with Format and the style's culture; the identity may replace it.
+		/// Setting it parses the text into the cell value (see ApplyFormattedText) unless the identity
+		/// takes the text itself.
 		/// </summary>
 		public string FormattedText
 		{
-			get { return FormatCellValue(CellValue, Format, GetCulture(true)); }
-			set { ApplyFormattedText(value); }
+			get { return QueryText(FormatCellValue(CellValue, Format, GetCulture(true)), true); }
+			set
+			{
+				GridStyleInfoIdentity id = Identity as GridStyleInfoIdentity;
+				if (id == null || !id.SaveFormattedText(this, value))
+					ApplyFormattedText(value);
+			}
+		}
+
+		private string QueryText(string text, bool formatted)
+		{
+			GridStyleInfoIdentity id = Identity as GridStyleInfoIdentity;
+			return id != null ? id.QueryText(this, text, formatted) : text;
 		}
 
 		/// <summary>

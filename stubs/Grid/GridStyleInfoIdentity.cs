@@ -38,6 +38,18 @@ namespace Syncfusion.Windows.Forms.Grid
 			get { return model; }
 		}
 
+		/// <summary>The text the style shows (its Text, or its FormattedText when formatted); the owner of the cell may replace it.</summary>
+		public virtual string QueryText(GridStyleInfo style, string text, bool formatted)
+		{
+			return text;
+		}
+
+		/// <summary>Offers a formatted text set on the style to the owner of the cell; true when it took it (the cell value then stays).</summary>
+		public virtual bool SaveFormattedText(GridStyleInfo style, string text)
+		{
+			return false;
+		}
+
 		public override IStyleInfo[] GetBaseStyles(IStyleInfo thisStyleInfo)
 		{
 			if (model == null)

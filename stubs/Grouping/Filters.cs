@@ -102,6 +102,12 @@ namespace Syncfusion.Grouping
 			Add(new FilterCondition(compareOperator, compareText));
 		}
 
+		/// <summary>Adds a condition read back from an XML schema.</summary>
+		public void Add(object condition)
+		{
+			Add((FilterCondition)condition);
+		}
+
 		public void Add(FilterCondition condition)
 		{
 			condition.collection = this;
@@ -318,6 +324,12 @@ namespace Syncfusion.Grouping
 		public bool Contains(string name)
 		{
 			return IndexOf(name) != -1;
+		}
+
+		/// <summary>Adds a filter read back from an XML schema.</summary>
+		public void Add(object descriptor)
+		{
+			Add((RecordFilterDescriptor)descriptor);
 		}
 
 		/// <summary>Adds a filter; a filter with the same name is replaced, adding the same instance again changes nothing.</summary>

@@ -55,7 +55,7 @@ namespace Syncfusion.Grouping
 	/// <summary>
 	/// Lets the owner of the engine write record changes to an outside store. The current record manager calls
 	/// SaveRecord (item still in edit mode) on EndEdit, AddRecord for a new item, and DeleteRecord before removing
-	/// an item (false keeps the item).
+	/// an item (false keeps the item), each only for an item CanSaveRecord accepts.
 	/// </summary>
 	public interface IRecordUpdateHelper
 	{

@@ -697,7 +697,7 @@ namespace Syncfusion.Grouping
 			RecordChangedEventArgs args = new RecordChangedEventArgs(ListChangedType.ItemAdded, null);
 			engine.RaiseSourceListRecordChanging(args);
 			IRecordUpdateHelper helper = currentRecordManager.UpdateHelper;
-			if (helper != null)
+			if (helper != null && helper.CanSaveRecord(item))
 				helper.AddRecord(item, this);
 			DataRowView drv = item as DataRowView;
 			if (drv != null)
@@ -758,7 +758,7 @@ namespace Syncfusion.Grouping
 				record.CancelEdit();
 			object item = record.GetData();
 			IRecordUpdateHelper helper = currentRecordManager.UpdateHelper;
-			if (helper != null && !helper.DeleteRecord(item, this))
+			if (helper != null && helper.CanSaveRecord(item) && !helper.DeleteRecord(item, this))
 				return;
 			RecordChangedEventArgs changed = new RecordChangedEventArgs(ListChangedType.ItemDeleted, record);
 			engine.RaiseSourceListRecordChanging(changed);

@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Web.UI.WebControls;
+using Syncfusion.Grouping;
+using Syncfusion.Web.UI.WebControls.Grid.Grouping;
+using Syncfusion.Windows.Forms.Grid;
+using Xunit;
+
+namespace Tests
+{
+	// J2 cell styles from page code, J3 covered ranges, J21 summary rows, J27 appearance options, render rules.
+	public class RenderJobTests
+	{
+		[Fact]
+		public void QueryCellStyleInfoColoursACellAndGivesItATooltip()
+		{
+			// as 003's gridViewDadosLeitura_QueryCellStyleInfo: TextColor and CellTipText of data cells
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.QueryCellStyleInfo += (s, e) => {
+				if (e.TableCellIdentity.TableCellType == GridTableCellType.DataCell && e.TableCellIdentity.Column.MappingName == "Age")
+				{
+					e.Style.TextColor = Color.Red;
+					e.Style.CellTipText = "was " + e.Style.CellValue;
+				}
+			})());
+			string cells = JobPages.Cells(html, "1");
+			Assert.Matches("<td title=\"was 25\" style=\"color:Red;[^\"]*\">25</td>", cells);
+			Assert.DoesNotContain("color:Red", cells.Substring(0, cells.IndexOf("Salvador")));
+		}
+
+		[Fact]
+		public void QueryCellFormattedTextGivesTheTextACellShows()
+		{
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.QueryCellFormattedText += (s, e) => {
+				if (e.Value is int)
+				{
+					e.Text = e.Value + " years";
+					e.Handled = true;
+				}
+			})());
+			Assert.Matches(">Bruno</td><td[^>]*>Salvador</td><td[^>]*>25 years</td>", JobPages.Cells(html, "1"));
+		}
+
+		[Fact]
+		public void TableQueryCoveredRangeMergesHeaderCells()
+		{
+			// as 003's Table_QueryCoveredRange: a header cell spans the next column
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.Table.QueryCoveredRange += (s, e) => {
+				Element el = e.RowIndex < e.Table.DisplayElements.Count ? e.Table.DisplayElements[e.RowIndex] : null;
+				if (el != null && el.Kind == DisplayElementKind.ColumnHeader && e.ColIndex == 1)
+				{
+					e.Range = GridRangeInfo.Cells(e.RowIndex, 1, e.RowIndex, 2);
+					e.Handled = true;
+				}
+			})());
+			Assert.Matches("<td id=\"Grid1\\+_TOPGROUP_~CH~0\" class=\"Grid1CH\" colspan=\"2\"", html);
+			Assert.DoesNotContain("_TOPGROUP_~CH~1\"", html);
+			Assert.Contains("_TOPGROUP_~CH~2\"", html);
+		}
+
+		[Fact]
+		public void GridQueryCoveredRangeMergesRecordCells()
+		{
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.QueryCoveredRange += (s, e) => {
+				Element el = e.RowIndex < e.Table.DisplayElements.Count ? e.Table.DisplayElements[e.RowIndex] : null;
+				if (el != null && el.Kind == DisplayElementKind.Record && e.ColIndex == 2)
+				{
+					e.Range = GridRangeInfo.Cells(e.RowIndex, 2, e.RowIndex, 3);
+					e.Handled = true;
+				}
+			})());
+			string cells = JobPages.Cells(html, "1");
+			Assert.Contains("colspan=\"2\"", cells);
+			Assert.Contains(">Salvador</td>", cells);
+			Assert.DoesNotContain(">25</td>", cells);
+		}
+
+		[Fact]
+		public void QueryValueRowDataBoundAndBeforeRenderLetThePageShapeTheTable()
+		{
+			System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => {
+				GridColumnDescriptor decade = new GridColumnDescriptor();
+				decade.Name = "Decade";
+				decade.MappingName = "Decade";
+				decade.AllowFilter = false;
+				g.TableDescriptor.Columns.Add(decade);
+				g.QueryValue += (s, e) => { if (e.Field.Name == "Decade") e.Value = ((Person)e.Record.GetData()).Age / 10 * 10 + "s"; };
+				g.BeforeRender += (s, e) => g.TopLevelTable.CssClass = "ready";
+				g.RowDataBound += (s, e) => { if (e.Element.Kind == DisplayElementKind.Record) { rows.Add(e.Row.ID); e.Row.Attributes["data-age"] = e.Element.GetData() is Person ? ((Person)e.Element.GetData()).Age.ToString() : ""; } };
+			})());
+			Assert.Matches("<tr id=\"" + Regex.Escape(JobPages.Row) + "1\" data-age=\"25\">\\s*<td[^>]*>Bruno</td><td[^>]*>Salvador</td><td[^>]*>25</td><td[^>]*>20s</td>", html);
+			Assert.Equal(5, rows.Count);
+			Assert.Contains("<table id=\"Grid1~OT~\" class=\"ready\"", html);
+		}
+
+		[Fact]
+		public void SummaryRowShowsTheColumnSum()
+		{
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.TableDescriptor.SummaryRows.Add(
+				new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
+					new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "{Sum}") })))());
+			Assert.Matches("<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*>&nbsp;</td><td[^>]*>&nbsp;</td><td align=\"right\"[^>]*>167</td>", html);
+		}
+
+		[Fact]
+		public void AppearanceOptionsReachTheOutput()
+		{
+			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => {
+				g.GridLines = GridLines.None;
+				g.CellPadding = 5;
+				g.CellSpacing = 2;
+				g.Height = Unit.Pixel(200);
+				g.EnableRTL = true;
+				g.ShowFocusedBorder = true;
+				g.FocusedBorderColor = Color.Lime;
+			})());
+			Assert.Contains("<table id=\"Grid1~OT~\" cellspacing=\"2\" cellpadding=\"5\" style=", html);
+			Assert.Matches("<div id=\"Grid1XXtablescrollerXX\"[^>]*height:200px;overflow:auto", html);
+			Assert.Contains("\"direction\":\"rtl\"", html);
+			Assert.Contains("focusedBorderColor=\"Lime\"", html);
+		}
+
+		[Fact]
+		public void EmptyListShowsTheEmptyRecordsText()
+		{
+			string html = new Browser().Get(JobPages.Listed(new System.Collections.Generic.List<Person>())());
+			Assert.Contains("<span>No records to display.</span>", html);
+			Assert.DoesNotContain("~TR~1~", html);
+		}
+	}
+}
