@@ -451,12 +451,12 @@ using Syncfusion.Grouping;
                 case DataSourceCachingMode.ViewState:
                     SourceListSet.TableSource = (Hashtable)ViewState["SLTableSource"];
                     string strSourcelistset = ViewState["SourceListSet"] as string;
-                    aryTables = DataSourceSerializer.Deserialize(strSourcelistset, DataSourceType.Other) as object[,];
+                    aryTables = DataSourceSerializer.Deserialize(strSourcelistset, DataSourceType.Other) as object[,] ?? aryTables;
                     break;
 
                 case DataSourceCachingMode.Session:
                     SourceListSet.TableSource = (Hashtable)Page.Session[ClientID + "SLTableSource"];
-                    aryTables = Page.Session[ClientID + "SourceListSet"] as object[,];
+                    aryTables = Page.Session[ClientID + "SourceListSet"] as object[,] ?? aryTables;
                     break;
             }
 

@@ -369,7 +369,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// An element counts as current when its parent element, group or record is its table's
         /// current element. The first match fixes currentRecordPage, and later matches only update
         /// it on the preferred page. With EnsureCurrentRecordVisible, the suggestion follows for
-        /// non-record elements, or for records only when that page is the preferred one.
+        /// records, or for other elements only when that page is the preferred one.
         /// </summary>
         private void CheckIsCurrentRecord(Element e)
         {
@@ -382,7 +382,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     currentRecordPage = CurrentPageInfo.Page;
                     if (gpi.EnsureCurrentRecordVisible &&
-                        (e.Kind != DisplayElementKind.Record ||
+                        (e.Kind == DisplayElementKind.Record ||
                         gpi.PreferredVisiblePage == this.currentRecordPage))
                     {
                         SuggestedVisiblePage = currentRecordPage;
@@ -403,8 +403,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         }
 
         /// <summary>
-        /// False for default captions, records, nested tables and captions whose parent group is
-        /// their parent child table; true for every other kind.
+        /// False for default captions, column headers, nested tables and captions whose parent group
+        /// is their parent child table; true for every other kind (records count toward the page size).
         /// </summary>
         private bool CanAdd(Element e)
         {
@@ -420,7 +420,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         canAdd = false;
                     }
                     break;
-                case DisplayElementKind.Record:
+                case DisplayElementKind.ColumnHeader:
                     canAdd = false;
                     break;
                 case DisplayElementKind.NestedTable:

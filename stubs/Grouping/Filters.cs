@@ -3,6 +3,7 @@
 // of its table; one descriptor combines its conditions with its LogicalOperator, or evaluates its Expression
 // ("[Name] like '*x*' OR [Age] > 3").
 using System;
+using System.Xml.Serialization;
 using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
@@ -35,7 +36,8 @@ namespace Syncfusion.Grouping
 			set { compareOperator = value; Changed(); }
 		}
 
-		/// <summary>The compare value (a string, a typed value, or DBNull for "empty").</summary>
+		/// <summary>The compare value (a string, a typed value, or DBNull for "empty"); the XML schema holds it as CompareText.</summary>
+		[XmlIgnore]
 		public object CompareValue
 		{
 			get { return compareValue; }

@@ -1,0 +1,305 @@
+using System;
+using System.IO;
+using System.Xml;
+using Syncfusion.Web.UI.WebControls.Grid.Grouping;
+using Syncfusion.Web.UI.WebControls.Grid.Grouping.Common;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>An engine a page plugs in through GridEngineFactory.</summary>
+	public class CustomGridEngine : GridEngine
+	{
+	}
+
+	public class CustomGridEngineFactory : GridEngineFactoryBase
+	{
+		public override GridEngine CreateEngine()
+		{
+			return new CustomGridEngine();
+		}
+	}
+
+	public class DataJobTests
+	{
+		private static string Post(Browser b, Action<GridGroupingControl, bool> setUp, string argument, params string[] fields)
+		{
+			return b.PostBack(new GridPage(setUp), "Grid1", argument, fields);
+		}
+
+		// A header click as the client sends it: Ctrl and Shift state in the hidden fields.
+		private static string Sort(Browser b, Action<GridGroupingControl, bool> setUp, int column)
+		{
+			return Post(b, setUp, "SORT:CH:_TOPGROUP_~CH~" + column + ":", "Grid1CtrlPressed", "false", "Grid1ShiftPressed", "false");
+		}
+
+		private static void Filtered(GridGroupingControl g, bool post)
+		{
+			JobPage.Bind(g, post);
+			g.TableDescriptor.AllowFilter = true;
+			g.TopLevelGroupOptions.ShowFilterBar = true;
+		}
+
+		// The data comes back from view state before the row states (expanded groups) are applied; a list set
+		// again in Page_Load would make the engine build its groups anew.
+		private static void Grouping(GridGroupingControl g, bool post)
+		{
+			g.DataSourceCachingMode = DataSourceCachingMode.ViewState;
+			g.ShowGroupDropArea = true;
+			if (!post)
+			{
+				g.DataSource = JobPage.Table();
+				g.DataBind();
+			}
+		}
+
+		[Fact]
+		public void SortByHeaderAscendingThenDescendingThenAnotherColumn()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(JobPage.Bind));
+			Assert.Equal("Davi,Bruno,Ana,Carla,Elisa", JobPage.Names(Sort(b, JobPage.Bind, 2)));
+			Assert.Equal("Elisa,Carla,Ana,Bruno,Davi", JobPage.Names(Sort(b, JobPage.Bind, 2)));
+			// another header replaces the sort by age (City, then the list order within a city)
+			Assert.Equal("Davi,Ana,Carla,Bruno,Elisa", JobPage.Names(Sort(b, JobPage.Bind, 1)));
+		}
+
+		[Fact]
+		public void GroupShowsCaptionsWithCountsExpandCollapseAndUngroup()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Grouping));
+			string html = Post(b, Grouping, "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			Assert.Contains("id=\"Grid1+_TOPGROUP_~GH~1\"", html);
+			Assert.Contains(">City: Natal - 1 Items<", html);
+			Assert.Contains(">City: Recife - 2 Items<", html);
+			Assert.Contains(">City: Salvador - 2 Items<", html);
+			Assert.DoesNotContain("Davi", JobPage.Names(html));
+
+			html = Post(b, Grouping, "GROUP_EXPAND:GTR:Grid1~GTR~1~_TOPGROUP_^0:");
+			Assert.Contains("Davi", JobPage.Names(html));
+			html = Post(b, Grouping, "GROUP_EXPAND:GTR:Grid1~GTR~1~_TOPGROUP_^0:");
+			Assert.DoesNotContain("Davi", JobPage.Names(html));
+
+			html = Post(b, Grouping, "UNGROUP:GH:_TOPGROUP_~GH~1:-1");
+			Assert.DoesNotContain("City: Natal", html);
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
+		}
+
+		[Fact]
+		public void MoveResizeAndHideColumns()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				JobPage.Bind(g, post);
+				g.TableLayoutMode = TableLayoutMode.Fixed;
+			};
+			Browser b = new Browser();
+			b.Get(new GridPage(setUp));
+			string html = Post(b, setUp, "MOVECOLUMN:CH:_TOPGROUP_~CH~0:2");
+			Assert.Matches(">City<.*>Age<.*>Name<", html.Replace("\n", " "));
+
+			html = Post(b, setUp, "RESIZECOLUMN:CH:_TOPGROUP_~CH~1:150");
+			Assert.Contains("<col style=\"width:150px\">", html);
+			// the client's drag sizer posts the widths in a hidden field
+			html = b.PostBack(new GridPage(setUp), "", "", "Grid1ResizedColumns", "_TOPGROUP_~CH~2;77;");
+			Assert.Contains("<col style=\"width:77px\">", html);
+			Assert.Contains("<col style=\"width:150px\">", html);
+
+			html = b.PostBack(new GridPage(setUp), "", "", "Grid1HiddenColState", "x:City:added");
+			Assert.DoesNotContain(">City<", html);
+			Assert.Contains(">Age<", html);
+		}
+
+		[Fact]
+		public void FilterBarHidesRowsAndAllShowsThemAgain()
+		{
+			Browser b = new Browser();
+			string html = b.Get(new GridPage(Filtered));
+			Assert.Contains("id=\"Grid1~FB~0~_TOPGROUP_^City\"", html);
+			html = Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:Recife");
+			Assert.Equal("Ana,Carla", JobPage.Names(html));
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:(All)")));
+		}
+
+		[Fact]
+		public void FilterBarCustomConditionsAndEmpty()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Filtered));
+			// the filter dialog's lines: column, And/Or, then operator and value pairs
+			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tAnd\tGreaterThan\t20\tLessThan\t45");
+			Assert.Equal("Ana,Bruno,Carla", JobPage.Names(html));
+			html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tOr\tLessThan\t20\tGreaterThan\t45");
+			Assert.Equal("Davi,Elisa", JobPage.Names(html));
+			// (All) takes the custom filter off again
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^Age:(All)")));
+			// (Empty): no city is empty
+			html = Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:(Empty)");
+			Assert.Equal("", JobPage.Names(html));
+		}
+
+		[Fact]
+		public void FilterThatMatchesNothingShowsTheEmptyRecordsText()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Filtered));
+			string html = Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:Nowhere");
+			Assert.Equal("", JobPage.Names(html));
+			Assert.Contains("No records to display.", html);
+		}
+
+		[Fact]
+		public void FilterBoxTextsFilterOneAfterAnother()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				// the filter box needs a ScriptManager on the page
+				g.Page.Form.Controls.AddAt(0, new System.Web.UI.ScriptManager());
+				Filtered(g, post);
+				g.TopLevelGroupOptions.ShowFilterBarTextCell = true;
+			};
+			string changed = null;
+			Action<GridGroupingControl, bool> watched = (g, post) =>
+			{
+				setUp(g, post);
+				g.FilterTextChanged += (s, e) => changed = e.FilterString;
+			};
+			Browser b = new Browser();
+			b.Get(new GridPage(setUp));
+			string html = b.PostBack(new GridPage(watched), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			Assert.Equal("Bruno,Elisa", JobPage.Names(html));
+			Assert.Equal("Sal*", changed);
+			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Rec*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			Assert.Equal("Ana,Carla", JobPage.Names(html));
+			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
+		}
+
+		[Fact]
+		public void SearchBoxFindsTextInAnyColumn()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				Grouping(g, post);
+				g.ShowSearchBox = true;
+			};
+			Browser b = new Browser();
+			b.Get(new GridPage(setUp));
+			string html = Post(b, setUp, "SEARCH:SB:x:Sal");
+			Assert.Equal("Bruno,Elisa", JobPage.Names(html));
+			Assert.Contains("value=\"Sal\"", html);
+			// a quote in the text is taken literally; nothing matches
+			Assert.Equal("", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:O'Neil")));
+			// an empty text takes the search off
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:")));
+		}
+
+		[Fact]
+		public void ViewStateKeepsSortGroupAndExpandedGroupsAcrossPostbacks()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Grouping));
+			Sort(b, Grouping, 0);
+			Post(b, Grouping, "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			string grouped = Post(b, Grouping, "GROUP_EXPAND:GTR:Grid1~GTR~1~_TOPGROUP_^0:");
+			// a postback by another control: only the posted fields and view state
+			string html = b.PostBack(new GridPage(Grouping), "", "");
+			Assert.Equal(JobPage.Names(grouped), JobPage.Names(html));
+			Assert.Contains(">City: Recife - 2 Items<", html);
+			Assert.Contains("Davi", JobPage.Names(html));
+		}
+
+		[Fact]
+		public void DataSourceCachedInViewStateOrSessionIsShownWithoutRebinding()
+		{
+			foreach (DataSourceCachingMode mode in new[] { DataSourceCachingMode.ViewState, DataSourceCachingMode.Session })
+			{
+				Action<GridGroupingControl, bool> setUp = (g, post) =>
+				{
+					g.DataSourceCachingMode = mode;
+					if (!post)
+					{
+						g.DataSource = JobPage.Table();
+						g.DataBind();
+					}
+				};
+				Browser b = new Browser();
+				b.Get(new GridPage(setUp));
+				string html = Sort(b, setUp, 2);
+				Assert.Equal("Davi,Bruno,Ana,Carla,Elisa", JobPage.Names(html));
+			}
+		}
+
+		[Fact]
+		public void ExpiredSessionCacheGivesAnEmptyGridNotAnError()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				g.DataSourceCachingMode = DataSourceCachingMode.Session;
+				if (!post)
+				{
+					g.DataSource = JobPage.Table();
+					g.DataBind();
+				}
+			};
+			Browser first = new Browser();
+			first.Get(new GridPage(setUp));
+			// the same page posted back in a new session
+			Browser later = new Browser();
+			later.Html = first.Html;
+			string html = later.PostBack(new GridPage(setUp), "", "");
+			Assert.Equal("", JobPage.Names(html));
+			Assert.Contains("<div id=\"Grid1\">", html);
+		}
+
+		[Fact]
+		public void SchemaXmlCarriesGroupingToAnotherGrid()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Grouping));
+			GridPage page = new GridPage(Grouping);
+			b.PostBack(page, "Grid1", "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			StringWriter schema = new StringWriter();
+			using (XmlTextWriter w = new XmlTextWriter(schema))
+				page.Grid.WriteXmlSchema(w);
+
+			Action<GridGroupingControl, bool> other = (g, post) =>
+			{
+				Grouping(g, post);
+				g.ApplyXmlSchema(new XmlTextReader(new StringReader(schema.ToString())));
+			};
+			string html = new Browser().Get(new GridPage(other));
+			Assert.Contains(">City: Salvador - 2 Items<", html);
+		}
+
+		[Fact]
+		public void CustomEngineFromTheFactoryRendersTheRecords()
+		{
+			GridEngineFactoryBase saved = GridEngineFactory.Factory;
+			GridEngineFactory.Factory = new CustomGridEngineFactory();
+			try
+			{
+				GridPage page = new GridPage(JobPage.Bind);
+				string html = new Browser().Get(page);
+				Assert.IsType<CustomGridEngine>(page.Grid.Engine);
+				Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
+			}
+			finally
+			{
+				GridEngineFactory.Factory = saved;
+			}
+		}
+
+		[Fact]
+		public void FilterErrorIsShownInAConfirmBoxWithItsQuotesEscaped()
+		{
+			Browser b = new Browser();
+			b.Get(new GridPage(Filtered));
+			// "(" is not a valid pattern for Match
+			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Name:Name\tAnd\tMatch\t(");
+			Assert.Equal("", JobPage.Names(html));
+			Assert.Contains("window.confirm(\"parsing \\\"(\\\" - Not enough )'s.", html);
+		}
+	}
+}
