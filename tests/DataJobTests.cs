@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
@@ -95,7 +96,8 @@ namespace Tests
 				g.TableLayoutMode = TableLayoutMode.Fixed;
 			};
 			Browser b = new Browser();
-			b.Get(new GridPage(setUp));
+			// the headers the client drags are written hidden beside the table, one for each shown column
+			Assert.Equal(3, Regex.Matches(b.Get(new GridPage(setUp)), "<div id=\"Grid1\\+_TOPGROUP_~DH~\\d\"").Count);
 			string html = Post(b, setUp, "MOVECOLUMN:CH:_TOPGROUP_~CH~0:2");
 			Assert.Matches(">City<.*>Age<.*>Name<", html.Replace("\n", " "));
 

@@ -27,7 +27,6 @@ namespace Tests
 		{
 			Browser b = new Browser();
 			string html = b.Get(new GridPage((g, post) => { g.DataSource = People(); if (!post) g.DataBind(); }));
-			System.IO.File.WriteAllText("/tmp/grid1.html", html);
 			Assert.Contains("Bruno", html);
 			Assert.Contains("Salvador", html);
 		}

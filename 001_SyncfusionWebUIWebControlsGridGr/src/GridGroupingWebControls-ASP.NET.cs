@@ -123,6 +123,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			CreateHiddenInput(writer, this.RenderID + "DataMember", this.RenderID + "DataMember", this.DataMember);
 			this.CreateColumnSizerImage(writer);
 			this.CreateHiddenInput(writer, this.RenderID + "HiddenColState", this.RenderID + "HiddenColState", "");  
+			this.RenderDraggingHeaders(writer, this.Table);
 		}
 
 		private void CreateHiddenInput(HtmlTextWriter writer, string id, string name, string val)
