@@ -66,6 +66,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GroupDropAreaTemplateShowsUntilAColumnIsGrouped()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				g.GroupDropAreaTemplate = new Tpl(c => c.Controls.Add(new System.Web.UI.LiteralControl("<b>Drop here</b>")));
+				JobPage.Bind(g, post);
+			};
+			Browser b = new Browser();
+			string html = b.Get(new GridPage(setUp));
+			Assert.Contains("<b>Drop here</b>", html);
+			Assert.DoesNotContain("Drag&nbsp;columns&nbsp;here", html);
+			html = Post(b, setUp, "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			Assert.DoesNotContain("Drop here", html);
+		}
+
+		[Fact]
 		public void GroupShowsCaptionsWithCountsExpandCollapseAndUngroup()
 		{
 			Browser b = new Browser();

@@ -67,7 +67,10 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
             else
                 control.CssClass = gtable.TableDescriptor.GroupDropAreaCssClass;
 
-            control.Controls.Add(literalControl);
+            if (GroupDropAreaTemplate != null)
+                GroupDropAreaTemplate.InstantiateIn(control);
+            else
+                control.Controls.Add(literalControl);
 
             cell.Controls.Add(control);
             dropRow.Controls.Add(cell);
