@@ -114,11 +114,14 @@ namespace Tests
 				g.EnableRTL = true;
 				g.ShowFocusedBorder = true;
 				g.FocusedBorderColor = Color.Lime;
+				g.BorderCollapse = BorderCollapse.Separate;
 			})());
 			Assert.Contains("<table id=\"Grid1~OT~\" cellspacing=\"2\" cellpadding=\"5\" style=", html);
 			Assert.Matches("<div id=\"Grid1XXtablescrollerXX\"[^>]*height:200px;overflow:auto", html);
 			Assert.Contains("\"direction\":\"rtl\"", html);
 			Assert.Contains("focusedBorderColor=\"Lime\"", html);
+			Assert.Contains(".borderCollapse = false;", html);
+			Assert.DoesNotContain(".borderCollapse = false;", new Browser().Get(JobPages.Listed(GridJobTests.People())()));
 		}
 
 		[Fact]
