@@ -108,7 +108,6 @@ namespace Tests
 				GridColumnDescriptor note = new GridColumnDescriptor();
 				note.Name = "Note";
 				note.MappingName = "Note";
-				note.AllowFilter = false;
 				g.TableDescriptor.Columns.Add(note);
 				g.QueryValue += (s, e) => { if (e.Field.Name == "Note") e.Value = "none"; };
 				g.SaveValue += (s, e) => saved.Add(((Person)e.Record.GetData()).Name + " " + e.Field.Name + "=" + e.Value);

@@ -83,7 +83,6 @@ namespace Tests
 				GridColumnDescriptor decade = new GridColumnDescriptor();
 				decade.Name = "Decade";
 				decade.MappingName = "Decade";
-				decade.AllowFilter = false;
 				g.TableDescriptor.Columns.Add(decade);
 				g.QueryValue += (s, e) => { if (e.Field.Name == "Decade") e.Value = ((Person)e.Record.GetData()).Age / 10 * 10 + "s"; };
 				g.BeforeRender += (s, e) => g.TopLevelTable.CssClass = "ready";

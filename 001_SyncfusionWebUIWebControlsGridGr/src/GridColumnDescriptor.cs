@@ -104,9 +104,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			width = value;
 		}
 
+		/// <summary>
+		/// Whether the column can be filtered; a column without a field of the table (unbound) has no values to filter.
+		/// </summary>
 		public bool AllowFilter
 		{
-			get { return allowFilter; }
+			get { return allowFilter && (TableDescriptor == null || TableDescriptor.Fields.Count == 0 || FieldDescriptor != null); }
 			set { allowFilter = value; }
 		}
 
