@@ -300,11 +300,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				td.VisibleColumns.Clear();
 				foreach (GridVisibleColumnDescriptor vc in from.VisibleColumns)
 					td.VisibleColumns.Add(vc.Name);
-				td.SortedColumns.InitializeFrom(from.SortedColumns, false);
-				td.GroupedColumns.InitializeFrom(from.GroupedColumns, false);
-				td.RecordFilters.Clear();
-				foreach (RecordFilterDescriptor rf in from.RecordFilters)
-					td.RecordFilters.Add(rf.Clone());
+				td.InitializeFrom(from);
 				td.AllowFilter = from.AllowFilter;
 				td.AllowColumnResize = from.AllowColumnResize;
 			}

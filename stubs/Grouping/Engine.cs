@@ -261,12 +261,7 @@ namespace Syncfusion.Grouping
 			}
 			if (other.tableDescriptor != null)
 			{
-				TableDescriptor td = TableDescriptor;
-				td.SortedColumns.InitializeFrom(other.tableDescriptor.SortedColumns, false);
-				td.GroupedColumns.InitializeFrom(other.tableDescriptor.GroupedColumns, false);
-				td.RecordFilters.Clear();
-				foreach (RecordFilterDescriptor rf in other.tableDescriptor.RecordFilters)
-					td.RecordFilters.Add(rf.Clone());
+				TableDescriptor.InitializeFrom(other.tableDescriptor);
 			}
 		}
 

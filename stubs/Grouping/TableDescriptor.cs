@@ -127,6 +127,16 @@ namespace Syncfusion.Grouping
 		}
 
 		/// <summary>The relation whose child this descriptor is, or null for the main table.</summary>
+		/// <summary>Takes over the sort, group and filter settings of another descriptor.</summary>
+		public void InitializeFrom(TableDescriptor other)
+		{
+			SortedColumns.InitializeFrom(other.SortedColumns, false);
+			GroupedColumns.InitializeFrom(other.GroupedColumns, false);
+			RecordFilters.Clear();
+			foreach (RecordFilterDescriptor rf in other.RecordFilters)
+				RecordFilters.Add(rf.Clone());
+		}
+
 		[XmlIgnore]
 		public RelationDescriptor ParentRelation { get { return parentRelation; } }
 
