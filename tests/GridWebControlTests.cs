@@ -27,6 +27,13 @@ namespace Tests
 			{
 			}
 
+			// The same application path as the host's other requests, which have no worker request: the web
+			// resource URLs that the first request of the process computes are kept for the whole assembly.
+			public override string GetAppPath()
+			{
+				return null;
+			}
+
 			public override string MapPath(string path)
 			{
 				return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('/'));
