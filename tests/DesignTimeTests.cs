@@ -33,6 +33,18 @@ namespace Tests
 			public object GetService(Type serviceType) { return null; }
 		}
 
+		/// <summary>What the property grid hands a property's type converter: the edited object.</summary>
+		private class EditContext : ITypeDescriptorContext
+		{
+			public EditContext(object instance) { Instance = instance; }
+			public object Instance { get; private set; }
+			public IContainer Container { get { return null; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public bool OnComponentChanging() { return true; }
+			public void OnComponentChanged() { }
+			public object GetService(Type serviceType) { return null; }
+		}
+
 		private static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -176,6 +188,20 @@ namespace Tests
 
 			Assert.Equal("Name", grid.TableDescriptor.Columns[0].Name);
 			Assert.Equal(3, grid.TableDescriptor.Columns.Count);
+		}
+
+		[Fact]
+		public void SummaryColumnOffersItsSummaryPlaceholdersAndTheTableFields()
+		{
+			GridGroupingControl grid = BoundGrid();
+			GridSummaryColumnDescriptor column = new GridSummaryColumnDescriptor("AgeSum", Syncfusion.Grouping.SummaryType.Sum, "Age", "{Sum}");
+			PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(column);
+			Func<string, string> offered = name => string.Join(",", new System.Collections.ArrayList(properties[name].Converter.GetStandardValues(new EditContext(column))).ToArray());
+			Assert.Equal("", offered("DataMember"));
+
+			grid.TableDescriptor.SummaryRows.Add(new GridSummaryRowDescriptor("Total", new[] { column }));
+			Assert.Equal("{Count},{Sum},{Average},{Minimum},{Maximum}", offered("Format"));
+			Assert.Equal("(Record),Name,City,Age", offered("DataMember"));
 		}
 
 		[Fact]

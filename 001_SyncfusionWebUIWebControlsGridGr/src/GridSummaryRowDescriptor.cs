@@ -34,6 +34,26 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
+		/// Text with placeholders of the summary's values, offered in the property grid.
+		/// </summary>
+		[TypeConverter(typeof(GridSummaryColumnDescriptorFormatConverter))]
+		public override string Format
+		{
+			get { return base.Format; }
+			set { base.Format = value; }
+		}
+
+		/// <summary>
+		/// The field the summary is computed over; the property grid offers the table's item properties.
+		/// </summary>
+		[TypeConverter(typeof(GridSummaryColumnDescriptorDataMemberConverter))]
+		public override string DataMember
+		{
+			get { return base.DataMember; }
+			set { base.DataMember = value; }
+		}
+
+		/// <summary>
 		/// Name of the column the summary is shown in; the column of DataMember when empty.
 		/// </summary>
 		[DefaultValue("")]

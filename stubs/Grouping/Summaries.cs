@@ -149,9 +149,13 @@ namespace Syncfusion.Grouping
 		}
 	}
 
-	/// <summary>One summary cell: a statistic (SummaryType) of a field (DataMember), shown with Format ("{Sum:N2}").</summary>
-	public class SummaryColumnDescriptor : DescriptorBase
+	/// <summary>
+	/// One summary cell: a statistic (SummaryType) of a field (DataMember), shown with Format ("{Sum:N2}"). Tells the
+	/// item properties of the table whose summary row holds it (none while it belongs to none).
+	/// </summary>
+	public class SummaryColumnDescriptor : DescriptorBase, IItemPropertiesSource
 	{
+		internal SummaryColumnDescriptorCollection collection;
 		private string name;
 		private string dataMember;
 		private SummaryType summaryType;
@@ -171,11 +175,11 @@ namespace Syncfusion.Grouping
 		}
 
 		public string Name { get { return name; } set { name = value; summaryDescriptor = null; } }
-		public string DataMember { get { return dataMember; } set { dataMember = value; summaryDescriptor = null; } }
+		public virtual string DataMember { get { return dataMember; } set { dataMember = value; summaryDescriptor = null; } }
 		public SummaryType SummaryType { get { return summaryType; } set { summaryType = value; summaryDescriptor = null; } }
 
 		/// <summary>Text with placeholders such as "{Sum}" or "{Average:#.00}", filled from the computed summary.</summary>
-		public string Format { get { return format; } set { format = value; } }
+		public virtual string Format { get { return format; } set { format = value; } }
 
 		/// <summary>The summary the engine computes for this column.</summary>
 		public SummaryDescriptor SummaryDescriptor
@@ -198,6 +202,13 @@ namespace Syncfusion.Grouping
 			return StatisticSummary.FormatSummary(format, summary);
 		}
 
+		public PropertyDescriptorCollection GetItemProperties()
+		{
+			SummaryRowDescriptor row = collection != null ? collection.owner : null;
+			TableDescriptor td = row != null && row.collection != null ? row.collection.owner : null;
+			return td != null && td.itemProperties != null ? td.itemProperties : PropertyDescriptorCollection.Empty;
+		}
+
 		public override string GetName()
 		{
 			return name;
@@ -208,6 +219,7 @@ namespace Syncfusion.Grouping
 	public class SummaryColumnDescriptorCollection : IEnumerable
 	{
 		private ArrayList list = new ArrayList();
+		internal SummaryRowDescriptor owner;
 
 		public int Count { get { return list.Count; } }
 		public SummaryColumnDescriptor this[int index] { get { return (SummaryColumnDescriptor)list[index]; } }
@@ -225,16 +237,20 @@ namespace Syncfusion.Grouping
 
 		public int Add(SummaryColumnDescriptor column)
 		{
+			column.collection = this;
 			return list.Add(column);
 		}
 
 		public void Remove(SummaryColumnDescriptor column)
 		{
+			column.collection = null;
 			list.Remove(column);
 		}
 
 		public void Clear()
 		{
+			foreach (SummaryColumnDescriptor column in list)
+				column.collection = null;
 			list.Clear();
 		}
 
@@ -257,6 +273,7 @@ namespace Syncfusion.Grouping
 	/// <summary>A summary row shown at the end of every group (and of the table).</summary>
 	public class SummaryRowDescriptor : DescriptorBase
 	{
+		internal SummaryRowDescriptorCollection collection;
 		private string name;
 		private string title;
 		private bool visible = true;
@@ -281,7 +298,10 @@ namespace Syncfusion.Grouping
 			get
 			{
 				if (summaryColumns == null)
+				{
 					summaryColumns = CreateSummaryColumnDescriptorCollection();
+					summaryColumns.owner = this;
+				}
 				return summaryColumns;
 			}
 		}
@@ -308,6 +328,7 @@ namespace Syncfusion.Grouping
 
 		public int Add(SummaryRowDescriptor row)
 		{
+			row.collection = this;
 			int i = list.Add(row);
 			Changed();
 			return i;
@@ -315,12 +336,15 @@ namespace Syncfusion.Grouping
 
 		public void Remove(SummaryRowDescriptor row)
 		{
+			row.collection = null;
 			list.Remove(row);
 			Changed();
 		}
 
 		public void Clear()
 		{
+			foreach (SummaryRowDescriptor row in list)
+				row.collection = null;
 			list.Clear();
 			Changed();
 		}

@@ -38,6 +38,7 @@ namespace Syncfusion.Grouping
 		private RelationDescriptorCollection relations;
 		private SummaryDescriptorCollection summaries;
 		private SummaryRowDescriptorCollection summaryRows;
+		internal PropertyDescriptorCollection itemProperties;
 		internal RelationDescriptor parentRelation;
 		private bool allowNew = true;
 		private bool allowEdit = true;
@@ -211,6 +212,7 @@ namespace Syncfusion.Grouping
 		{
 			if (pdc != null)
 			{
+				itemProperties = pdc;
 				// Same-named fields keep their descriptor object; fields the new list lacks are dropped.
 				Hashtable old = new Hashtable(StringComparer.OrdinalIgnoreCase);
 				foreach (FieldDescriptor fd in fields)
