@@ -79,6 +79,41 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ChainedCallbacksKeepPageSortAndFilterForTheNextCallbackAndPostBack()
+		{
+			// each answer carries the grid's state to the next callback or postback
+			Action<GridGroupingControl, bool> pager = (g, post) =>
+			{
+				Paged(g, post);
+				PagerBar bar = new PagerBar();
+				PagerBar.AddDefaultPagerBarButtons(bar);
+				g.ButtonBars.Add(bar);
+			};
+			Action<GridGroupingControl, bool> filtered = (g, post) =>
+			{
+				JobPage.Bind(g, post);
+				g.TableDescriptor.AllowFilter = true;
+				g.TopLevelGroupOptions.ShowFilterBar = true;
+			};
+			Browser b = new Browser();
+			Func<Action<GridGroupingControl, bool>, string, string> call = (setUp, argument) =>
+				JobPage.Names(JobPage.CallbackHtml(b.Callback(new GridPage(setUp), "Grid1", argument)));
+			b.Get(new GridPage(pager));
+			Assert.Equal("Carla,Davi", call(pager, "NEXTPAGE:BB:0~1:0~1"));
+			Assert.Equal("Elisa", call(pager, "NEXTPAGE:BB:0~1:0~1"));
+			Assert.Equal("Elisa", call(pager, "SORT:CH:_TOPGROUP_~CH~2:"));
+			Assert.Equal("Davi", call(pager, "SORT:CH:_TOPGROUP_~CH~2:"));
+			Assert.Equal("Ana,Bruno", JobPage.Names(b.PostBack(new GridPage(pager), "Grid1", "PREVPAGE:BB:0~1:0~1")));
+
+			b = new Browser();
+			b.Get(new GridPage(filtered));
+			Assert.Equal("Bruno,Elisa", call(filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:Salvador"));
+			Assert.Equal("Bruno,Elisa", call(filtered, "SORT:CH:_TOPGROUP_~CH~2:"));
+			Assert.Equal("Elisa,Bruno", call(filtered, "SORT:CH:_TOPGROUP_~CH~2:"));
+			Assert.Equal("Elisa,Carla,Ana,Bruno,Davi", JobPage.Names(b.PostBack(new GridPage(filtered), "Grid1", "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:(All)")));
+		}
+
+		[Fact]
 		public void AutoFormatLinksItsStyleSheetAndClassesTheCells()
 		{
 			Action<GridGroupingControl, bool> setUp = (g, post) =>

@@ -43,10 +43,10 @@ namespace Tests
 			return string.Join(",", names);
 		}
 
-		/// <summary>The grid's HTML out of a callback answer ("0|{"html":...,"script":...}").</summary>
+		/// <summary>The grid's HTML out of a callback answer ("0|{"html":...,"script":...}"; a new event validation may precede the JSON).</summary>
 		internal static string CallbackHtml(string answer)
 		{
-			string json = answer.Substring(answer.IndexOf('|') + 1);
+			string json = answer.Substring(answer.IndexOf('{'));
 			Dictionary<string, object> result = (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(json);
 			return (string)result["html"];
 		}

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
+using System.Web.Script.Serialization;
 using System.Web.SessionState;
 using System.Web.UI;
 
@@ -45,7 +46,10 @@ namespace Tests
 			return Run(page, Query(form));
 		}
 
-		/// <summary>Sends a client callback to the control with the given unique id and returns the callback's answer.</summary>
+		/// <summary>
+		/// Sends a client callback to the control with the given unique id and returns the callback's answer. The
+		/// answer's markup joins the page, as the client script puts it in place of the control's: its fields go next.
+		/// </summary>
 		public string Callback(Page page, string target, string argument)
 		{
 			Dictionary<string, string> form = HiddenFields();
@@ -53,7 +57,10 @@ namespace Tests
 			form["__CALLBACKPARAM"] = argument;
 			StringWriter writer = new StringWriter();
 			Process(page, Query(form), writer);
-			return writer.ToString();
+			string answer = writer.ToString();
+			if (!answer.StartsWith("e"))
+				Html += new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(answer.Substring(answer.IndexOf('{')))["html"];
+			return answer;
 		}
 
 		private string Run(Page page, string query)

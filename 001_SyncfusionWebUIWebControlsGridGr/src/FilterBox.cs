@@ -147,6 +147,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         protected override void Render(HtmlTextWriter writer)
         {
+            // A callback answer renders without PreRender.
+            this.EnsureChildControls();
             base.Render(writer);
             if (this.IsScriptManagerPresent && !this.Page.IsCallback)
             {

@@ -5,12 +5,14 @@
 // overridable members the subclasses override; on a normal request they write the client object's
 // start-up script: var <ClientObjectId> = new <GetClientInstanceTypeName()>("<ClientID>", "<UniqueID>",
 // <EnableCallbacks>); followed by GetClientObjectPropertySettingScript(). A callback answers the JSON
-// object {"html": ..., "script": ...} that the client scripts read.
+// object {"html": ..., "script": ...} that the client scripts read; CallbackDataBoundControl's html holds a
+// hidden field with its view state, which the client posts with the next callback or postback.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Web.Script.Serialization;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Syncfusion.Web.UI.WebControls.Shared;
@@ -114,6 +116,27 @@ namespace Syncfusion.Web.UI.WebControls.Shared
 				}
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// The control's view state in a hidden field, protected with the machine key: ASP.NET renews no
+		/// __VIEWSTATE after a callback, so the client posts this field with the next callback or postback and
+		/// PostedState hands it to LoadViewState in place of the page's.
+		/// </summary>
+		internal static string StateField(Control control, object state)
+		{
+			MemoryStream stream = new MemoryStream();
+			new ObjectStateFormatter().Serialize(stream, state);
+			return "<input type=\"hidden\" name=\"" + control.UniqueID + "$CallbackState\" value=\""
+				+ Convert.ToBase64String(MachineKey.Protect(stream.ToArray(), control.UniqueID)) + "\" />";
+		}
+
+		internal static object PostedState(Control control, object savedState)
+		{
+			string posted = control.Page == null ? null : control.Page.Request.Params[control.UniqueID + "$CallbackState"];
+			if (string.IsNullOrEmpty(posted))
+				return savedState;
+			return new ObjectStateFormatter().Deserialize(new MemoryStream(MachineKey.Unprotect(Convert.FromBase64String(posted), control.UniqueID)));
 		}
 
 		internal static string ResultJson(string html, string script)
@@ -258,7 +281,8 @@ namespace Syncfusion.Web.UI.WebControls
 	/// <summary>
 	/// A DataBoundControl that answers ASP.NET callbacks: RaiseCallbackEvent and GetCallbackResult go to
 	/// the overridable members; the default answer is {"html": the control's markup, "script":
-	/// GetClientObjectPropertySettingScript() + child provider scripts + the after-callback script}.
+	/// GetClientObjectPropertySettingScript() + child provider scripts + the after-callback script}; the
+	/// markup holds the control's view state (CallbackSupport.StateField), which LoadViewState prefers when posted.
 	/// LoadingViewState/SavingViewState are true while the subclass's own LoadViewState/SaveViewState
 	/// part runs (it is called back from here), so a subclass can tell its part from the framework call.
 	/// </summary>
@@ -337,7 +361,7 @@ namespace Syncfusion.Web.UI.WebControls
 			this.loadingViewState = true;
 			try
 			{
-				this.LoadViewState(savedState);
+				this.LoadViewState(CallbackSupport.PostedState(this, savedState));
 			}
 			finally
 			{
@@ -412,6 +436,14 @@ namespace Syncfusion.Web.UI.WebControls
 					this.GetClientInstanceTypeName(), this.EnableCallbacks, this.GetClientObjectPropertySettingScript());
 				ScriptRegistrar.RegisterStartupScript(this, this.GetType(), "SFClientObject_" + this.ClientID, script);
 			}
+		}
+
+		/// <summary>In a callback answer the contents end in the control's view state (CallbackSupport.StateField).</summary>
+		protected override void RenderContents(HtmlTextWriter writer)
+		{
+			base.RenderContents(writer);
+			if (this.DetermineRenderClientScript() && this.Page.IsCallback)
+				writer.Write(CallbackSupport.StateField(this, this.SaveViewState()));
 		}
 
 		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
