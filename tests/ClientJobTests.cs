@@ -111,6 +111,18 @@ namespace Tests
 			Assert.Equal("Bruno,Elisa", call(filtered, "SORT:CH:_TOPGROUP_~CH~2:"));
 			Assert.Equal("Elisa,Bruno", call(filtered, "SORT:CH:_TOPGROUP_~CH~2:"));
 			Assert.Equal("Elisa,Carla,Ana,Bruno,Davi", JobPage.Names(b.PostBack(new GridPage(filtered), "Grid1", "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:(All)")));
+
+			// the answer renders the filter boxes as a postback does
+			Action<GridGroupingControl, bool> boxes = (g, post) =>
+			{
+				g.Page.Form.Controls.AddAt(0, new System.Web.UI.ScriptManager());
+				filtered(g, post);
+				g.TopLevelGroupOptions.ShowFilterBarTextCell = true;
+			};
+			b = new Browser();
+			b.Get(new GridPage(boxes));
+			Assert.Equal("Bruno,Elisa", call(boxes, "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}"));
+			Assert.Contains("value=\"Sal*\" name=\"Grid1~FB~0~_TOPGROUP_$CityInnerTextBox\"", b.Html);
 		}
 
 		[Fact]
