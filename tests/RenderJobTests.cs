@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
@@ -100,6 +101,38 @@ namespace Tests
 				new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
 					new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "{Sum}") })))());
 			Assert.Matches("<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*>&nbsp;</td><td[^>]*>&nbsp;</td><td align=\"right\"[^>]*>167</td>", html);
+		}
+
+		[Fact]
+		public void StackedHeaderRowsSpanTheirColumnsAboveTheColumnHeaders()
+		{
+			DataTable contacts = new DataTable("Contacts");
+			foreach (string name in new string[] { "First", "Last", "Phone", "Mail" })
+				contacts.Columns.Add(name);
+			contacts.Rows.Add("Ana", "Lima", "555-0101", "ana@example.org");
+			bool show = true;
+			Func<GridPage> page = () => new GridPage(g => g.DataSource = contacts, (g, post) => {
+				g.TopLevelGroupOptions.ShowStackedHeaders = show;
+				if (post)
+					return;
+				GridStackedHeaderRowDescriptor row = new GridStackedHeaderRowDescriptor("Groups");
+				row.Headers.Add(new GridStackedHeaderDescriptor("Name", new GridStackedHeaderVisibleColumnDescriptor[] {
+					new GridStackedHeaderVisibleColumnDescriptor("First"), new GridStackedHeaderVisibleColumnDescriptor("Last") }));
+				row.Headers.Add(new GridStackedHeaderDescriptor("ContactHeader", "Contact", new GridStackedHeaderVisibleColumnDescriptor[] {
+					new GridStackedHeaderVisibleColumnDescriptor("Phone"), new GridStackedHeaderVisibleColumnDescriptor("Mail") }));
+				g.TableDescriptor.StackedHeaderRows.Add(row);
+				g.DataBind();
+			});
+			// the stacked header row right above the column header row, one cell over each pair of columns
+			string stacked = "<tr[^>]*>\\s*<td colspan=\"2\"[^>]*>Name</td><td colspan=\"2\"[^>]*>Contact</td>\\s*</tr><tr[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~0\"";
+			Browser b = new Browser();
+			Assert.Matches(stacked, b.Get(page()));
+			// kept in the schema of the view state
+			Assert.Matches(stacked, b.PostBack(page(), "", ""));
+			show = false;
+			string html = b.PostBack(page(), "", "");
+			Assert.DoesNotContain(">Name</td>", html);
+			Assert.Contains("<td id=\"Grid1+_TOPGROUP_~CH~0\"", html);
 		}
 
 		[Fact]

@@ -303,6 +303,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				td.InitializeFrom(from);
 				td.AllowFilter = from.AllowFilter;
 				td.AllowColumnResize = from.AllowColumnResize;
+				td.StackedHeaderRows.Clear();
+				foreach (GridStackedHeaderRowDescriptor row in from.StackedHeaderRows)
+					td.StackedHeaderRows.Add(row);
 			}
 			IncrementVersion();
 		}
@@ -362,8 +365,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return new GridCaptionRow(parent);
 		}
 
+		/// <summary>
+		/// The rows of a column header section: the stacked header rows first (as many as
+		/// GridTable.GetColumnHeaderRowCount counts), then the column header row.
+		/// </summary>
 		public override ColumnHeaderRow CreateColumnHeaderRow(ColumnHeaderSection parent)
 		{
+			int index = parent.RowElements.Count;
+			if (index < parent.ParentTable.GetColumnHeaderRowCount(parent.ParentGroup) - 1)
+				return new GridStackedHeaderRow(parent, ((GridTableDescriptor)parent.ParentTableDescriptor).StackedHeaderRows[index]);
 			return new GridColumnHeaderRow(parent);
 		}
 

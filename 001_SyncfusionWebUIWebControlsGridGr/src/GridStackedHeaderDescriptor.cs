@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
+using System.Xml.Serialization;
 using Syncfusion.Grouping;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
@@ -43,7 +44,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// The visible columns of a stacked header.
 	/// </summary>
-	public class GridStackedHeaderVisibleColumnDescriptorCollection : IEnumerable
+	public class GridStackedHeaderVisibleColumnDescriptorCollection : ICollection
 	{
 		private ArrayList list = new ArrayList();
 
@@ -80,6 +81,21 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public void CopyTo(GridStackedHeaderVisibleColumnDescriptor[] array, int index)
 		{
 			list.CopyTo(array, index);
+		}
+
+		void ICollection.CopyTo(Array array, int index)
+		{
+			list.CopyTo(array, index);
+		}
+
+		bool ICollection.IsSynchronized
+		{
+			get { return false; }
+		}
+
+		object ICollection.SyncRoot
+		{
+			get { return list.SyncRoot; }
 		}
 
 		public IEnumerator GetEnumerator()
@@ -155,6 +171,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get { return visibleColumns; }
 		}
 
+		[XmlIgnore]
 		public GridTableCellAppearance Appearance
 		{
 			get
@@ -216,6 +233,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// The stacked headers of the row (GridStackedHeaderDescriptor items).
 		/// </summary>
+		[XmlArrayItem(typeof(GridStackedHeaderDescriptor))]
 		public IList Headers
 		{
 			get { return headers; }
@@ -228,13 +246,51 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	}
 
 	/// <summary>
-	/// A row of stacked headers shown above the column headers.
+	/// The stacked header rows of a table descriptor, shown top down above the column headers.
 	/// </summary>
-	public class GridStackedHeaderRow : RowElement
+	public class GridStackedHeaderRowDescriptorCollection : CollectionBase
+	{
+		private GridTableDescriptor owner;
+
+		internal GridStackedHeaderRowDescriptorCollection(GridTableDescriptor owner)
+		{
+			this.owner = owner;
+		}
+
+		public GridStackedHeaderRowDescriptor this[int index]
+		{
+			get { return (GridStackedHeaderRowDescriptor)List[index]; }
+		}
+
+		public int Add(GridStackedHeaderRowDescriptor row)
+		{
+			return List.Add(row);
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			owner.OnStackedHeaderRowsChanged();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			owner.OnStackedHeaderRowsChanged();
+		}
+
+		protected override void OnClearComplete()
+		{
+			owner.OnStackedHeaderRowsChanged();
+		}
+	}
+
+	/// <summary>
+	/// A row of stacked headers shown above the column headers, in the column header section.
+	/// </summary>
+	public class GridStackedHeaderRow : GridColumnHeaderRow
 	{
 		private GridStackedHeaderRowDescriptor stackedHeaderRowDescriptor;
 
-		public GridStackedHeaderRow(Section parent, GridStackedHeaderRowDescriptor stackedHeaderRowDescriptor)
+		public GridStackedHeaderRow(ColumnHeaderSection parent, GridStackedHeaderRowDescriptor stackedHeaderRowDescriptor)
 			: base(parent)
 		{
 			this.stackedHeaderRowDescriptor = stackedHeaderRowDescriptor;

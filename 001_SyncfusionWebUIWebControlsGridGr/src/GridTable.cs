@@ -186,6 +186,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return GetGroupOptions(group).IsExpandedInitialValue;
 		}
 
+		/// <summary>
+		/// The column header row, below the stacked header rows while ShowStackedHeaders is on.
+		/// </summary>
+		public override int GetColumnHeaderRowCount(Group group)
+		{
+			return GetGroupOptions(group).ShowStackedHeaders ? TableDescriptor.StackedHeaderRows.Count + 1 : 1;
+		}
+
 		#endregion
 
 		#region Cells
@@ -242,11 +250,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		/// <summary>
 		/// The column of a display cell: the visible column shown there in record, column header and
-		/// filter bar rows; null for other cells.
+		/// filter bar rows; null for other cells (stacked header cells too).
 		/// </summary>
 		public GridColumnDescriptor GetColumnDescriptorAt(Element rowElement, int colIndex)
 		{
-			if (rowElement == null)
+			if (rowElement == null || rowElement is GridStackedHeaderRow)
 				return null;
 			switch (rowElement.Kind)
 			{
@@ -453,6 +461,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						info.CellType = GridTableCellType.TopLeftHeaderCell;
 					else if (colIndex < indentCount)
 						info.CellType = GridTableCellType.GroupIndentCell;
+					else if (element is GridStackedHeaderRow)
+					{
+						GridStackedHeaderSpan span = GetStackedHeaderSpan(((GridStackedHeaderRow)element).StackedHeaderRowDescriptor, colIndex - indentCount);
+						info.CellType = GridTableCellType.Default;
+						if (span != null)
+						{
+							info.Range = GridRangeInfo.Cells(rowIndex, indentCount + span.FirstCol, rowIndex, indentCount + span.LastCol);
+							info.Value = span.Header.HeaderText;
+							info.HasValue = true;
+						}
+					}
 					else
 					{
 						GridColumnDescriptor column = td.GetVisibleColumn(colIndex - indentCount);
@@ -520,6 +539,40 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				}
 			}
 			return info;
+		}
+
+		/// <summary>
+		/// The span of a stacked header row over a visible column: the neighbouring visible columns
+		/// under the same header (a column is under the first header of the row that names it);
+		/// null when no header names the column.
+		/// </summary>
+		private GridStackedHeaderSpan GetStackedHeaderSpan(GridStackedHeaderRowDescriptor row, int visibleIndex)
+		{
+			GridVisibleColumnDescriptorCollection vc = TableDescriptor.VisibleColumns;
+			GridStackedHeaderDescriptor header = GetStackedHeader(row, vc, visibleIndex);
+			if (header == null)
+				return null;
+			GridStackedHeaderSpan span = new GridStackedHeaderSpan();
+			span.header = header;
+			span.parentRow = row;
+			span.firstCol = span.lastCol = visibleIndex;
+			while (GetStackedHeader(row, vc, span.firstCol - 1) == header)
+				span.firstCol--;
+			while (GetStackedHeader(row, vc, span.lastCol + 1) == header)
+				span.lastCol++;
+			return span;
+		}
+
+		private static GridStackedHeaderDescriptor GetStackedHeader(GridStackedHeaderRowDescriptor row, GridVisibleColumnDescriptorCollection vc, int visibleIndex)
+		{
+			if (visibleIndex < 0 || visibleIndex >= vc.Count)
+				return null;
+			foreach (GridStackedHeaderDescriptor header in row.Headers)
+			{
+				if (header.VisibleColumns.Contains(vc[visibleIndex].Name))
+					return header;
+			}
+			return null;
 		}
 
 		/// <summary>

@@ -30,6 +30,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private GridColumnDescriptorCollection columns;
 		private GridVisibleColumnDescriptorCollection visibleColumns;
 		private GridColumnSetDescriptorCollection columnSets;
+		private GridStackedHeaderRowDescriptorCollection stackedHeaderRows;
 		private bool columnsModified;
 		private bool populatePending = true;
 		private int fieldsVersion = -1;
@@ -52,6 +53,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			columns = new GridColumnDescriptorCollection(this);
 			visibleColumns = new GridVisibleColumnDescriptorCollection(this);
 			columnSets = new GridColumnSetDescriptorCollection();
+			stackedHeaderRows = new GridStackedHeaderRowDescriptorCollection(this);
 			ItemPropertiesChanged += new EventHandler(OnItemPropertiesChanged);
 		}
 
@@ -105,6 +107,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public GridColumnSetDescriptorCollection ColumnSets
 		{
 			get { return columnSets; }
+		}
+
+		/// <summary>
+		/// Rows of headers shown above the column headers, each header over the visible columns it names.
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridStackedHeaderRowDescriptorCollection StackedHeaderRows
+		{
+			get { return stackedHeaderRows; }
+		}
+
+		internal void OnStackedHeaderRowsChanged()
+		{
+			OnDescriptorChanged("StackedHeaderRows");
 		}
 
 		/// <summary>
