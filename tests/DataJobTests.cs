@@ -138,6 +138,15 @@ namespace Tests
 			html = Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:Recife");
 			Assert.Equal("Ana,Carla", JobPage.Names(html));
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, Filtered, "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:(All)")));
+
+			// The item texts come from the grid's strings (a pt-BR satellite here, as <%@ Page UICulture="pt-BR" %>); the values stay.
+			GridPage page = new GridPage(Filtered);
+			page.UICulture = "pt-BR";
+			html = b.PostBack(page, "Grid1", "FILTER:FB:Grid1~FB~0~_TOPGROUP_^City:Natal");
+			Assert.Equal("Davi", JobPage.Names(html));
+			Assert.Contains("value=\"(All)\">(Todos)</option>", html);
+			Assert.Contains("value=\"(Custom...)\">(Personalizado...)</option>", html);
+			Assert.Contains("value=\"(Empty)\">(Vazio)</option>", html);
 		}
 
 		[Fact]

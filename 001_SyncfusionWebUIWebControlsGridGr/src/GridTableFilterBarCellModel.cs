@@ -11,6 +11,7 @@ using System.Runtime.Serialization;
 using System.Web.UI.WebControls;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
+using Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {
@@ -40,10 +41,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal void FillWithChoices(DerivedDropDownList dl, GridTableCellStyleInfo style, bool showEmptyOption, out bool choicesFilled)
 		{
 			dl.Items.Clear();
-			dl.Items.Add(new ListItem("(All)", "(All)"));
-			dl.Items.Add(new ListItem("(Custom...)", "(Custom...)"));
+			dl.Items.Add(new ListItem(SR.GetString(SR.FilterBarAll), "(All)"));
+			dl.Items.Add(new ListItem(SR.GetString(SR.FilterBarCustom), "(Custom...)"));
 			if (showEmptyOption)
-				dl.Items.Add(new ListItem("(Empty)", "(Empty)"));
+				dl.Items.Add(new ListItem(SR.GetString(SR.FilterBarEmpty), "(Empty)"));
 
 			choicesFilled = false;
 			GridTableCellStyleInfoIdentity id = style.TableCellIdentity;
