@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml;
+using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Common;
 using Xunit;
@@ -52,6 +53,16 @@ namespace Tests
 				g.DataSource = JobPage.Table();
 				g.DataBind();
 			}
+		}
+
+		// The column headers' texts in display order, e.g. "City,Age,Name".
+		private static string Headers(string html)
+		{
+			MatchCollection ms = Regex.Matches(html, "<td id=\"Grid1\\+_TOPGROUP_~CH~\\d+\"[^>]*>(.*?)</td>", RegexOptions.Singleline);
+			string[] texts = new string[ms.Count];
+			for (int i = 0; i < ms.Count; i++)
+				texts[i] = Regex.Replace(ms[i].Groups[1].Value, "<[^>]*>", "").Trim();
+			return string.Join(",", texts);
 		}
 
 		[Fact]
@@ -115,7 +126,10 @@ namespace Tests
 			// the headers the client drags are written hidden beside the table, one for each shown column
 			Assert.Equal(3, Regex.Matches(b.Get(new GridPage(setUp)), "<div id=\"Grid1\\+_TOPGROUP_~DH~\\d\"").Count);
 			string html = Post(b, setUp, "MOVECOLUMN:CH:_TOPGROUP_~CH~0:2");
-			Assert.Matches(">City<.*>Age<.*>Name<", html.Replace("\n", " "));
+			Assert.Equal("City,Age,Name", Headers(html));
+			// postbacks by other controls keep the order (view state)
+			b.PostBack(new GridPage(setUp), "", "");
+			Assert.Equal("City,Age,Name", Headers(b.PostBack(new GridPage(setUp), "", "")));
 
 			html = Post(b, setUp, "RESIZECOLUMN:CH:_TOPGROUP_~CH~1:150");
 			Assert.Contains("<col style=\"width:150px\">", html);
@@ -125,8 +139,9 @@ namespace Tests
 			Assert.Contains("<col style=\"width:150px\">", html);
 
 			html = b.PostBack(new GridPage(setUp), "", "", "Grid1HiddenColState", "x:City:added");
-			Assert.DoesNotContain(">City<", html);
-			Assert.Contains(">Age<", html);
+			Assert.Equal("Age,Name", Headers(html));
+			b.PostBack(new GridPage(setUp), "", "");
+			Assert.Equal("Age,Name", Headers(b.PostBack(new GridPage(setUp), "", "")));
 		}
 
 		[Fact]
@@ -216,16 +231,27 @@ namespace Tests
 		[Fact]
 		public void ViewStateKeepsSortGroupAndExpandedGroupsAcrossPostbacks()
 		{
+			// a summary row set in code on the first request only, as 003 sets up its columns
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				if (!post)
+					g.TableDescriptor.SummaryRows.Add(new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
+						new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "sum {Sum}") }));
+				Grouping(g, post);
+			};
 			Browser b = new Browser();
-			b.Get(new GridPage(Grouping));
-			Sort(b, Grouping, 0);
-			Post(b, Grouping, "GROUP:CH:_TOPGROUP_~CH~1:-1");
-			string grouped = Post(b, Grouping, "GROUP_EXPAND:GTR:Grid1~GTR~1~_TOPGROUP_^0:");
-			// a postback by another control: only the posted fields and view state
-			string html = b.PostBack(new GridPage(Grouping), "", "");
+			b.Get(new GridPage(setUp));
+			Sort(b, setUp, 0);
+			Post(b, setUp, "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			string grouped = Post(b, setUp, "GROUP_EXPAND:GTR:Grid1~GTR~1~_TOPGROUP_^0:");
+			// postbacks by another control: only the posted fields and view state
+			b.PostBack(new GridPage(setUp), "", "");
+			string html = b.PostBack(new GridPage(setUp), "", "");
 			Assert.Equal(JobPage.Names(grouped), JobPage.Names(html));
 			Assert.Contains(">City: Recife - 2 Items<", html);
 			Assert.Contains("Davi", JobPage.Names(html));
+			Assert.Contains(">sum 71<", html);
+			Assert.Contains(">sum 167<", html);
 		}
 
 		[Fact]
@@ -277,6 +303,7 @@ namespace Tests
 			Browser b = new Browser();
 			b.Get(new GridPage(Grouping));
 			GridPage page = new GridPage(Grouping);
+			Post(b, Grouping, "MOVECOLUMN:CH:_TOPGROUP_~CH~0:2");
 			b.PostBack(page, "Grid1", "GROUP:CH:_TOPGROUP_~CH~1:-1");
 			StringWriter schema = new StringWriter();
 			using (XmlTextWriter w = new XmlTextWriter(schema))
@@ -289,6 +316,7 @@ namespace Tests
 			};
 			string html = new Browser().Get(new GridPage(other));
 			Assert.Contains(">City: Salvador - 2 Items<", html);
+			Assert.Equal("City,Age,Name", Headers(html));
 		}
 
 		[Fact]

@@ -96,10 +96,19 @@ namespace Tests
 		[Fact]
 		public void SummaryRowShowsTheColumnSum()
 		{
-			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => g.TableDescriptor.SummaryRows.Add(
+			// declared in markup (<TableDescriptor><SummaryRows>): the page parser finds the property by its name
+			Func<GridPage> page = JobPages.Listed(GridJobTests.People(), g => ((GridSummaryRowDescriptorCollection)typeof(GridTableDescriptor)
+				.GetProperty("SummaryRows").GetValue(g.TableDescriptor, null)).Add(
 				new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
-					new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "{Sum}") })))());
-			Assert.Matches("<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*>&nbsp;</td><td[^>]*>&nbsp;</td><td align=\"right\"[^>]*>167</td>", html);
+					new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "{Sum}") })));
+			string sum = "<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*>&nbsp;</td><td[^>]*>&nbsp;</td><td align=\"right\"[^>]*>167</td>";
+			Browser b = new Browser();
+			Assert.Matches(sum, b.Get(page()));
+			// declared again at each request, it is shown once after postbacks
+			b.PostBack(page(), "", "");
+			string html = b.PostBack(page(), "", "");
+			Assert.Single(Regex.Matches(html, sum));
+			Assert.Single(Regex.Matches(html, "<tr id=\"Grid1~SM~"));
 		}
 
 		[Fact]

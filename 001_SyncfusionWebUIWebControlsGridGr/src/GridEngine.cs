@@ -300,6 +300,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				td.VisibleColumns.Clear();
 				foreach (GridVisibleColumnDescriptor vc in from.VisibleColumns)
 					td.VisibleColumns.Add(vc.Name);
+				// the summary rows of the schema that the page has not declared again (markup, with its templates)
+				ArrayList summaryRows = new ArrayList(from.SummaryRows);
+				foreach (GridSummaryRowDescriptor row in td.SummaryRows)
+				{
+					foreach (GridSummaryRowDescriptor saved in from.SummaryRows)
+					{
+						if (saved.Name == row.Name)
+							summaryRows.Remove(saved);
+					}
+				}
+				foreach (GridSummaryRowDescriptor row in summaryRows)
+					td.SummaryRows.Add(row);
 				td.InitializeFrom(from);
 				td.AllowFilter = from.AllowFilter;
 				td.AllowColumnResize = from.AllowColumnResize;

@@ -188,7 +188,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     {
                         cssclassName = "SM";
                         GridSummaryRow gridSummaryRow = e as GridSummaryRow;
-                           this.rowKey = Utils.GetTableElementKey(gridSummaryRow.ParentGroup)+ gridSummaryRow.ParentTableDescriptor.SummaryRows.IndexOf(((GridSummaryRow)e).
+                           this.rowKey = Utils.GetTableElementKey(gridSummaryRow.ParentGroup)+ ((GridTableDescriptor)gridSummaryRow.ParentTableDescriptor).SummaryRows.IndexOf(((GridSummaryRow)e).
                                 SummaryRowDescriptor);
                         break;
                     }

@@ -48,7 +48,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return displayColumn != null && displayColumn.Length > 0;
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate DisplayTemplate
 		{
 			get { return displayTemplate; }
@@ -117,7 +117,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// A summary row: a title and the summaries shown in it.
 	/// </summary>
-	[TypeConverter(typeof(GridSummaryRowDescriptorTypeConverter))]
+	[TypeConverter(typeof(GridSummaryRowDescriptorTypeConverter)), XmlInclude(typeof(GridSummaryColumnDescriptor))]
 	public class GridSummaryRowDescriptor : SummaryRowDescriptor, IGridTableCellAppearanceSource
 	{
 		private ITemplate titleTemplate;
@@ -147,7 +147,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return Title != null && Title.Length > 0;
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate TitleTemplate
 		{
 			get { return titleTemplate; }

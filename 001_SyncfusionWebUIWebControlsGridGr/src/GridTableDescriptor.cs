@@ -284,7 +284,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get { return base.ParentRelation as GridRelationDescriptor; }
 		}
 
-		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public new GridSummaryRowDescriptorCollection SummaryRows
 		{
 			get { return (GridSummaryRowDescriptorCollection)base.SummaryRows; }

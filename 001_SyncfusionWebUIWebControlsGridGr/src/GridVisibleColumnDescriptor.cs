@@ -2,8 +2,8 @@
  * The columns a grid table shows, by name, in display order. Until the user changes the list it
  * follows the table descriptor's columns (all of them, in their order); the first change (Add,
  * Remove, Move, ...) takes a copy of that list and from then on the list is kept as given (a list
- * declared in page markup starts empty). Removing a column from the table descriptor removes it
- * here too.
+ * declared in page markup or read from the schema XML starts empty). Removing a column from the
+ * table descriptor removes it here too.
  */
 using System;
 using System.Collections;
@@ -152,12 +152,21 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public int Add(string name)
 		{
+			BeginModify();
 			return Add(new GridVisibleColumnDescriptor(name));
 		}
 
+		/// <summary>
+		/// Used by the page parser, the designer and the XML reader (view state, ApplyXmlSchema), which declare
+		/// the whole list: the first item added this way starts an empty list rather than a copy of the columns.
+		/// </summary>
 		public int Add(GridVisibleColumnDescriptor column)
 		{
-			BeginModify();
+			if (!modified)
+			{
+				list.Clear();
+				modified = true;
+			}
 			int i = Find(column.Name);
 			if (i != -1)
 				return i;
@@ -250,17 +259,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 		}
 
-		/// <summary>
-		/// Used by the page parser and the designer, which declare the whole list: the first item
-		/// added this way starts an empty list rather than a copy of the columns.
-		/// </summary>
 		int IList.Add(object value)
 		{
-			if (!modified)
-			{
-				list.Clear();
-				modified = true;
-			}
 			return Add((GridVisibleColumnDescriptor)value);
 		}
 

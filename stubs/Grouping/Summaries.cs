@@ -204,8 +204,8 @@ namespace Syncfusion.Grouping
 		}
 	}
 
-	/// <summary>The columns of a summary row.</summary>
-	public class SummaryColumnDescriptorCollection : IEnumerable
+	/// <summary>The columns of a summary row (an ICollection, so the XML schema reads its items by their type).</summary>
+	public class SummaryColumnDescriptorCollection : ICollection
 	{
 		private ArrayList list = new ArrayList();
 
@@ -247,6 +247,9 @@ namespace Syncfusion.Grouping
 		{
 			list.CopyTo(array, index);
 		}
+
+		bool ICollection.IsSynchronized { get { return false; } }
+		object ICollection.SyncRoot { get { return this; } }
 
 		public IEnumerator GetEnumerator()
 		{
@@ -297,8 +300,8 @@ namespace Syncfusion.Grouping
 		}
 	}
 
-	/// <summary>The summary rows of a table descriptor.</summary>
-	public class SummaryRowDescriptorCollection : IEnumerable
+	/// <summary>The summary rows of a table descriptor (an ICollection, so the XML schema reads its items by their type).</summary>
+	public class SummaryRowDescriptorCollection : ICollection
 	{
 		private ArrayList list = new ArrayList();
 		internal TableDescriptor owner;
@@ -335,6 +338,10 @@ namespace Syncfusion.Grouping
 			if (owner != null)
 				owner.OnDescriptorChanged("SummaryRows");
 		}
+
+		void ICollection.CopyTo(Array array, int index) { list.CopyTo(array, index); }
+		bool ICollection.IsSynchronized { get { return false; } }
+		object ICollection.SyncRoot { get { return this; } }
 
 		public IEnumerator GetEnumerator()
 		{

@@ -112,8 +112,8 @@ namespace Syncfusion.Grouping
 			}
 		}
 
-		[XmlIgnore]
-		public SummaryRowDescriptorCollection SummaryRows
+		/// <summary>The summary rows; the grid's descriptor makes them public with its own collection type.</summary>
+		protected internal SummaryRowDescriptorCollection SummaryRows
 		{
 			get
 			{
