@@ -68,7 +68,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return displayColumn != null && displayColumn.Length > 0;
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate DisplayTemplate
 		{
 			get { return displayTemplate; }
@@ -137,7 +137,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// A summary row: a title and the summaries shown in it.
 	/// </summary>
-	[TypeConverter(typeof(GridSummaryRowDescriptorTypeConverter))]
+	[TypeConverter(typeof(GridSummaryRowDescriptorTypeConverter)), XmlInclude(typeof(GridSummaryColumnDescriptor))]
 	public class GridSummaryRowDescriptor : SummaryRowDescriptor, IGridTableCellAppearanceSource
 	{
 		private ITemplate titleTemplate;
@@ -167,7 +167,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return Title != null && Title.Length > 0;
 		}
 
-		[Browsable(false), PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
+		[Browsable(false), XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridCellTemplated))]
 		public ITemplate TitleTemplate
 		{
 			get { return titleTemplate; }
