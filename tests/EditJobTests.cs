@@ -83,17 +83,25 @@ namespace Tests
 		{
 			public string Name { get; set; }
 			public bool Fixed { get; set; }
+			public DateTime Read { get; set; }
 		}
 
 		[Fact]
 		public void CheckBoxCellEditsABooleanField()
 		{
 			// as 003's FlgCorrigidoEst columns
-			List<Gauge> gauges = new List<Gauge> { new Gauge { Name = "A", Fixed = true }, new Gauge { Name = "B", Fixed = true } };
+			List<Gauge> gauges = new List<Gauge> { new Gauge { Name = "A", Fixed = true }, new Gauge { Name = "B", Fixed = true, Read = new DateTime(2024, 3, 2) } };
 			Browser b = new Browser();
-			Func<GridPage> page = JobPages.Listed(gauges, g => g.TableDescriptor.Columns["Fixed"].Appearance.AnyRecordFieldCell.CellType = "CheckBox");
+			Func<GridPage> page = JobPages.Listed(gauges, g =>
+			{
+				g.TableDescriptor.Columns["Fixed"].Appearance.AnyRecordFieldCell.CellType = "CheckBox";
+				g.TableDescriptor.Columns["Read"].Appearance.AnyRecordFieldCell.CellType = "MonthCalendar";
+				g.TableDescriptor.Columns["Read"].Appearance.AnyRecordFieldCell.Format = "yyyy-MM-dd";
+			});
 			StartEditing(b, page, R1);
 			Assert.Matches("<input id=\"" + Regex.Escape(R1) + "\\^Fixed\" type=\"checkbox\" name=\"[^\"]*\" checked=\"checked\"", JobPages.Cells(b.Html, "1"));
+			// the date editor shows the column's format
+			Assert.Contains("value=\"2024-03-02\"", JobPages.Cells(b.Html, "1"));
 			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Name", "B");
 			Assert.False(gauges[1].Fixed);
 			Assert.True(gauges[0].Fixed);

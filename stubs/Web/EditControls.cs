@@ -299,13 +299,20 @@ namespace Syncfusion.Web.UI.WebControls.Shared
 		}
 	}
 
-	/// <summary>A date box: the date is written with CustomFormat (else the short date pattern).</summary>
+	/// <summary>A date box: the date is written with CustomFormat (else the short date pattern), whichever is set first.</summary>
 	public class DropDownCalendarControl : EditTextBoxBase
 	{
 		public string CustomFormat
 		{
 			get { return (string)ViewState["CustomFormat"] ?? string.Empty; }
-			set { ViewState["CustomFormat"] = value; }
+			set
+			{
+				DateTime d;
+				bool dated = TryParse(Text, out d);
+				ViewState["CustomFormat"] = value;
+				if (dated)
+					Value = d;
+			}
 		}
 
 		/// <summary>An empty box is allowed and means "no date".</summary>
