@@ -172,8 +172,6 @@ namespace Tests
 		{
 			Action<GridGroupingControl, bool> setUp = (g, post) =>
 			{
-				// the filter box needs a ScriptManager on the page
-				g.Page.Form.Controls.AddAt(0, new System.Web.UI.ScriptManager());
 				Filtered(g, post);
 				g.TopLevelGroupOptions.ShowFilterBarTextCell = true;
 			};
@@ -183,14 +181,17 @@ namespace Tests
 				setUp(g, post);
 				g.FilterTextChanged += (s, e) => changed = e.FilterString;
 			};
+			// the filter box needs a ScriptManager, in the markup as on a served page (so the view state finds the grid)
+			Action<GridGroupingControl> markup = g => g.Parent.Controls.AddAt(0, new System.Web.UI.ScriptManager());
 			Browser b = new Browser();
-			b.Get(new GridPage(setUp));
-			string html = b.PostBack(new GridPage(watched), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			b.Get(new GridPage(markup, setUp));
+			string html = b.PostBack(new GridPage(markup, watched), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Bruno,Elisa", JobPage.Names(html));
 			Assert.Equal("Sal*", changed);
-			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Rec*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			// a new text replaces the column's earlier one
+			html = b.PostBack(new GridPage(markup, setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Rec*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Ana,Carla", JobPage.Names(html));
-			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
+			html = b.PostBack(new GridPage(markup, setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
 		}
 

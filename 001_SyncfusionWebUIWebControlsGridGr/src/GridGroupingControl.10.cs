@@ -819,13 +819,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private void ProcessFilters(string filterType, string filterString, GridColumnDescriptor column)
         {
-            RecordFilterDescriptor rc = null;
-            if (column.TableDescriptor.RecordFilters.Contains(column.Name))
-            {
-                rc = column.TableDescriptor.RecordFilters[column.Name];
-            }
-            else
-                rc = new RecordFilterDescriptor(column.Name);
+            RecordFilterDescriptor rc = new RecordFilterDescriptor(column.Name);
             if (filterType == "NoFilter" || filterString=="Clear")
             {
                 if (column.TableDescriptor.RecordFilters.Contains(column.Name))
