@@ -145,9 +145,10 @@ namespace Tests
 		{
 			Browser b = new Browser();
 			b.Get(new GridPage(Filtered));
-			// the filter dialog's lines: column, And/Or, then operator and value pairs
-			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tAnd\tGreaterThan\t20\tLessThan\t45");
+			// the filter dialog's lines: column, And/Or, then operator and value pairs; the drop-down still posts its old value
+			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tAnd\tGreaterThan\t20\tLessThan\t45", "Grid1~FB~0~_TOPGROUP_^Age", "(All)");
 			Assert.Equal("Ana,Bruno,Carla", JobPage.Names(html));
+			Assert.Contains("<option selected=\"selected\" value=\"(Custom...)\">", html);
 			html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tOr\tLessThan\t20\tGreaterThan\t45");
 			Assert.Equal("Davi,Elisa", JobPage.Names(html));
 			// (All) takes the custom filter off again

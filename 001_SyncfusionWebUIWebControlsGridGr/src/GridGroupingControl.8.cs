@@ -423,6 +423,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         GridRenderUtils.InitRecordEditModeControl(dl, this, gcd, gridRow);
                         dl.ID = gridRow.ID + "^" + gcd.GetName();
+                        // the drop-down shows the filter applied, not the value posted before it was applied
+                        uniqueIdPropNameVsPropValue.Remove(dl.UniqueID + "+SelectedValue");
                         Scripter.AddElementID(dl.ClientID);
                         Scripter.AddElementEvent(dl.ClientID, "onchange", "EG_OnFilterBarSelChange(event)", false);
 
