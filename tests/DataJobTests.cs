@@ -320,6 +320,9 @@ namespace Tests
 			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Name:Name\tAnd\tMatch\t(");
 			Assert.Equal("", JobPage.Names(html));
 			Assert.Contains("window.confirm(\"parsing \\\"(\\\" - Not enough )'s.", html);
+			// backslashes and the line break between two messages are written as a JavaScript string
+			html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Name:Name\tAnd\tMatch\t\\");
+			Assert.Contains(")'s.\\nparsing \\\"\\\\\\\" - Illegal \\\\ at end of pattern.", html);
 		}
 	}
 }

@@ -137,7 +137,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     if (this.WarningMessage == string.Empty)
      this.WarningMessage = message;
     else
-                    this.WarningMessage = this.WarningMessage + "\\n" + message;
+                    this.WarningMessage = this.WarningMessage + "\n" + message;
 
    }
   }

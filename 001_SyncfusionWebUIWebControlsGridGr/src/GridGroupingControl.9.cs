@@ -506,7 +506,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
             if (WarningMessage != string.Empty)
             {
-                stb.Append("window.confirm(\"" + WarningMessage.Replace("\"", "\\\"") + "\");\n");
+                stb.Append("window.confirm(\"" + WarningMessage.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\");\n");
             }
             if (!hasToInitFormEditMode && forceFocusOnGrid)
             {
