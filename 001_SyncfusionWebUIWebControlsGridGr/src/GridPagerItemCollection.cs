@@ -9,7 +9,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		//Member variables
 		GridPager _gridPager;
         
-        static readonly Type[] knownTypes = new Type[] { typeof(NextPreviousGridPagerItem) };
+        static readonly Type[] knownTypes = new Type[] { typeof(NextPreviousGridPagerItem), typeof(NumericGridPagerItem) };
 
    
 
@@ -75,6 +75,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				case 0:
 					return new NextPreviousGridPagerItem();
+				case 1:
+					return new NumericGridPagerItem();
 				default:
 					throw new ArgumentOutOfRangeException("index");
 			}
