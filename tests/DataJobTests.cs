@@ -169,9 +169,10 @@ namespace Tests
 		{
 			Browser b = new Browser();
 			b.Get(new GridPage(Filtered));
-			// the filter dialog's lines: column, And/Or, then operator and value pairs
-			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tAnd\tGreaterThan\t20\tLessThan\t45");
+			// the filter dialog's lines: column, And/Or, then operator and value pairs; the drop-down still posts its old value
+			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tAnd\tGreaterThan\t20\tLessThan\t45", "Grid1~FB~0~_TOPGROUP_^Age", "(All)");
 			Assert.Equal("Ana,Bruno,Carla", JobPage.Names(html));
+			Assert.Contains("<option selected=\"selected\" value=\"(Custom...)\">", html);
 			html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Age:Age\tOr\tLessThan\t20\tGreaterThan\t45");
 			Assert.Equal("Davi,Elisa", JobPage.Names(html));
 			// (All) takes the custom filter off again
@@ -196,8 +197,6 @@ namespace Tests
 		{
 			Action<GridGroupingControl, bool> setUp = (g, post) =>
 			{
-				// the filter box needs a ScriptManager on the page
-				g.Page.Form.Controls.AddAt(0, new System.Web.UI.ScriptManager());
 				Filtered(g, post);
 				g.TopLevelGroupOptions.ShowFilterBarTextCell = true;
 			};
@@ -207,14 +206,17 @@ namespace Tests
 				setUp(g, post);
 				g.FilterTextChanged += (s, e) => changed = e.FilterString;
 			};
+			// the filter box needs a ScriptManager, in the markup as on a served page (so the view state finds the grid)
+			Action<GridGroupingControl> markup = g => g.Parent.Controls.AddAt(0, new System.Web.UI.ScriptManager());
 			Browser b = new Browser();
-			b.Get(new GridPage(setUp));
-			string html = b.PostBack(new GridPage(watched), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			b.Get(new GridPage(markup, setUp));
+			string html = b.PostBack(new GridPage(markup, watched), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Sal*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Bruno,Elisa", JobPage.Names(html));
 			Assert.Equal("Sal*", changed);
-			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Rec*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
+			// a new text replaces the column's earlier one
+			html = b.PostBack(new GridPage(markup, setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"Rec*\",\"FilterType\":\"Like\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Ana,Carla", JobPage.Names(html));
-			html = b.PostBack(new GridPage(setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
+			html = b.PostBack(new GridPage(markup, setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
 		}
 
@@ -355,6 +357,9 @@ namespace Tests
 			string html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Name:Name\tAnd\tMatch\t(");
 			Assert.Equal("", JobPage.Names(html));
 			Assert.Contains("window.confirm(\"parsing \\\"(\\\" - Not enough )'s.", html);
+			// backslashes and the line break between two messages are written as a JavaScript string
+			html = Post(b, Filtered, "FILTER:FB:Custom~Grid1~FB~0~_TOPGROUP_^Name:Name\tAnd\tMatch\t\\");
+			Assert.Contains(")'s.\\nparsing \\\"\\\\\\\" - Illegal \\\\ at end of pattern.", html);
 		}
 	}
 }
