@@ -23,6 +23,7 @@ namespace Tests
 			string answer = b.Callback(new GridPage(Paged), "Grid1", "PRINT_START:BB:x:");
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(JobPage.CallbackHtml(answer)));
 			Assert.Contains("gridObj.Print(", answer);
+			Assert.Matches(@"gridObj\.Print\(\\u0027[^\\]*WebResource\.axd\?d=", answer);
 
 			answer = b.Callback(new GridPage(Paged), "Grid1", "PRINT_END:BB:x:");
 			Assert.Equal("Ana,Bruno", JobPage.Names(JobPage.CallbackHtml(answer)));
@@ -38,7 +39,7 @@ namespace Tests
 			b.Get(new GridPage(posting));
 			string html = b.PostBack(new GridPage(posting), "Grid1", "PRINT_START:BB:x:");
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
-			Assert.Contains("_ggcGrid1.Print(", html);
+			Assert.Matches(@"_ggcGrid1\.Print\('[^']*WebResource\.axd\?d=", html);
 		}
 
 		[Fact]

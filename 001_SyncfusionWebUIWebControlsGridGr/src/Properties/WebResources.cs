@@ -2,7 +2,9 @@
 // RegisterClientScriptResource can serve them through WebResource.axd.
 using System.Web.UI;
 
+[assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.Print.css", "text/css")]
 [assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.VS2008.css", "text/css")]
+[assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.WebControls_Grouping.css", "text/css")]
 [assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.black.css", "text/css")]
 [assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.blue_2003.css", "text/css")]
 [assembly: WebResource("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS.dark_khaki.css", "text/css")]
