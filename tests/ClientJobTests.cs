@@ -90,6 +90,7 @@ namespace Tests
 			Browser b = new Browser();
 			string html = b.Get(new GridPage(setUp));
 			Assert.Matches("<link rel=\"stylesheet\" type=\"text/css\" href=\"WebResource.axd\\?d=[^\"]+\"", html);
+			Assert.Matches("<table[^>]* id=\"Grid1~OT~\"[^>]* class=\"GridOffice2007Blue\"", html);
 			Assert.Contains("class=\"GridOffice2007BlueAnyRecord\"", html);
 			Assert.Contains("class=\"GridOffice2007BlueColumnHeaders\"", html);
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));

@@ -439,6 +439,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (UseAutoFormat)
 			{
 				GridAutoFormatSettingBase af = OwnAutoFormatImpl.GetCurrentAutoFormat();
+				CssClass = af.BaseCssClass;
 				if (DesignTime)
 				{
 					Appearance.InitializeFrom(af.Appearance);
