@@ -71,6 +71,7 @@ namespace Tests
 			Action<GridGroupingControl, bool> setUp = (g, post) =>
 			{
 				g.GroupDropAreaTemplate = new Tpl(c => c.Controls.Add(new System.Web.UI.LiteralControl("<b>Drop here</b>")));
+				g.TableDescriptor.GroupCaptionTemplate = new Tpl(c => c.Controls.Add(new System.Web.UI.LiteralControl("<i>Caption</i>")));
 				JobPage.Bind(g, post);
 			};
 			Browser b = new Browser();
@@ -79,6 +80,7 @@ namespace Tests
 			Assert.DoesNotContain("Drag&nbsp;columns&nbsp;here", html);
 			html = Post(b, setUp, "GROUP:CH:_TOPGROUP_~CH~1:-1");
 			Assert.DoesNotContain("Drop here", html);
+			Assert.Equal(Regex.Matches(html, "<tr id=\"Grid1~GTR~").Count, Regex.Matches(html, "<i>Caption</i>").Count);
 		}
 
 		[Fact]

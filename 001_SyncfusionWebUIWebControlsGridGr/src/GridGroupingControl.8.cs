@@ -50,12 +50,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     }
                 }
                     break;
-                case GridTableCellType.GroupCaptionCell:
-                {
-                    if (template != null)
-                        template.InstantiateIn(cell);
-                }
-                    break;
             }
 
 
