@@ -344,6 +344,13 @@ namespace Syncfusion.Web.UI.WebControls.Shared
 			set { Text = CustomFormat.Length > 0 ? value.ToString(CustomFormat, Culture) : value.ToString("d", Culture); }
 		}
 
+		/// <summary>The date in CustomFormat, whether Value was set before or after CustomFormat.</summary>
+		protected override string GetDisplayText()
+		{
+			DateTime d;
+			return CustomFormat.Length > 0 && TryParse(Text, out d) ? d.ToString(CustomFormat, Culture) : Text;
+		}
+
 		protected override void AddAttributesToRender(HtmlTextWriter writer)
 		{
 			base.AddAttributesToRender(writer);
