@@ -162,8 +162,9 @@ namespace Tests
 				pager.ID = "Pager1";
 				pager.PagingControlID = "Grid1";
 				pager.PageSize = 2;
-				pager.PagerItems.Add(new NumericGridPagerItem());
 				g.Page.Form.Controls.Add(pager);
+				if (!post) // the items come back from view state
+					pager.PagerItems.Add(new NumericGridPagerItem());
 			};
 			Browser b = new Browser();
 			string html = b.Get(new GridPage(setUp));

@@ -113,6 +113,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if(item != null)
 				item.ItemChanged += new EventHandler(OnFieldsChanged);
 			item.SetGridPager(_gridPager);
+			// An item added while the state is tracked is saved with its type, even with no state of its own.
+			if (((IStateManager)this).IsTrackingViewState)
+				SetDirty();
 			OnFieldsChanged();
 		}
 
