@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml;
@@ -244,13 +245,18 @@ namespace Tests
 		[Fact]
 		public void ViewStateKeepsSortGroupAndExpandedGroupsAcrossPostbacks()
 		{
-			// a summary row set in code on the first request only, as 003 sets up its columns
+			// a summary row and appearances set in code on the first request only, as 003 sets up its columns
 			Action<GridGroupingControl, bool> setUp = (g, post) =>
 			{
+				Grouping(g, post);
 				if (!post)
+				{
 					g.TableDescriptor.SummaryRows.Add(new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
 						new GridSummaryColumnDescriptor("AgeSum", SummaryType.Sum, "Age", "sum {Sum}") }));
-				Grouping(g, post);
+					g.TableDescriptor.Columns["Age"].Appearance.AnyRecordFieldCell.Format = "0.00";
+					g.TableDescriptor.Columns["City"].Appearance.AnyRecordFieldCell.BackColor = Color.LightGreen;
+					g.TableDescriptor.Appearance.ColumnHeaderCell.BackColor = Color.Khaki;
+				}
 			};
 			Browser b = new Browser();
 			b.Get(new GridPage(setUp));
@@ -265,6 +271,9 @@ namespace Tests
 			Assert.Contains("Davi", JobPage.Names(html));
 			Assert.Contains(">sum 71<", html);
 			Assert.Contains(">sum 167<", html);
+			Assert.Contains(">40.00<", html);
+			Assert.Equal(3, Regex.Matches(html, "LightGreen", RegexOptions.IgnoreCase).Count);
+			Assert.Equal(3, Regex.Matches(html, "Khaki", RegexOptions.IgnoreCase).Count);
 		}
 
 		[Fact]
@@ -318,6 +327,7 @@ namespace Tests
 			GridPage page = new GridPage(Grouping);
 			Post(b, Grouping, "MOVECOLUMN:CH:_TOPGROUP_~CH~0:2");
 			b.PostBack(page, "Grid1", "GROUP:CH:_TOPGROUP_~CH~1:-1");
+			page.Grid.TableDescriptor.Columns["Age"].Appearance.AnyRecordFieldCell.BackColor = Color.LightGreen;
 			StringWriter schema = new StringWriter();
 			using (XmlTextWriter w = new XmlTextWriter(schema))
 				page.Grid.WriteXmlSchema(w);
@@ -327,9 +337,11 @@ namespace Tests
 				Grouping(g, post);
 				g.ApplyXmlSchema(new XmlTextReader(new StringReader(schema.ToString())));
 			};
-			string html = new Browser().Get(new GridPage(other));
+			GridPage otherPage = new GridPage(other);
+			string html = new Browser().Get(otherPage);
 			Assert.Contains(">City: Salvador - 2 Items<", html);
 			Assert.Equal("City,Age,Name", Headers(html));
+			Assert.Equal(Color.LightGreen, otherPage.Grid.TableDescriptor.Columns["Age"].Appearance.AnyRecordFieldCell.BackColor);
 		}
 
 		[Fact]

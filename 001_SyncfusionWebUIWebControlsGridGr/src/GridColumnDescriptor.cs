@@ -227,7 +227,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// The appearance of the column's cells; it takes precedence over the table's appearance.
 		/// </summary>
-		[XmlIgnore, DesignerSerializationVisibility(DesignerSerializationVisibility.Content), PersistenceMode(PersistenceMode.InnerProperty)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content), PersistenceMode(PersistenceMode.InnerProperty)]
 		public GridTableCellAppearance Appearance
 		{
 			get

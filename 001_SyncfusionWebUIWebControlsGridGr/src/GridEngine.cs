@@ -278,7 +278,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				GridTableDescriptor from = g.schemaTableDescriptor;
 				GridTableDescriptor td = TableDescriptor;
-				// the columns of the schema, keeping the templates and appearances the page gave them before
+				// the columns of the schema, keeping the templates the page gave them before, and the appearances the schema does not set
 				ArrayList columns = new ArrayList();
 				foreach (GridColumnDescriptor cd in from.Columns)
 				{
@@ -290,7 +290,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						copy.EditItemTemplate = live.EditItemTemplate;
 						copy.HeaderTemplate = live.HeaderTemplate;
 						if (live.ShouldSerializeAppearance())
-							copy.Appearance.InitializeFrom(live.Appearance);
+							copy.Appearance.ModifyAppearance(live.Appearance, StyleModifyType.ApplyNew);
 					}
 					columns.Add(copy);
 				}
@@ -313,6 +313,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				foreach (GridSummaryRowDescriptor row in summaryRows)
 					td.SummaryRows.Add(row);
 				td.InitializeFrom(from);
+				td.Appearance.ModifyAppearance(from.GetAppearanceIfCreated(), StyleModifyType.Override);
 				td.AllowFilter = from.AllowFilter;
 				td.AllowColumnResize = from.AllowColumnResize;
 				td.StackedHeaderRows.Clear();

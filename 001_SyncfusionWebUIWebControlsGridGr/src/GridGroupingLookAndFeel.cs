@@ -81,8 +81,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			xw.WriteStartElement(RootElement);
 
 			xw.WriteStartElement("Appearance");
-			foreach (KeyValuePair<string, GridTableCellStyleInfo> pair in appearance.GetModifiedStyles())
-				WriteNamedStyle(xw, pair.Key, pair.Value);
+			WriteAppearance(xw, appearance);
 			xw.WriteEndElement();
 
 			WriteStyle(xw, "TableOptions", tableOptions);
@@ -96,6 +95,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			xw.WriteEndElement();
 
 			xw.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Writes the styles of appearance that have a value set, one Style element each (also the schema XML's appearances).
+		/// </summary>
+		internal static void WriteAppearance(XmlWriter xw, GridTableCellAppearance appearance)
+		{
+			foreach (KeyValuePair<string, GridTableCellStyleInfo> pair in appearance.GetModifiedStyles())
+				WriteNamedStyle(xw, pair.Key, pair.Value);
 		}
 
 		private static void WriteNamedStyle(XmlWriter xw, string name, StyleInfoBase style)
@@ -149,11 +157,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				throw new XmlException("The XML does not hold a " + RootElement + " element.");
 
 			GridGroupingLookAndFeel look = new GridGroupingLookAndFeel();
-			StaticData[] cellTables = new StaticData[] { GridStyleInfoStore.StaticData, GridTableCellStyleInfo.TableCellStaticData };
+			StaticData[] cellTables = CellTables;
 
-			foreach (XmlElement el in ChildElements(root, "Appearance", "Style"))
-				ReadProperties(el, look.appearance.GetNamedStyle(el.GetAttribute("Name")), cellTables);
-			foreach (XmlElement el in ChildElements(root, "BaseStyles", "Style"))
+			ReadAppearance(root["Appearance"], look.appearance);
+			foreach (XmlElement el in ChildElements(root["BaseStyles"], "Style"))
 			{
 				GridTableBaseStyle bs = new GridTableBaseStyle(el.GetAttribute("Name"));
 				ReadProperties(el, bs.StyleInfo, cellTables);
@@ -167,10 +174,23 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return look;
 		}
 
-		private static List<XmlElement> ChildElements(XmlElement root, string sectionName, string itemName)
+		private static StaticData[] CellTables
+		{
+			get { return new StaticData[] { GridStyleInfoStore.StaticData, GridTableCellStyleInfo.TableCellStaticData }; }
+		}
+
+		/// <summary>
+		/// Reads the Style elements of section (written by WriteAppearance) into appearance.
+		/// </summary>
+		internal static void ReadAppearance(XmlElement section, GridTableCellAppearance appearance)
+		{
+			foreach (XmlElement el in ChildElements(section, "Style"))
+				ReadProperties(el, appearance.GetNamedStyle(el.GetAttribute("Name")), CellTables);
+		}
+
+		private static List<XmlElement> ChildElements(XmlElement section, string itemName)
 		{
 			List<XmlElement> list = new List<XmlElement>();
-			XmlElement section = root[sectionName];
 			if (section != null)
 				foreach (XmlNode node in section.ChildNodes)
 					if (node is XmlElement && node.Name == itemName)

@@ -8,6 +8,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
 using Syncfusion.Styles;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -17,7 +20,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// Named cell styles for the kinds of cells of a grid table.
 	/// </summary>
 	[TypeConverter(typeof(GridTableCellAppearanceTypeConverter))]
-	public class GridTableCellAppearance : IDisposable
+	public class GridTableCellAppearance : IDisposable, IXmlSerializable
 	{
 		#region Names
 		private const string AnyCellName = "AnyCell";
@@ -301,6 +304,24 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (!style.IsEmpty)
 					style.CopyFrom(new GridTableCellStyleInfo());
 		}
+
+		#region Xml
+		XmlSchema IXmlSerializable.GetSchema()
+		{
+			return null;
+		}
+
+		// The schema XML (view state, WriteXmlSchema) writes and reads an appearance as the look and feel does.
+		void IXmlSerializable.WriteXml(XmlWriter writer)
+		{
+			GridGroupingLookAndFeel.WriteAppearance(writer, this);
+		}
+
+		void IXmlSerializable.ReadXml(XmlReader reader)
+		{
+			GridGroupingLookAndFeel.ReadAppearance((XmlElement)new XmlDocument().ReadNode(reader), this);
+		}
+		#endregion
 
 		public void Dispose()
 		{

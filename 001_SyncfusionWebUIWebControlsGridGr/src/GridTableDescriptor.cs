@@ -343,7 +343,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// The appearance of the table's cells; it takes precedence over the engine's appearance.
 		/// </summary>
-		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridTableCellAppearance Appearance
 		{
 			get
@@ -352,6 +352,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					appearance = new GridTableCellAppearance(this);
 				return appearance;
 			}
+			set { Appearance.InitializeFrom(value); }
 		}
 
 		internal GridTableCellAppearance GetAppearanceIfCreated()
