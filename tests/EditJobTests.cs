@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
+using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Xunit;
 
@@ -105,6 +106,44 @@ namespace Tests
 			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Name", "B");
 			Assert.False(gauges[1].Fixed);
 			Assert.True(gauges[0].Fixed);
+		}
+
+		[Fact]
+		public void ForeignKeyCellShowsTheRelatedNameAndEditsTheKey()
+		{
+			DataTable gauges = new DataTable("Gauges");
+			gauges.Columns.Add("Id", typeof(int));
+			gauges.Columns.Add("Name");
+			gauges.Columns.Add("RiverId", typeof(int));
+			gauges.Rows.Add(1, "Manaus", 2);
+			gauges.Rows.Add(2, "Obidos", 1);
+			gauges.Rows.Add(3, "Serrinha", 9);
+			DataTable rivers = new DataTable("Rivers");
+			rivers.Columns.Add("Id", typeof(int));
+			rivers.Columns.Add("Name");
+			rivers.Columns.Add("Basin");
+			rivers.Rows.Add(1, "Amazonas", "Amazon");
+			rivers.Rows.Add(2, "Negro", "Amazon");
+			rivers.Rows.Add(3, "Tiete", "Parana");
+			Browser b = new Browser();
+			Func<GridPage> page = JobPages.Listed(gauges, g => {
+				GridRelationDescriptor lookup = new GridRelationDescriptor();
+				lookup.Name = lookup.MappingName = "Rivers";
+				lookup.RelationKind = RelationKind.ForeignKeyReference;
+				lookup.RelationKeys.Add("RiverId", "Id");
+				g.TableDescriptor.Relations.Add(lookup);
+				g.Engine.SourceListSet.Add("Rivers", rivers.DefaultView);
+				g.TableDescriptor.Columns["Rivers_Name"].Appearance.AnyRecordFieldCell.CellType = "ForeignKeyCell";
+			});
+			string html = b.Get(page());
+			Assert.Contains(">Negro</td>", JobPages.Cells(html, "0"));
+			Assert.Matches("^\\s*(<td[^>]*>[^<]*</td>){4}<td[^>]*>&nbsp;</td>", JobPages.Cells(html, "2"));
+			StartEditing(b, page, R1);
+			Assert.Contains("value=\"0\" /><input type=\"text\" id=\"" + R1 + "^Rivers_Name_text\" readonly=\"readonly\" value=\"Amazonas\"", b.Html);
+			Assert.Matches("<td[^>]*>3</td><td[^>]*>Tiete</td><td[^>]*>Parana</td>", b.Html);
+			html = b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Rivers_Name", "2");
+			Assert.Equal(3, gauges.Rows[1]["RiverId"]);
+			Assert.Contains(">Tiete</td>", JobPages.Cells(html, "1"));
 		}
 
 		[Fact]

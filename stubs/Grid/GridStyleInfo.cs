@@ -88,13 +88,13 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 
 		/// <summary>
-		/// The cell value formatted with Format and the style's culture; the identity may replace it.
-		/// Setting it parses the text into the cell value (see ApplyFormattedText) unless the identity
+		/// The cell value formatted by the cell model (by default with Format and the style's culture); the identity may
+		/// replace it. Setting it parses the text into the cell value (see ApplyFormattedText) unless the identity
 		/// takes the text itself.
 		/// </summary>
 		public string FormattedText
 		{
-			get { return QueryText(FormatCellValue(CellValue, Format, GetCulture(true)), true); }
+			get { return QueryText(CellModel.GetFormattedText(this, CellValue, 0), true); }
 			set
 			{
 				GridStyleInfoIdentity id = Identity as GridStyleInfoIdentity;
@@ -155,10 +155,14 @@ namespace Syncfusion.Windows.Forms.Grid
 			set { SetValue(GridStyleInfoStore.CellTypeProperty, value); }
 		}
 
-		/// <summary>The cell model for CellType, made by the factory registered with GridFactoryProvider.</summary>
+		/// <summary>The cell model for CellType, made by the factory registered with GridFactoryProvider for the cell's grid model (an empty one outside a model).</summary>
 		public GridCellModelBase CellModel
 		{
-			get { return GridFactoryProvider.CreateCellModel(null, CellType); }
+			get
+			{
+				GridStyleInfoIdentity id = Identity as GridStyleInfoIdentity;
+				return GridFactoryProvider.CreateCellModel(id != null && id.Model != null ? id.Model : new GridModel(), CellType);
+			}
 		}
 
 		public string BaseStyle

@@ -51,6 +51,8 @@ namespace Syncfusion.Grouping
 		private string mappingName;
 		private PropertyDescriptor propertyDescriptor;
 		internal TableDescriptor tableDescriptor;
+		internal RelationDescriptor relation;
+		internal string relatedFieldName;
 
 		public FieldDescriptor(string name, string mappingName)
 		{
@@ -106,30 +108,39 @@ namespace Syncfusion.Grouping
 			return mappingName != null && mappingName.IndexOf('.') != -1;
 		}
 
-		/// <summary>Fields of this engine never read values from a related table.</summary>
+		/// <summary>True for a field of a lookup relation (RelationName_ChildField): it reads and writes the parent key.</summary>
 		public bool IsRelatedField()
 		{
-			return false;
+			return relation != null;
 		}
 
 		public RelationDescriptor GetRelation()
 		{
-			return null;
+			return relation;
 		}
 
+		/// <summary>The child table's field this related field shows.</summary>
 		public FieldDescriptor GetRelatedDescriptor()
 		{
-			return null;
+			TableDescriptor child = relation != null ? relation.ChildTableDescriptor : null;
+			return child != null ? child.Fields[relatedFieldName] : null;
 		}
 
 		public FieldDescriptor GetNestedRelatedDescriptor()
 		{
-			return null;
+			return GetRelatedDescriptor();
 		}
 
+		/// <summary>The child table's Vector summary of the related field (added on first use).</summary>
 		public SummaryDescriptor GetRelatedSummaryDescriptor()
 		{
-			return null;
+			TableDescriptor child = relation != null ? relation.ChildTableDescriptor : null;
+			if (child == null)
+				return null;
+			SummaryDescriptor sd = child.Summaries[name];
+			if (sd == null)
+				child.Summaries.Add(sd = new SummaryDescriptor(name, relatedFieldName, SummaryType.Vector));
+			return sd;
 		}
 
 		/// <summary>If value is a DataRow/DataRowView, returns this field's value in it; otherwise the value itself.</summary>

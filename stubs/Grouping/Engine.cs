@@ -347,14 +347,21 @@ namespace Syncfusion.Grouping
 			RelationDescriptor rd = t.TableDescriptor.ParentRelation;
 			if (rd == null || t.TableDescriptor == tableDescriptor)
 				return GetSourceList();
-			return rd.childList;
+			return GetChildList(rd);
+		}
+
+		/// <summary>The child list of a relation; a lookup reads the list SourceListSet holds under its MappingName.</summary>
+		internal IList GetChildList(RelationDescriptor rd)
+		{
+			SourceListSetEntry entry = rd.IsLookup && rd.MappingName != null ? SourceListSet[rd.MappingName] : null;
+			return entry != null ? entry.List : rd.childList;
 		}
 
 		/// <summary>Fills a descriptor's fields (and, for a DataTable, its primary key and relations) from its list.</summary>
 		public void DiscoverFields(TableDescriptor td)
 		{
 			td.engine = this;
-			IList list = td == tableDescriptor ? GetSourceList() : (td.ParentRelation != null ? td.ParentRelation.childList : null);
+			IList list = td == tableDescriptor ? GetSourceList() : (td.ParentRelation != null ? GetChildList(td.ParentRelation) : null);
 			if (list == null)
 				return;
 			DataView view = list as DataView;

@@ -46,7 +46,9 @@ namespace Syncfusion.Grouping
 		UniformChildList,
 		ForeignKeyKeyWords,
 		OneToOne,
-		Child
+		Child,
+		/// <summary>A lookup: the parent's key field names one record of a list registered in the engine's SourceListSet.</summary>
+		ForeignKeyReference
 	}
 
 	/// <summary>Sort order used by the grid for grouped columns.</summary>

@@ -351,7 +351,12 @@ namespace Syncfusion.Grouping
 				if (nt.RelationDescriptor == rd || nt.RelationDescriptor.Name == rd.Name)
 					return nt.ChildTable;
 			Table related = ParentTable != null ? ParentTable.RelatedTables[rd.Name] : null;
-			return related != null ? related.TopLevelGroup : null;
+			if (related == null)
+				return null;
+			object[] keys = new object[rd.RelationKeys.Count];
+			for (int i = 0; i < keys.Length; i++)
+				keys[i] = GetValue(rd.RelationKeys[i].ParentKeyFieldName);
+			return related.AddChildTableIfNotExists(keys);
 		}
 
 		/// <summary>The record of the related table whose key field (matching parentKeyField) has the given value.</summary>

@@ -77,8 +77,18 @@ namespace Syncfusion.Grouping
 		/// <summary>Increases on every change; tables compare it to know when to categorize again.</summary>
 		internal int Version { get { return version; } }
 
+		/// <summary>The fields of the list, then the related fields of the lookup relations.</summary>
 		[XmlIgnore]
-		public FieldDescriptorCollection Fields { get { return fields; } }
+		public FieldDescriptorCollection Fields
+		{
+			get
+			{
+				if (relations != null)
+					foreach (RelationDescriptor rd in relations)
+						rd.AddRelatedFields(fields);
+				return fields;
+			}
+		}
 		[XmlArrayItem(typeof(SortColumnDescriptor))]
 		public SortColumnDescriptorCollection SortedColumns { get { return sortedColumns; } }
 		[XmlArrayItem(typeof(SortColumnDescriptor))]
@@ -334,9 +344,21 @@ namespace Syncfusion.Grouping
 
 		public RelationKind RelationKind { get { return relationKind; } set { relationKind = value; } }
 
+		/// <summary>A lookup relation makes its child descriptor from the list once SourceListSet holds it.</summary>
 		public TableDescriptor ChildTableDescriptor
 		{
-			get { return childTableDescriptor; }
+			get
+			{
+				Engine engine = parentTableDescriptor != null ? parentTableDescriptor.engine : null;
+				if (childTableDescriptor == null && IsLookup && engine != null && engine.GetChildList(this) != null)
+				{
+					ChildTableDescriptor = engine.CreateTableDescriptor();
+					engine.DiscoverFields(childTableDescriptor);
+					if (relationKeys.Count > 0 && !childTableDescriptor.PrimaryKeyColumns.Contains(relationKeys[0].ChildKeyFieldName))
+						childTableDescriptor.PrimaryKeyColumns.AddSilently(new SortColumnDescriptor(relationKeys[0].ChildKeyFieldName));
+				}
+				return childTableDescriptor;
+			}
 			set
 			{
 				childTableDescriptor = value;
@@ -348,6 +370,31 @@ namespace Syncfusion.Grouping
 		public TableDescriptor ParentTableDescriptor { get { return parentTableDescriptor; } }
 
 		public RelationKeyCollection RelationKeys { get { return relationKeys; } }
+
+		/// <summary>True for the kinds that look values up in a list (never nested tables).</summary>
+		internal bool IsLookup
+		{
+			get { return relationKind == RelationKind.ForeignKeyReference || relationKind == RelationKind.ForeignKeyKeyWords || relationKind == RelationKind.OneToOne; }
+		}
+
+		/// <summary>
+		/// Adds a lookup relation's related fields to the parent's fields: one per child field, named Name_ChildField, that
+		/// reads and writes the parent key field of the last relation key.
+		/// </summary>
+		internal void AddRelatedFields(FieldDescriptorCollection fields)
+		{
+			FieldDescriptor key = IsLookup && relationKeys.Count > 0 ? fields[relationKeys[relationKeys.Count - 1].ParentKeyFieldName] : null;
+			if (key == null || ChildTableDescriptor == null)
+				return;
+			foreach (FieldDescriptor child in childTableDescriptor.Fields)
+				if (!fields.Contains(name + "_" + child.Name))
+				{
+					FieldDescriptor fd = new FieldDescriptor(name + "_" + child.Name, key.GetPropertyDescriptor());
+					fd.relation = this;
+					fd.relatedFieldName = child.Name;
+					fields.Add(fd);
+				}
+		}
 
 		public override string GetName()
 		{
