@@ -201,9 +201,9 @@ namespace Syncfusion.Web.UI.WebControls.Shared
 			return System.Web.HttpUtility.HtmlDecode(html ?? string.Empty).Replace('\u00a0', ' ').Trim();
 		}
 
-		protected override void OnPreRender(EventArgs e)
+		/// <summary>Marks the selected row and makes the rows clickable (at render, which a callback's answer runs too).</summary>
+		private void PrepareItems()
 		{
-			base.OnPreRender(e);
 			dataGrid.SelectedIndex = SelectedIndex < dataGrid.Items.Count ? SelectedIndex : -1;
 			string hover = hoverItemStyle.BackColor.IsEmpty ? string.Empty : ColorTranslator.ToHtml(hoverItemStyle.BackColor);
 			for (int i = 0; i < dataGrid.Items.Count; i++)
@@ -243,6 +243,7 @@ namespace Syncfusion.Web.UI.WebControls.Shared
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
+			PrepareItems();
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_value");
 			writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
