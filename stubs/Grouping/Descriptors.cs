@@ -131,16 +131,11 @@ namespace Syncfusion.Grouping
 			return GetRelatedDescriptor();
 		}
 
-		/// <summary>The child table's Vector summary of the related field (added on first use).</summary>
+		/// <summary>The child table's Vector summary of the related field (a keyword relation adds one per related field).</summary>
 		public SummaryDescriptor GetRelatedSummaryDescriptor()
 		{
 			TableDescriptor child = relation != null ? relation.ChildTableDescriptor : null;
-			if (child == null)
-				return null;
-			SummaryDescriptor sd = child.Summaries[name];
-			if (sd == null)
-				child.Summaries.Add(sd = new SummaryDescriptor(name, relatedFieldName, SummaryType.Vector));
-			return sd;
+			return child != null ? child.Summaries[name] : null;
 		}
 
 		/// <summary>If value is a DataRow/DataRowView, returns this field's value in it; otherwise the value itself.</summary>

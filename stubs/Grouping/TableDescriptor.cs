@@ -379,7 +379,7 @@ namespace Syncfusion.Grouping
 
 		/// <summary>
 		/// Adds a lookup relation's related fields to the parent's fields: one per child field, named Name_ChildField, that
-		/// reads and writes the parent key field of the last relation key.
+		/// reads and writes the parent key field of the last relation key; a keyword relation sums each into a Vector.
 		/// </summary>
 		internal void AddRelatedFields(FieldDescriptorCollection fields)
 		{
@@ -393,6 +393,8 @@ namespace Syncfusion.Grouping
 					fd.relation = this;
 					fd.relatedFieldName = child.Name;
 					fields.Add(fd);
+					if (relationKind == RelationKind.ForeignKeyKeyWords && childTableDescriptor.Summaries[fd.Name] == null)
+						childTableDescriptor.Summaries.Add(new SummaryDescriptor(fd.Name, child.Name, SummaryType.Vector));
 				}
 		}
 
