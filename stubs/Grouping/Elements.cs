@@ -1,6 +1,6 @@
 // Stand-in for the grouping engine's element tree (Syncfusion.Grouping): Element, Section and its kinds (caption,
 // column header, filter bar, add-new-record, records details, summary sections), RowElement and its kinds
-// (CaptionRow, ColumnHeaderRow, FilterBarRow, SummaryRow), RecordRowsPart, NestedTable, and the lists the tree
+// (CaptionRow, ColumnHeaderRow, FilterBarRow, SummaryRow), RecordRowsPart and RecordRow, NestedTable, and the lists the tree
 // and the display use (ElementList, RuntimeElementsInTableCollection, RecordList, GroupList, ...).
 // Table -> TopLevelGroup (ChildTable : Group) -> Sections -> rows / RecordsDetails -> Records or Groups.
 using System;
@@ -148,9 +148,10 @@ namespace Syncfusion.Grouping
 			return Kind == DisplayElementKind.Caption;
 		}
 
+		/// <summary>True for a record and for one of the rows a record is shown in.</summary>
 		public bool IsRecord()
 		{
-			return this is Record;
+			return this is Record || this is RecordRow;
 		}
 
 		/// <summary>The list item of the record this element belongs to (null when there is none).</summary>
@@ -405,7 +406,8 @@ namespace Syncfusion.Grouping
 		}
 	}
 
-	/// <summary>Holds the rows a record is shown in (the engine shows a record as one element: no rows).</summary>
+	/// <summary>Holds the rows a record is shown in when the table shows a record in several rows
+	/// (Table.GetRecordRowCount); with one row the record itself is the display element and the part holds none.</summary>
 	public class RecordRowsPart : Element
 	{
 		internal ElementList rows = new ElementList();
@@ -415,6 +417,16 @@ namespace Syncfusion.Grouping
 		}
 
 		public override ElementList RecordRows { get { return rows; } }
+	}
+
+	/// <summary>One of the rows of a record shown in several rows; it is of the record's kind.</summary>
+	public class RecordRow : Element
+	{
+		public RecordRow(RecordRowsPart parent) : base(parent)
+		{
+		}
+
+		public override DisplayElementKind Kind { get { return ParentRecord.Kind; } }
 	}
 
 	/// <summary>A related child table below a record (one per relation of the parent table).</summary>

@@ -169,6 +169,16 @@ namespace Syncfusion.Grouping
 			return new AddNewRecord(table);
 		}
 
+		public virtual RecordRowsPart CreateRecordRowsPart(Record parent)
+		{
+			return new RecordRowsPart(parent);
+		}
+
+		public virtual RecordRow CreateRecordRow(RecordRowsPart parent)
+		{
+			return new RecordRow(parent);
+		}
+
 		public virtual NestedTable CreateNestedTable(Record parent, RelationDescriptor relation)
 		{
 			return new NestedTable(parent, relation);

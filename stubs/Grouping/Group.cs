@@ -261,7 +261,7 @@ namespace Syncfusion.Grouping
 					list.Add(row);
 			if (addNewRecordSection != null && table.ShowAddNewRecord(this))
 				foreach (Record r in addNewRecordSection.Records)
-					list.Add(r);
+					r.AddDisplayElements(list);
 			if (groupsDetails != null)
 			{
 				foreach (Group g in groupsDetails.Groups)
@@ -271,7 +271,7 @@ namespace Syncfusion.Grouping
 			{
 				foreach (Record r in recordsDetails.Records)
 				{
-					list.Add(r);
+					r.AddDisplayElements(list);
 					if (r.IsExpanded)
 						foreach (NestedTable nt in r.NestedTables)
 							list.Add(nt);

@@ -18,9 +18,32 @@ namespace Syncfusion.Grouping
 		private NestedTableList nestedTables;
 		internal bool isEditing;
 		private Hashtable editSnapshot;
+		private RecordRowsPart recordRowsPart;
 
 		public Record(Table parentTable) : base(parentTable)
 		{
+		}
+
+		/// <summary>Adds the record to a display list: itself, or its rows when its table shows a record in several
+		/// rows (the rows are made again when that number changes).</summary>
+		internal void AddDisplayElements(ElementList list)
+		{
+			int rowCount = ParentTable.GetRecordRowCount();
+			if (rowCount < 2)
+			{
+				list.Add(this);
+				return;
+			}
+			if (recordRowsPart == null)
+				recordRowsPart = Engine.CreateRecordRowsPart(this);
+			if (recordRowsPart.rows.Count != rowCount)
+			{
+				recordRowsPart.rows.Clear();
+				for (int i = 0; i < rowCount; i++)
+					recordRowsPart.rows.Add(Engine.CreateRecordRow(recordRowsPart));
+			}
+			foreach (Element row in recordRowsPart.rows)
+				list.Add(row);
 		}
 
 		public override DisplayElementKind Kind { get { return DisplayElementKind.Record; } }

@@ -31,6 +31,7 @@ namespace Syncfusion.Grouping
 		private bool categorizing;
 		internal int displayVersion;
 		internal int categorizeCount;
+		private int recordRowCount;
 		private Hashtable groupExpandState = new Hashtable();
 		private Hashtable childTablesByKey = new Hashtable();
 
@@ -196,6 +197,12 @@ namespace Syncfusion.Grouping
 			return 1;
 		}
 
+		/// <summary>Number of rows a record, and the filter bar, are shown in (e.g. a record laid out over several rows).</summary>
+		public virtual int GetRecordRowCount()
+		{
+			return 1;
+		}
+
 		/// <summary>Expand state of a sub-group the first time it appears.</summary>
 		public virtual bool IsGroupExpandedInitially(Group group)
 		{
@@ -310,12 +317,12 @@ namespace Syncfusion.Grouping
 			childTablesByKey.Clear();
 		}
 
-		/// <summary>Categorizes (filter, sort, group) when the source list or the descriptor changed.</summary>
+		/// <summary>Categorizes (filter, sort, group) when the source list, the descriptor or the rows per record changed.</summary>
 		internal void EnsureCategorized()
 		{
 			if (categorizing)
 				return;
-			if (!sourceDirty && categorizedVersion == tableDescriptor.Version && topLevelGroup != null)
+			if (!sourceDirty && categorizedVersion == tableDescriptor.Version && topLevelGroup != null && recordRowCount == GetRecordRowCount())
 				return;
 			categorizing = true;
 			try
@@ -348,6 +355,7 @@ namespace Syncfusion.Grouping
 				filteredRecords.Add(r);
 			BuildGroup(topLevelGroup, filtered, 0, new object[0], true);
 			categorizedVersion = tableDescriptor.Version;
+			recordRowCount = GetRecordRowCount();
 			categorizeCount++;
 			displayVersion++;
 			currentRecordManager.OnCategorized(records);
@@ -510,7 +518,8 @@ namespace Syncfusion.Grouping
 				g.sections.Add(g.columnHeader);
 				g.filterBar = engine.CreateFilterBarSection(g);
 				g.filterBar.rows.Clear();
-				g.filterBar.rows.Add(engine.CreateFilterBarRow(g.filterBar));
+				for (int i = 0; i < GetRecordRowCount(); i++)
+					g.filterBar.rows.Add(engine.CreateFilterBarRow(g.filterBar));
 				g.sections.Add(g.filterBar);
 				if (isTop)
 				{
