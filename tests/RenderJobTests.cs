@@ -145,6 +145,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ColumnSetsLayEachRecordAndTheHeaderOutOverTwoRows()
+		{
+			DataTable contacts = new DataTable("Contacts");
+			foreach (string name in new string[] { "Name", "City", "Phone", "Mail" })
+				contacts.Columns.Add(name);
+			contacts.Rows.Add("Bruno", "Natal", "555-0102", "bruno@example.org");
+			contacts.Rows.Add("Ana", "Recife", "555-0101", "ana@example.org");
+			Func<GridPage> page = () => new GridPage(g => g.DataSource = contacts, (g, post) => {
+				if (post)
+					return;
+				GridColumnSetDescriptor cs = new GridColumnSetDescriptor("S1");
+				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("Name", GridRangeInfo.Cells(0, 0, 0, 1)));
+				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("City", GridRangeInfo.Cell(1, 0)));
+				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("Phone", GridRangeInfo.Cell(1, 1)));
+				g.TableDescriptor.ColumnSets.Add(cs);
+				g.DataBind();
+			});
+			Func<int, string, string, string> record = (key, row0, row1) => Regex.Escape("<tr id=\"" + JobPages.Row + key + "*R0\">")
+				+ "\\s*<td colspan=\"2\"[^>]*>" + row0 + "</td>\\s*</tr>" + Regex.Escape("<tr id=\"" + JobPages.Row + key + "*R1\">") + "\\s*<td[^>]*>" + row1 + "</td>\\s*</tr>";
+			string bruno = record(0, "Bruno</td><td[^>]*>bruno@example.org", "Natal</td><td[^>]*>555-0102");
+			string ana = record(1, "Ana</td><td[^>]*>ana@example.org", "Recife</td><td[^>]*>555-0101");
+			Browser b = new Browser();
+			string html = b.Get(page());
+			Assert.Matches(bruno + ana, html);
+			Assert.Matches("~CH~0\" class=\"Grid1CH\" colspan=\"2\"[\\s\\S]*?>Mail<[\\s\\S]*?_TOPGROUP_\\*R1\"[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~1\"[\\s\\S]*?>City<[\\s\\S]*?>Phone<", html);
+			// kept in the schema of the view state; a click on the Name header sorts the records
+			Assert.Matches(ana + bruno, b.PostBack(page(), "Grid1", "SORT:CH:_TOPGROUP_~CH~0:", "Grid1CtrlPressed", "false", "Grid1ShiftPressed", "false"));
+		}
+
+		[Fact]
 		public void AppearanceOptionsReachTheOutput()
 		{
 			string html = new Browser().Get(JobPages.Listed(GridJobTests.People(), g => {

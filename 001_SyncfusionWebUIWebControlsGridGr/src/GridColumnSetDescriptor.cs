@@ -5,7 +5,9 @@
  */
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Globalization;
+using System.Xml.Serialization;
 using Syncfusion.Grouping;
 using Syncfusion.Windows.Forms.Grid;
 
@@ -43,10 +45,21 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <summary>
 		/// Rows and columns (relative to the column set) the column covers.
 		/// </summary>
+		[XmlIgnore]
 		public GridRangeInfo Range
 		{
 			get { return range; }
 			set { range = value; }
+		}
+
+		/// <summary>
+		/// Range as the schema XML holds it: top, left, bottom and right.
+		/// </summary>
+		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
+		public int[] RangeCells
+		{
+			get { return new int[] { range.Top, range.Left, range.Bottom, range.Right }; }
+			set { range = GridRangeInfo.Cells(value[0], value[1], value[2], value[3]); }
 		}
 
 		public override string GetName()

@@ -154,20 +154,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	/// <summary>
 	/// One of the rows a record is shown in when a record takes several rows.
 	/// </summary>
-	public class GridRecordRow : Element
+	public class GridRecordRow : RecordRow
 	{
 		public GridRecordRow(RecordRowsPart parent)
 			: base(parent)
 		{
-		}
-
-		public override DisplayElementKind Kind
-		{
-			get
-			{
-				Record r = ParentRecord;
-				return r != null ? r.Kind : DisplayElementKind.Record;
-			}
 		}
 	}
 

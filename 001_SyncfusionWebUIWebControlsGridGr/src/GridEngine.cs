@@ -318,6 +318,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				td.StackedHeaderRows.Clear();
 				foreach (GridStackedHeaderRowDescriptor row in from.StackedHeaderRows)
 					td.StackedHeaderRows.Add(row);
+				td.ColumnSets.Clear();
+				foreach (GridColumnSetDescriptor cs in from.ColumnSets)
+					td.ColumnSets.Add(cs);
 			}
 			IncrementVersion();
 		}
@@ -362,6 +365,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return new GridAddNewRecord(table);
 		}
 
+		public override RecordRowsPart CreateRecordRowsPart(Record parent)
+		{
+			return new GridRecordRowsPart(parent);
+		}
+
+		public override RecordRow CreateRecordRow(RecordRowsPart parent)
+		{
+			return new GridRecordRow(parent);
+		}
+
 		public override NestedTable CreateNestedTable(Record parent, RelationDescriptor relation)
 		{
 			return new GridNestedTable(parent, relation);
@@ -379,12 +392,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		/// <summary>
 		/// The rows of a column header section: the stacked header rows first (as many as
-		/// GridTable.GetColumnHeaderRowCount counts), then the column header row.
+		/// GridTable.GetColumnHeaderRowCount counts), then a column header row per row of a record.
 		/// </summary>
 		public override ColumnHeaderRow CreateColumnHeaderRow(ColumnHeaderSection parent)
 		{
 			int index = parent.RowElements.Count;
-			if (index < parent.ParentTable.GetColumnHeaderRowCount(parent.ParentGroup) - 1)
+			if (index < parent.ParentTable.GetColumnHeaderRowCount(parent.ParentGroup) - parent.ParentTable.GetRecordRowCount())
 				return new GridStackedHeaderRow(parent, ((GridTableDescriptor)parent.ParentTableDescriptor).StackedHeaderRows[index]);
 			return new GridColumnHeaderRow(parent);
 		}

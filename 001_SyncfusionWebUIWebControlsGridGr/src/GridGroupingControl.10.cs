@@ -114,16 +114,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 // then next column set
                 columnSetCol += maxWidth;
             }
-            // special cases for columns that are not inside a columnspan. Create a one to one mapping of columnsetindex and visiblecolumnsindex
-            if (td.VisibleColumns.Count > columnSetCol)
+            // special cases for visible columns that are not inside a column set: one column each, in the first row
+            foreach (GridVisibleColumnDescriptor vcol in td.VisibleColumns)
             {
-                for (int i = td.ColumnSets.Count; i < td.VisibleColumns.Count; i++)
-                {
-                    colIndex++;
-                    colNames[colIndex] = td.VisibleColumns[i].Name;
-                    vcolindex[0, columnSetCol] = colIndex;
-                    columnSetCol++;
-                }
+                if (td.Columns[vcol.Name] == null || td.ColumnSets.ContainsColumn(vcol.Name))
+                    continue;
+                colIndex++;
+                colNames[colIndex] = vcol.Name;
+                vcolindex[0, columnSetCol] = colIndex;
+                columnSetCol++;
             }
 
             Hashtable uniqueTable = new Hashtable();

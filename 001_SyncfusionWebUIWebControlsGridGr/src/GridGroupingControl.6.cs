@@ -541,7 +541,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 case DisplayElementKind.Record:
                 case DisplayElementKind.AddNewRecord:
-                    if (e.ParentRecord == de)
+                    if (e.ParentRecord == de && (!(e is GridRecordRow) || e.ParentElement.RecordRows.IndexOf(e) == 0))
                     {
                         CurrentRow = tableRow;
                         if (!visibleSelectedRows.Contains(tableRow))

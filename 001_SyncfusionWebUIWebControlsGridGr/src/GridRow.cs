@@ -202,6 +202,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         cssclassName = "FB";
                         FilterBarRow filterBarRow = e as FilterBarRow;
                         this.rowKey = Utils.GetTableElementKey(filterBarRow.ParentGroup);
+                        if (filterBarRow.ParentElement.RowElements.Count > 1)
+                            this.rowKey = this.rowKey + "*R" + filterBarRow.ParentElement.RowElements.IndexOf(filterBarRow);
                         break;
                     }
 			}

@@ -9,6 +9,8 @@
  * row header, then one indent column per grouped column, then the expand button column when
  * records have nested tables, then the visible
  * columns (see GridTableDescriptor.GetColCount). Column -1 asks for the style of the whole row.
+ * With column sets a record, the column header and the filter bar take RowsPerRecord rows each,
+ * and their cells show the column sets' layout (GridTableDescriptor.GetColumnSpanAt).
  *
  * A cell style gets its identity (table, kind of cell, display element, column), its value (field
  * value, header text, caption text, summary text), the appearances from the most specific (summary
@@ -187,11 +189,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// The column header row, below the stacked header rows while ShowStackedHeaders is on.
+		/// The column header rows (one per row of a record), below the stacked header rows while
+		/// ShowStackedHeaders is on.
 		/// </summary>
 		public override int GetColumnHeaderRowCount(Group group)
 		{
-			return GetGroupOptions(group).ShowStackedHeaders ? TableDescriptor.StackedHeaderRows.Count + 1 : 1;
+			return (GetGroupOptions(group).ShowStackedHeaders ? TableDescriptor.StackedHeaderRows.Count : 0) + TableDescriptor.RowsPerRecord;
+		}
+
+		public override int GetRecordRowCount()
+		{
+			return TableDescriptor.RowsPerRecord;
 		}
 
 		#endregion
@@ -262,10 +270,31 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				case DisplayElementKind.AddNewRecord:
 				case DisplayElementKind.ColumnHeader:
 				case DisplayElementKind.FilterBar:
-					GridTableDescriptor td = TableDescriptor;
-					return td.GetVisibleColumn(colIndex - td.GetColumnIndentCount());
+					return GetColumnAt(rowElement, 0, colIndex, null);
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The column of a cell of a record, column header or filter bar row: the visible column, or
+		/// with column sets the column whose span covers the cell in that row of the record's layout;
+		/// a span over more than one cell sets info.Range.
+		/// </summary>
+		private GridColumnDescriptor GetColumnAt(Element element, int rowIndex, int colIndex, CellInfo info)
+		{
+			GridTableDescriptor td = TableDescriptor;
+			int indentCount = td.GetColumnIndentCount();
+			if (td.ColumnSets.Count == 0)
+				return td.GetVisibleColumn(colIndex - indentCount);
+			ElementList rows = element is RecordRow ? element.ParentElement.RecordRows : element.ParentElement.RowElements;
+			int row = element is Record ? 0 : rows.IndexOf(element) - (rows.Count - td.RowsPerRecord);
+			GridColumnSpanDescriptor span = td.GetColumnSpanAt(row, colIndex - indentCount);
+			if (span == null)
+				return null;
+			GridRangeInfo r = span.Range;
+			if (info != null && (r.Height > 1 || r.Width > 1))
+				info.Range = GridRangeInfo.Cells(rowIndex - row + r.Top, indentCount + r.Left, rowIndex - row + r.Bottom, indentCount + r.Right);
+			return td.Columns.FindByMappingName(span.Name);
 		}
 
 		/// <summary>
@@ -408,7 +437,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else
 					{
-						GridColumnDescriptor column = td.GetVisibleColumn(colIndex - indentCount);
+						GridColumnDescriptor column = GetColumnAt(element, rowIndex, colIndex, info);
 						if (column != null)
 						{
 							info.Column = column;
@@ -474,7 +503,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					}
 					else
 					{
-						GridColumnDescriptor column = td.GetVisibleColumn(colIndex - indentCount);
+						GridColumnDescriptor column = GetColumnAt(element, rowIndex, colIndex, info);
 						if (column != null)
 						{
 							info.Column = column;

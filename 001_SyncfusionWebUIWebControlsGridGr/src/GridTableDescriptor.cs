@@ -9,7 +9,7 @@
  *
  * The display columns of a row are: the row header (column 0), one indent column per grouped
  * column, one column for the expand buttons of nested tables when the table has master-details or
- * child list relations, then the visible columns.
+ * child list relations, then the visible columns, or with column sets the columns of their layout.
  */
 using System;
 using System.Collections;
@@ -17,6 +17,7 @@ using System.ComponentModel;
 using System.Web.UI;
 using System.Xml.Serialization;
 using Syncfusion.Grouping;
+using Syncfusion.Windows.Forms.Grid;
 
 namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 {
@@ -103,7 +104,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 		}
 
-		[XmlIgnore, PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		/// <summary>
+		/// Column sets that lay a record out over several rows (kept in the schema XML).
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridColumnSetDescriptorCollection ColumnSets
 		{
 			get { return columnSets; }
@@ -242,7 +246,52 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public int GetColCount()
 		{
-			return GetColumnIndentCount() + VisibleColumns.Count;
+			GridColumnSpanDescriptor span;
+			return GetColumnIndentCount() + (columnSets.Count > 0 ? LayOutColumnSets(-1, -1, out span) : VisibleColumns.Count);
+		}
+
+		/// <summary>
+		/// With column sets, the column covering a cell of a record's layout (row in the record,
+		/// column after the indent columns), with its range in the layout; null for none.
+		/// </summary>
+		internal GridColumnSpanDescriptor GetColumnSpanAt(int row, int col)
+		{
+			GridColumnSpanDescriptor span;
+			LayOutColumnSets(row, col, out span);
+			return span;
+		}
+
+		/// <summary>
+		/// Lays out a record with column sets: the sets side by side (a span's Range.Top is its row
+		/// in the record, Left and Width its columns in the set), then in the first row the visible
+		/// columns that are in no set. Returns the number of columns; found is the span covering the
+		/// cell (row, col) with its range in the layout.
+		/// </summary>
+		private int LayOutColumnSets(int row, int col, out GridColumnSpanDescriptor found)
+		{
+			found = null;
+			int left = 0;
+			foreach (GridColumnSetDescriptor cs in columnSets)
+			{
+				int width = 0;
+				foreach (GridColumnSpanDescriptor span in cs.ColumnSpans)
+				{
+					GridRangeInfo r = span.Range;
+					if (r.Contains(row, col - left))
+						found = new GridColumnSpanDescriptor(span.Name, GridRangeInfo.Cells(r.Top, left + r.Left, r.Bottom, left + r.Right));
+					width = Math.Max(width, r.Right + 1);
+				}
+				left += width;
+			}
+			foreach (GridVisibleColumnDescriptor vc in VisibleColumns)
+			{
+				if (Columns[vc.Name] == null || columnSets.ContainsColumn(vc.Name))
+					continue;
+				if (row == 0 && col == left)
+					found = new GridColumnSpanDescriptor(vc.Name, GridRangeInfo.Cell(0, left));
+				left++;
+			}
+			return left;
 		}
 
 		/// <summary>
