@@ -83,13 +83,7 @@ namespace Tests
 		public void ChainedCallbacksKeepPageSortAndFilterForTheNextCallbackAndPostBack()
 		{
 			// each answer carries the grid's state to the next callback or postback
-			Action<GridGroupingControl, bool> pager = (g, post) =>
-			{
-				Paged(g, post);
-				PagerBar bar = new PagerBar();
-				PagerBar.AddDefaultPagerBarButtons(bar);
-				g.ButtonBars.Add(bar);
-			};
+			Action<GridGroupingControl, bool> pager = PagingJobTests.PagedWithPagerBar;
 			Action<GridGroupingControl, bool> filtered = (g, post) =>
 			{
 				JobPage.Bind(g, post);
@@ -146,13 +140,7 @@ namespace Tests
 		[Fact]
 		public void BarButtonImagesAreServedAsWebResources()
 		{
-			Action<GridGroupingControl, bool> setUp = (g, post) =>
-			{
-				Paged(g, post);
-				PagerBar bar = new PagerBar();
-				PagerBar.AddDefaultPagerBarButtons(bar);
-				g.ButtonBars.Add(bar);
-			};
+			Action<GridGroupingControl, bool> setUp = PagingJobTests.PagedWithPagerBar;
 			string html = new Browser().Get(new GridPage(setUp));
 			Match next = Regex.Match(html, "<button id=\"Grid1_MoveNextPage_1\"[^>]*><img src=\"(WebResource.axd\\?d=[^\"]+)\"");
 			Assert.True(next.Success);

@@ -54,7 +54,7 @@ namespace Tests
 
 	public class PagingJobTests
 	{
-		private static void PagedWithPagerBar(GridGroupingControl g, bool post)
+		internal static void PagedWithPagerBar(GridGroupingControl g, bool post)
 		{
 			JobPage.Bind(g, post);
 			g.PageSize = 2;
