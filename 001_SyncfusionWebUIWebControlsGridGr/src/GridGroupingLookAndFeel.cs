@@ -21,6 +21,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	public class GridGroupingLookAndFeel
 	{
 		private const string RootElement = "GridGroupingLookAndFeel";
+		// the properties a cell style (appearance, base style) reads from XML
+		private static readonly StaticData[] CellTables = new StaticData[] { GridStyleInfoStore.StaticData, GridTableCellStyleInfo.TableCellStaticData };
 
 		private readonly GridTableCellAppearance appearance = new GridTableCellAppearance();
 		private readonly GridTableOptionsStyleInfo tableOptions = new GridTableOptionsStyleInfo();
@@ -157,13 +159,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				throw new XmlException("The XML does not hold a " + RootElement + " element.");
 
 			GridGroupingLookAndFeel look = new GridGroupingLookAndFeel();
-			StaticData[] cellTables = CellTables;
 
 			ReadAppearance(root["Appearance"], look.appearance);
 			foreach (XmlElement el in ChildElements(root["BaseStyles"], "Style"))
 			{
 				GridTableBaseStyle bs = new GridTableBaseStyle(el.GetAttribute("Name"));
-				ReadProperties(el, bs.StyleInfo, cellTables);
+				ReadProperties(el, bs.StyleInfo, CellTables);
 				look.baseStyles.Add(bs);
 			}
 
@@ -172,11 +173,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			ReadStyle(root, "ChildGroupOptions", look.childGroupOptions, GridGroupOptionsStyleInfoStore.StaticData);
 			ReadStyle(root, "NestedTableGroupOptions", look.nestedTableGroupOptions, GridGroupOptionsStyleInfoStore.StaticData);
 			return look;
-		}
-
-		private static StaticData[] CellTables
-		{
-			get { return new StaticData[] { GridStyleInfoStore.StaticData, GridTableCellStyleInfo.TableCellStaticData }; }
 		}
 
 		/// <summary>
