@@ -308,6 +308,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EditFormsOfARecordInColumnSetsShowAndSaveAllItsFields()
+		{
+			foreach (TableEditMode mode in new TableEditMode[] { TableEditMode.UseInlineForm, TableEditMode.UseTemplateForm })
+			{
+				DataTable contacts = RenderJobTests.Contacts();
+				Browser b = new Browser();
+				Func<GridPage> page = RenderJobTests.ColumnSetPage(contacts, g => g.TableDescriptor.FormEditMode = mode);
+				StartEditing(b, page, JobPages.Row + "0*R0");
+				// the inline form takes the id of the record's first row
+				string field = "FrmEdCell$" + JobPages.Row + (mode == TableEditMode.UseInlineForm ? "0*R0^" : "0^");
+				foreach (string column in new string[] { "Name", "City", "Phone", "EMail" })
+					Assert.Single(Regex.Matches(b.Html, Regex.Escape("name=\"" + field + column + "\"")));
+				b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", field + "City", "Coari");
+				Assert.Equal("Bruno|Coari|555-0102|bruno@example.org", string.Join("|", contacts.Rows[0].ItemArray));
+			}
+		}
+
+		[Fact]
 		public void TemplateFormReplacesTheTableWhileEditing()
 		{
 			Browser b = new Browser();

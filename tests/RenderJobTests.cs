@@ -144,17 +144,30 @@ namespace Tests
 			Assert.Contains("<td id=\"Grid1+_TOPGROUP_~CH~0\"", html);
 		}
 
-		[Fact]
-		public void ColumnSetsLayEachRecordAndTheHeaderOutOverTwoRows()
+		/// <summary>Bruno and Ana with Name, City, Phone and Mail.</summary>
+		internal static DataTable Contacts()
 		{
 			DataTable contacts = new DataTable("Contacts");
 			foreach (string name in new string[] { "Name", "City", "Phone", "Mail" })
 				contacts.Columns.Add(name);
 			contacts.Rows.Add("Bruno", "Natal", "555-0102", "bruno@example.org");
 			contacts.Rows.Add("Ana", "Recife", "555-0101", "ana@example.org");
-			Func<GridPage> page = () => new GridPage(g => g.DataSource = contacts, (g, post) => {
+			return contacts;
+		}
+
+		/// <summary>
+		/// The contacts with one column set: Name over two columns, City and Phone below it; Mail, as the column EMail
+		/// (a column named apart from its field), in no set. markup runs at each request.
+		/// </summary>
+		internal static Func<GridPage> ColumnSetPage(DataTable contacts, Action<GridGroupingControl> markup)
+		{
+			return () => new GridPage(g => { g.DataSource = contacts; markup(g); }, (g, post) => {
 				if (post)
 					return;
+				g.TableDescriptor.Columns.Clear();
+				foreach (string name in new string[] { "Name", "City", "Phone" })
+					g.TableDescriptor.Columns.Add(new GridColumnDescriptor(name, name, name));
+				g.TableDescriptor.Columns.Add(new GridColumnDescriptor("EMail", "Mail", "E-mail"));
 				GridColumnSetDescriptor cs = new GridColumnSetDescriptor("S1");
 				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("Name", GridRangeInfo.Cells(0, 0, 0, 1)));
 				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("City", GridRangeInfo.Cell(1, 0)));
@@ -162,6 +175,14 @@ namespace Tests
 				g.TableDescriptor.ColumnSets.Add(cs);
 				g.DataBind();
 			});
+		}
+
+		[Fact]
+		public void ColumnSetsLayEachRecordAndTheHeaderOutOverTwoRows()
+		{
+			Func<GridPage> page = ColumnSetPage(Contacts(), g => g.TableDescriptor.SummaryRows.Add(new GridSummaryRowDescriptor("Total", new GridSummaryColumnDescriptor[] {
+				new GridSummaryColumnDescriptor("People", SummaryType.Count, "Name", "{Count} people"),
+				new GridSummaryColumnDescriptor("Mails", SummaryType.Count, "Mail", "{Count} mails") })));
 			Func<int, string, string, string> record = (key, row0, row1) => Regex.Escape("<tr id=\"" + JobPages.Row + key + "*R0\">")
 				+ "\\s*<td colspan=\"2\"[^>]*>" + row0 + "</td>\\s*</tr>" + Regex.Escape("<tr id=\"" + JobPages.Row + key + "*R1\">") + "\\s*<td[^>]*>" + row1 + "</td>\\s*</tr>";
 			string bruno = record(0, "Bruno</td><td[^>]*>bruno@example.org", "Natal</td><td[^>]*>555-0102");
@@ -169,7 +190,8 @@ namespace Tests
 			Browser b = new Browser();
 			string html = b.Get(page());
 			Assert.Matches(bruno + ana, html);
-			Assert.Matches("~CH~0\" class=\"Grid1CH\" colspan=\"2\"[\\s\\S]*?>Mail<[\\s\\S]*?_TOPGROUP_\\*R1\"[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~1\"[\\s\\S]*?>City<[\\s\\S]*?>Phone<", html);
+			Assert.Matches("~CH~0\" class=\"Grid1CH\" colspan=\"2\"[\\s\\S]*?>E-mail<[\\s\\S]*?_TOPGROUP_\\*R1\"[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~1\"[\\s\\S]*?>City<[\\s\\S]*?>Phone<", html);
+			Assert.Matches("<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*colspan=\"2\"[^>]*>2 people</td><td[^>]*>2 mails</td>\\s*</tr>", html);
 			// kept in the schema of the view state; a click on the Name header sorts the records
 			Assert.Matches(ana + bruno, b.PostBack(page(), "Grid1", "SORT:CH:_TOPGROUP_~CH~0:", "Grid1CtrlPressed", "false", "Grid1ShiftPressed", "false"));
 		}

@@ -120,7 +120,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 if (td.Columns[vcol.Name] == null || td.ColumnSets.ContainsColumn(vcol.Name))
                     continue;
                 colIndex++;
-                colNames[colIndex] = vcol.Name;
+                colNames[colIndex] = td.Columns[vcol.Name].MappingName;
                 vcolindex[0, columnSetCol] = colIndex;
                 columnSetCol++;
             }

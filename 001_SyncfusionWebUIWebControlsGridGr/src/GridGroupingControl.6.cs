@@ -211,9 +211,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 RowDataBoundEventArgs args = new RowDataBoundEventArgs(tr, de);
                 OnRowDataBound(args);
                 if (this.IsEditing && IsInlineFormEditMode() && de.Kind != DisplayElementKind.NestedTable
-                    && de.ParentRecord == this.CurrentTable.CurrentRecord)
+                    && de.ParentRecord == this.CurrentTable.CurrentRecord && IsLastRowOfRecord(de))
                     this.RenderInlineForm(table, tr);
             }
+        }
+
+        // the inline form follows a record shown in several rows (column sets) after its last row
+        private static bool IsLastRowOfRecord(Element e)
+        {
+            return !(e is GridRecordRow) || e.ParentElement.RecordRows.IndexOf(e) == e.ParentElement.RecordRows.Count - 1;
         }
 
         private void RenderInlineForm(Table table, TableRow row)
@@ -286,7 +292,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 RowDataBoundEventArgs args = new RowDataBoundEventArgs(tr, child);
                 OnRowDataBound(args);
                 if (this.IsEditing && IsInlineFormEditMode() && child.Kind != DisplayElementKind.NestedTable
-                    && child.ParentRecord == this.CurrentTable.CurrentRecord)
+                    && child.ParentRecord == this.CurrentTable.CurrentRecord && IsLastRowOfRecord(child))
                     this.RenderInlineForm(table, tr);
             }
             if (!pi.EndOfPageReached && tableScroller != null && !MaintainRowHeight)

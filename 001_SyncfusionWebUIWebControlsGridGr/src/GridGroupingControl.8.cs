@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Web.UI;
@@ -652,10 +653,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private void InitDefaultEditModeForm()
         {
             GridTable table = ((Element)CurrentRow.Record).ParentTable as GridTable;
-            Element currElement = CurrentTable.CurrentElement;
+            Element currRecord = CurrentTable.CurrentElement;
             RuntimeElementsInTableCollection displayElements = (RuntimeElementsInTableCollection)((Element)CurrentRow.Record).ParentChildTable.DisplayElements;
-            int currIndex = displayElements.IndexOf(currElement);
-            currElement = displayElements[currIndex];
 
             GridTableDescriptor tableDescriptor = table.TableDescriptor;
             int colCount = tableDescriptor.GetColCount();
@@ -720,42 +719,51 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             container.Controls.Add(cell2);
 
 
-            for (int i = colIndent; i < colCount; i++)
+            // the fields of each of the record's rows (with column sets a record is shown in several rows), once each
+            ArrayList shownColumns = new ArrayList();
+            for (int currIndex = 0; currIndex < displayElements.Count; currIndex++)
             {
-                style2 = table.GetTableCellStyle(currIndex, i);
-
-                // exclude the row header cells and the push buttons from the default detail area
-                if (style2.CellType != "RowHeaderCell" && style2.CellType != "PushButton")
+                Element currElement = displayElements[currIndex];
+                if (currElement.ParentRecord != currRecord || currElement.Kind != currRecord.Kind)
+                    continue;
+                for (int i = colIndent; i < colCount; i++)
                 {
-                    GridColumnDescriptor gcd = table.GetColumnDescriptorAt(currElement, i);
+                    style2 = table.GetTableCellStyle(currIndex, i);
 
-                    if (gcd != null)
+                    // exclude the row header cells and the push buttons from the default detail area
+                    if (style2.CellType != "RowHeaderCell" && style2.CellType != "PushButton")
                     {
-                        columnRow = new TableRow();
-                        if (gcd.EditFormColumnIndex < colNumber && gcd.EditFormColumnIndex > -1)
+                        GridColumnDescriptor gcd = table.GetColumnDescriptorAt(currElement, i);
+
+                        if (gcd != null && !shownColumns.Contains(gcd))
                         {
-                            innerControls[gcd.EditFormColumnIndex].Rows.Add(columnRow);
+                            shownColumns.Add(gcd);
+                            columnRow = new TableRow();
+                            if (gcd.EditFormColumnIndex < colNumber && gcd.EditFormColumnIndex > -1)
+                            {
+                                innerControls[gcd.EditFormColumnIndex].Rows.Add(columnRow);
+                            }
+                            else
+                            {
+                                throw new Exception(String.Format("EditFormColumnIndex for column \"{0}\" is wrong",
+                                                                      gcd.HeaderText));
+                            }
+                            newCell2 = new TableCell();
+                            newCell2.Text = gcd.HeaderText;
+                            columnRow.Cells.Add(newCell2);
+                            columnRow.CssClass = cellCssClass;
+
+                            newCell2 = CreateCell(style2, currElement, gcd, null, CurrentRow, table);
+
+                            // Remove class info if any.
+                            style2.CssClass = string.Empty;
+
+                            InitCell(newCell2, style2, currElement, gcd, null, CurrentRow, table);
+
+                            int count = newCell2.Controls.Count;
+
+                            columnRow.Cells.Add(newCell2);
                         }
-                        else
-                        {
-                            throw new Exception(String.Format("EditFormColumnIndex for column \"{0}\" is wrong",
-                                                                  gcd.HeaderText));
-                        }
-                        newCell2 = new TableCell();
-                        newCell2.Text = gcd.HeaderText;
-                        columnRow.Cells.Add(newCell2);
-                        columnRow.CssClass = cellCssClass;
-
-                        newCell2 = CreateCell(style2, currElement, gcd, null, CurrentRow, table);
-
-                        // Remove class info if any.
-                        style2.CssClass = string.Empty;
-
-                        InitCell(newCell2, style2, currElement, gcd, null, CurrentRow, table);
-
-                        int count = newCell2.Controls.Count;
-
-                        columnRow.Cells.Add(newCell2);
                     }
                 }
             }

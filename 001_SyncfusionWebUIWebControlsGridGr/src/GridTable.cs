@@ -276,8 +276,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		}
 
 		/// <summary>
-		/// The column of a cell of a record, column header or filter bar row: the visible column, or
-		/// with column sets the column whose span covers the cell in that row of the record's layout;
+		/// The column of a cell of a record, column header, filter bar or summary row: the visible column, or
+		/// with column sets the column whose span covers the cell in that row of the record's layout
+		/// (the first row for a summary row);
 		/// a span over more than one cell sets info.Range.
 		/// </summary>
 		private GridColumnDescriptor GetColumnAt(Element element, int rowIndex, int colIndex, CellInfo info)
@@ -287,7 +288,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (td.ColumnSets.Count == 0)
 				return td.GetVisibleColumn(colIndex - indentCount);
 			ElementList rows = element is RecordRow ? element.ParentElement.RecordRows : element.ParentElement.RowElements;
-			int row = element is Record ? 0 : rows.IndexOf(element) - (rows.Count - td.RowsPerRecord);
+			int row = element is Record || element is SummaryRow ? 0 : rows.IndexOf(element) - (rows.Count - td.RowsPerRecord);
 			GridColumnSpanDescriptor span = td.GetColumnSpanAt(row, colIndex - indentCount);
 			if (span == null)
 				return null;
@@ -530,7 +531,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						info.CellType = GridTableCellType.GroupIndentCell;
 					else if (srd != null)
 					{
-						GridColumnDescriptor column = td.GetVisibleColumn(colIndex - indentCount);
+						// a summary cell stays in its one row
+						GridColumnDescriptor column = GetColumnAt(element, rowIndex, colIndex, info);
+						if (info.Range != null)
+							info.Range = GridRangeInfo.Cells(rowIndex, info.Range.Left, rowIndex, info.Range.Right);
 						GridSummaryColumnDescriptor scd = srd.GetSummaryColumnFor(column);
 						if (scd != null)
 						{

@@ -288,7 +288,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (Columns[vc.Name] == null || columnSets.ContainsColumn(vc.Name))
 					continue;
 				if (row == 0 && col == left)
-					found = new GridColumnSpanDescriptor(vc.Name, GridRangeInfo.Cell(0, left));
+					found = new GridColumnSpanDescriptor(Columns[vc.Name].MappingName, GridRangeInfo.Cell(0, left));
 				left++;
 			}
 			return left;
