@@ -199,6 +199,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddNewRowOfATableKeptAcrossRequestsAddsOnlyThePostedRow()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Name");
+			table.Columns.Add("City");
+			table.Rows.Add("Ana", "Manaus");
+			table.Rows.Add("Rui", "Belem");
+			Browser b = new Browser();
+			Func<GridPage> page = JobPages.Listed(table, g => {
+				g.TableDescriptor.AllowNew = true;
+				g.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = true;
+			});
+			string add = JobPages.Row + "#ADDNEW2#";
+			StartEditing(b, page, add);
+			b.PostBack(page(), "Grid1", "CANCELEDIT:R:x:");
+			Assert.Equal(2, table.Rows.Count);
+			b.PostBack(page(), "Grid1", "START_EDIT:R:x:");
+			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", add + "^Name", "Zoe", add + "^City", "Natal");
+			Assert.Equal(3, table.Rows.Count);
+			Assert.Equal(new object[] { "Zoe", "Natal" }, table.Rows[2].ItemArray);
+		}
+
+		[Fact]
 		public void DeleteRemovesTheCurrentRecord()
 		{
 			List<Person> people = GridJobTests.People();

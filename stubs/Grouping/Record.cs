@@ -407,13 +407,12 @@ namespace Syncfusion.Grouping
 	}
 
 	/// <summary>
-	/// The add-new record of a group: empty until BeginEdit creates a new item (DataView.AddNew, IBindingList.AddNew or a
-	/// new instance of the item type); EndEdit adds it to the list (through the update helper's AddRecord).
+	/// The add-new record of a group: empty until BeginEdit creates a new item, kept apart from the list (a new row of a
+	/// view of its own over a DataView's table, or a new instance of the item type); EndEdit adds it to the list (through
+	/// the update helper's AddRecord).
 	/// </summary>
 	public class AddNewRecord : Record
 	{
-		private bool addedByList;
-
 		public AddNewRecord(Table parentTable) : base(parentTable)
 		{
 		}
@@ -430,7 +429,7 @@ namespace Syncfusion.Grouping
 			t.CurrentRecordManager.OnBeginEdit(this);
 			try
 			{
-				data = t.CreateNewItem(out addedByList);
+				data = t.CreateNewItem();
 			}
 			catch (Exception ex)
 			{
@@ -457,7 +456,7 @@ namespace Syncfusion.Grouping
 			object item = data;
 			try
 			{
-				t.CommitNewItem(item, addedByList);
+				t.CommitNewItem(item);
 			}
 			catch (Exception ex)
 			{
@@ -476,7 +475,7 @@ namespace Syncfusion.Grouping
 			if (!isEditing)
 				return;
 			Table t = ParentTable;
-			t.DiscardNewItem(data, addedByList);
+			t.DiscardNewItem(data);
 			data = null;
 			isEditing = false;
 			t.CurrentRecordManager.OnEndEdit(this);

@@ -677,21 +677,19 @@ namespace Syncfusion.Grouping
 
 		// Add, delete
 
-		/// <summary>Creates a new item for the add-new record (added to a DataView/binding list at once, else kept apart).</summary>
-		internal object CreateNewItem(out bool addedByList)
+		/// <summary>
+		/// Creates a new item for the add-new record, kept apart from the list until CommitNewItem adds it (a list kept
+		/// across requests must not hold a pending item): a new row of a view of its own over the DataView's table, else a
+		/// new instance of the item type.
+		/// </summary>
+		internal object CreateNewItem()
 		{
-			addedByList = false;
 			IList list = engine.GetListForTable(this);
 			if (list is DataView)
 			{
-				addedByList = true;
-				return ((DataView)list).AddNew();
-			}
-			IBindingList bl = list as IBindingList;
-			if (bl != null && bl.AllowNew)
-			{
-				addedByList = true;
-				return bl.AddNew();
+				DataView apart = new DataView(((DataView)list).Table);
+				apart.AllowNew = ((DataView)list).AllowNew;
+				return apart.AddNew();
 			}
 			Type itemType = Engine.GetItemType(list);
 			if (itemType == null || itemType == typeof(object) || itemType.GetConstructor(Type.EmptyTypes) == null)
@@ -700,7 +698,7 @@ namespace Syncfusion.Grouping
 		}
 
 		/// <summary>Adds the new item to the list: the update helper's AddRecord, then commit (DataRowView.EndEdit / IList.Add).</summary>
-		internal void CommitNewItem(object item, bool addedByList)
+		internal void CommitNewItem(object item)
 		{
 			IList list = engine.GetListForTable(this);
 			RecordChangedEventArgs args = new RecordChangedEventArgs(ListChangedType.ItemAdded, null);
@@ -713,13 +711,6 @@ namespace Syncfusion.Grouping
 			{
 				if (drv.IsNew)
 					drv.EndEdit();
-			}
-			else if (addedByList)
-			{
-				if (item is IEditableObject)
-					((IEditableObject)item).EndEdit();
-				if (list is ICancelAddNew)
-					((ICancelAddNew)list).EndNew(list.IndexOf(item));
 			}
 			else if (list != null && !list.Contains(item))
 				list.Add(item);
@@ -737,22 +728,13 @@ namespace Syncfusion.Grouping
 			engine.RaiseSourceListRecordChanged(new RecordChangedEventArgs(ListChangedType.ItemAdded, added));
 		}
 
-		internal void DiscardNewItem(object item, bool addedByList)
+		internal void DiscardNewItem(object item)
 		{
 			DataRowView drv = item as DataRowView;
 			if (drv != null)
 			{
 				if (drv.IsNew)
 					drv.CancelEdit();
-				return;
-			}
-			if (addedByList)
-			{
-				IList list = engine.GetListForTable(this);
-				if (list is ICancelAddNew)
-					((ICancelAddNew)list).CancelNew(list.IndexOf(item));
-				else if (list != null && list.Contains(item))
-					list.Remove(item);
 			}
 		}
 
