@@ -341,9 +341,9 @@ namespace Tests
 				StartEditing(b, page, JobPages.Row + "0*R0");
 				// the inline form takes the id of the record's first row
 				string field = "FrmEdCell$" + JobPages.Row + (mode == TableEditMode.UseInlineForm ? "0*R0^" : "0^");
-				foreach (string column in new string[] { "Name", "City", "Phone", "EMail" })
+				foreach (string column in new string[] { "Name", "Town", "Phone", "EMail" })
 					Assert.Single(Regex.Matches(b.Html, Regex.Escape("name=\"" + field + column + "\"")));
-				b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", field + "City", "Coari");
+				b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", field + "Town", "Coari");
 				Assert.Equal("Bruno|Coari|555-0102|bruno@example.org", string.Join("|", contacts.Rows[0].ItemArray));
 			}
 		}

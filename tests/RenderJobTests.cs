@@ -156,8 +156,8 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The contacts with one column set: Name over two columns, City and Phone below it; Mail, as the column EMail
-		/// (a column named apart from its field), in no set. markup runs at each request.
+		/// The contacts with one column set: Name over two columns, City (as the column Town) and Phone below it;
+		/// Mail, as the column EMail, in no set. Spans are named by field. markup runs at each request.
 		/// </summary>
 		internal static Func<GridPage> ColumnSetPage(DataTable contacts, Action<GridGroupingControl> markup)
 		{
@@ -165,8 +165,9 @@ namespace Tests
 				if (post)
 					return;
 				g.TableDescriptor.Columns.Clear();
-				foreach (string name in new string[] { "Name", "City", "Phone" })
-					g.TableDescriptor.Columns.Add(new GridColumnDescriptor(name, name, name));
+				g.TableDescriptor.Columns.Add(new GridColumnDescriptor("Name", "Name", "Name"));
+				g.TableDescriptor.Columns.Add(new GridColumnDescriptor("Town", "City", "Town"));
+				g.TableDescriptor.Columns.Add(new GridColumnDescriptor("Phone", "Phone", "Phone"));
 				g.TableDescriptor.Columns.Add(new GridColumnDescriptor("EMail", "Mail", "E-mail"));
 				GridColumnSetDescriptor cs = new GridColumnSetDescriptor("S1");
 				cs.ColumnSpans.Add(new GridColumnSpanDescriptor("Name", GridRangeInfo.Cells(0, 0, 0, 1)));
@@ -190,7 +191,7 @@ namespace Tests
 			Browser b = new Browser();
 			string html = b.Get(page());
 			Assert.Matches(bruno + ana, html);
-			Assert.Matches("~CH~0\" class=\"Grid1CH\" colspan=\"2\"[\\s\\S]*?>E-mail<[\\s\\S]*?_TOPGROUP_\\*R1\"[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~1\"[\\s\\S]*?>City<[\\s\\S]*?>Phone<", html);
+			Assert.Matches("~CH~0\" class=\"Grid1CH\" colspan=\"2\"[\\s\\S]*?>E-mail<[\\s\\S]*?_TOPGROUP_\\*R1\"[^>]*>\\s*<td id=\"Grid1\\+_TOPGROUP_~CH~1\"[\\s\\S]*?>Town<[\\s\\S]*?>Phone<", html);
 			Assert.Matches("<tr id=\"Grid1~SM~0~_TOPGROUP_0\">\\s*<td[^>]*colspan=\"2\"[^>]*>2 people</td><td[^>]*>2 mails</td>\\s*</tr>", html);
 			// kept in the schema of the view state; a click on the Name header sorts the records
 			Assert.Matches(ana + bruno, b.PostBack(page(), "Grid1", "SORT:CH:_TOPGROUP_~CH~0:", "Grid1CtrlPressed", "false", "Grid1ShiftPressed", "false"));

@@ -117,7 +117,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             // special cases for visible columns that are not inside a column set: one column each, in the first row
             foreach (GridVisibleColumnDescriptor vcol in td.VisibleColumns)
             {
-                if (td.Columns[vcol.Name] == null || td.ColumnSets.ContainsColumn(vcol.Name))
+                if (td.Columns[vcol.Name] == null || td.ColumnSets.ContainsColumn(td.Columns[vcol.Name].MappingName))
                     continue;
                 colIndex++;
                 colNames[colIndex] = td.Columns[vcol.Name].MappingName;

@@ -175,7 +175,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (tableDesc.RowsPerRecord == 1)
 				isVisible = !(tableDesc.VisibleColumns.Find(column.Name) == -1);
 			else 
-				isVisible = tableDesc.ColumnSets.ContainsColumn(column.Name) || tableDesc.VisibleColumns.Find(column.Name) != -1;
+				isVisible = tableDesc.ColumnSets.ContainsColumn(column.MappingName) || tableDesc.VisibleColumns.Find(column.Name) != -1;
 
 			// show sample only if col header are visible
 			if (colHeaders && isVisible != false   // column must be rendered in body

@@ -285,7 +285,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 			foreach (GridVisibleColumnDescriptor vc in VisibleColumns)
 			{
-				if (Columns[vc.Name] == null || columnSets.ContainsColumn(vc.Name))
+				if (Columns[vc.Name] == null || columnSets.ContainsColumn(Columns[vc.Name].MappingName))
 					continue;
 				if (row == 0 && col == left)
 					found = new GridColumnSpanDescriptor(Columns[vc.Name].MappingName, GridRangeInfo.Cell(0, left));
