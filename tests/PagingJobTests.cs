@@ -83,6 +83,17 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PagerBarButtonShowsTheImageSetInItsOwnFolder()
+		{
+			string html = new Browser().Get(new GridPage((g, post) =>
+			{
+				PagedWithPagerBar(g, post);
+				g.Images.BtnNextPage = "/images/next.gif";
+			}));
+			Assert.Contains("<img src=\"/images/next.gif\"", html);
+		}
+
+		[Fact]
 		public void NextPageStopsAtTheLastPage()
 		{
 			Browser b = new Browser();

@@ -108,6 +108,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             //Replace the default image file path with the resolved image file path
             int index = defaultImgPath.LastIndexOf("/");
+            // An image set in another folder is used as it is.
+            if (defaultImgPath.Substring(0, index + 1) != Owner.ImageFilesPath)
+                return defaultImgPath;
             string imageFileName = defaultImgPath.Substring(index + 1);
             defaultImgPath = Owner.GetResolvedImageFilesPath(imageFileName);
             return defaultImgPath;
