@@ -65,11 +65,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				this.CreateControlHierarchy();
 
 				// Now ask the controls to render
+				base.Render(writer);
+
 				writer.RenderEndTag(); // Td
 				writer.RenderEndTag(); // Tr
 				writer.RenderEndTag(); // Table
-
-				base.Render(writer);
 
                 if (this.UseAutoFormat)
                    this.RenderDesignTimeAutoFormatStyles(writer);

@@ -263,9 +263,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			if (!Height.IsEmpty)
 			{
-				// Only the numeric part of Height is written, e.g. a height of 30px gives the
-				// style value "30".
-				table.Style.Add(HtmlTextWriterStyle.Height, Height.Value.ToString());
+				// Height is written with its unit, e.g. a height of 30px gives the style value
+				// "30px".
+				table.Style.Add(HtmlTextWriterStyle.Height, Height.ToString());
 			}
 
 			// add the header text cell

@@ -74,6 +74,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				{
 					writer.AddAttribute(HtmlTextWriterAttribute.Class, CssClass);
 				}
+				if(Syncfusion.Web.UI.WebControls.Shared.Utilities.IsDesignTime())
+				{
+					if(!Width.IsEmpty)
+					{
+						writer.AddAttribute(HtmlTextWriterAttribute.Width,Width.Value.ToString());
+					}
+					if(!Height.IsEmpty)
+					{
+						writer.AddAttribute(HtmlTextWriterAttribute.Height,Height.Value.ToString());
+					}
+				}
 				btnb.AddingChildTags();
 				if(ImgSrc != string.Empty)
 				{
@@ -86,17 +97,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if(text != string.Empty)
 				{
 					writer.Write(text);
-				}
-				if(Syncfusion.Web.UI.WebControls.Shared.Utilities.IsDesignTime())
-				{
-					if(!Width.IsEmpty)
-					{
-						writer.AddAttribute(HtmlTextWriterAttribute.Width,Width.Value.ToString());
-					}
-					if(!Height.IsEmpty)
-					{
-						writer.AddAttribute(HtmlTextWriterAttribute.Height,Height.Value.ToString());
-					}
 				}
 			}
 		}

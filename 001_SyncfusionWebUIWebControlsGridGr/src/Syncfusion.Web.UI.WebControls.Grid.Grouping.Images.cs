@@ -741,7 +741,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             return BtnPrint != Owner.ImageFilesPath + ("btnPrint.gif");
         }
 
-        private void ResetDisabledBtnPrint()
+        private void ResetBtnPrint()
         {
             ViewState.Remove("BtnPrint");
         }
