@@ -197,12 +197,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 // The reader opens the chosen path directly and is closed once ApplySchema
-                // returns, whether or not the user accepted the replacement.
+                // returns or throws, whether or not the user accepted the replacement.
                 XmlTextReader xr = new XmlTextReader(fdlg.FileName);
                 xr.XmlResolver = null;
-                // Only the file name, not the full path, appears in the prompt text.
-                ApplySchema(xr, System.IO.Path.GetFileName(fdlg.FileName), "Engine Schema (" + System.IO.Path.GetFileName(fdlg.FileName) + ")");
-                xr.Close();
+                try
+                {
+                    // Only the file name, not the full path, appears in the prompt text.
+                    ApplySchema(xr, System.IO.Path.GetFileName(fdlg.FileName), "Engine Schema (" + System.IO.Path.GetFileName(fdlg.FileName) + ")");
+                }
+                finally
+                {
+                    xr.Close();
+                }
             }
         }
 
@@ -304,11 +310,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
                 // The resolver is cleared for the same reason as in the clipboard paste, and the
-                // reader is closed after ApplyLookAndFeel returns.
+                // reader is closed after ApplyLookAndFeel returns or throws.
                 XmlTextReader xr = new XmlTextReader(fdlg.FileName);
                 xr.XmlResolver = null;
-                ApplyLookAndFeel(xr, System.IO.Path.GetFileName(fdlg.FileName), "Look and Feel  (" + System.IO.Path.GetFileName(fdlg.FileName) + ")");
-                xr.Close();
+                try
+                {
+                    ApplyLookAndFeel(xr, System.IO.Path.GetFileName(fdlg.FileName), "Look and Feel  (" + System.IO.Path.GetFileName(fdlg.FileName) + ")");
+                }
+                finally
+                {
+                    xr.Close();
+                }
             }
         }
 

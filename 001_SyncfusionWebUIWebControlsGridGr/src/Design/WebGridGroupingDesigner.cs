@@ -181,6 +181,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 		
 		}
 
+		/// <summary>
+		/// Unsubscribes from the component change service.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && componentChangeService != null)
+			{
+				componentChangeService.ComponentChanging -= new ComponentChangingEventHandler(componentChangeService_ComponentChanging);
+				componentChangeService.ComponentChanged -= new ComponentChangedEventHandler(componentChangeService_ComponentChanged);
+			}
+			base.Dispose(disposing);
+		}
+
 		void componentChangeService_ComponentChanging(object sender, ComponentChangingEventArgs e)
 		{
 			if(e.Member != null && e.Component != null)

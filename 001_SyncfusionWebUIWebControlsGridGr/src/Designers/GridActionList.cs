@@ -574,10 +574,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 			if (fd.ShowDialog() == DialogResult.OK)
 			{
 				XmlReader xr = new XmlTextReader(fd.FileName) { DtdProcessing = DtdProcessing.Prohibit };
-				ApplySchema(xr, System.IO.Path.GetFileName(fd.FileName), "Engine Schema (" + System.IO.Path.GetFileName(fd.FileName) + ")");
-				// The reader is closed only after ApplySchema has parsed the file and the user has
-				// answered.
-				xr.Close();
+				try
+				{
+					ApplySchema(xr, System.IO.Path.GetFileName(fd.FileName), "Engine Schema (" + System.IO.Path.GetFileName(fd.FileName) + ")");
+				}
+				finally
+				{
+					// The reader is closed once ApplySchema has parsed the file and the user has
+					// answered, or parsing has failed.
+					xr.Close();
+				}
 			}
 		}
 
@@ -673,8 +679,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 			if (fd.ShowDialog() == DialogResult.OK)
 			{
 				XmlReader xr = new XmlTextReader(fd.FileName) { DtdProcessing = DtdProcessing.Prohibit };
-				ApplyLookAndFeel(xr, System.IO.Path.GetFileName(fd.FileName), "Look and Feel  (" + System.IO.Path.GetFileName(fd.FileName) + ")");
-				xr.Close();
+				try
+				{
+					ApplyLookAndFeel(xr, System.IO.Path.GetFileName(fd.FileName), "Look and Feel  (" + System.IO.Path.GetFileName(fd.FileName) + ")");
+				}
+				finally
+				{
+					xr.Close();
+				}
 			}
 		}
 
