@@ -272,9 +272,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid
 		{
 			// Paint background of Entire grid
 			Rectangle rect = new Rectangle(0, 0, this.GridWidth, this.GridHeight);
-			Graphics g = Graphics.FromImage(bmp);
-
-			GridControl.DrawGrid(g, rect, false);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				GridControl.DrawGrid(g, rect, false);
+			}
 		}
 		
 		/// <summary>
