@@ -55,8 +55,8 @@ namespace Tests
 		[Fact]
 		public void DefaultPageShowsReadingsWithTipsColoursAndStationHeaders()
 		{
-			// The DTO list is static (the page adds its readings to it at each first request).
-			new ColDadosLeituraDTO().ApagarLista();
+			// Another user's first request: the readings list is kept in each user's session, so theirs stay apart.
+			new Browser().Get(new DefaultPage());
 			DefaultPage page = new DefaultPage();
 			string html = new Browser().Get(page);
 
@@ -118,7 +118,6 @@ namespace Tests
 		public void DefaultPageKeepsItsColumnsAndRowsOnPostBack()
 		{
 			// Page_Load builds the columns on the first request only: view state must bring them back.
-			new ColDadosLeituraDTO().ApagarLista();
 			Browser b = new Browser();
 			b.Get(new DefaultPage());
 			DefaultPage page = new DefaultPage();

@@ -1,11 +1,17 @@
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Web;
 
 namespace TesteGridEstFluv
 {
     public class ColDadosLeituraDTO
     {
-        private static List<DadosLeituraDTO> listDadoLeitura = new List<DadosLeituraDTO>();
+        // A lista fica na sessao do usuario (ela vive entre os postbacks da pagina e nao e dividida entre usuarios)
+        private static List<DadosLeituraDTO> listDadoLeitura
+        {
+            get { return (List<DadosLeituraDTO>)(HttpContext.Current.Session["listDadoLeitura"] ?? (HttpContext.Current.Session["listDadoLeitura"] = new List<DadosLeituraDTO>())); }
+            set { HttpContext.Current.Session["listDadoLeitura"] = value; }
+        }
         private int quantidadeDadoLeitura;
 
         /// <summary>

@@ -12,7 +12,11 @@ namespace TesteGridEstFluv
 {
     public class ColTesteDTO
     {
-        private static List<TesteDTO> listTeste = new List<TesteDTO>();
+        private static List<TesteDTO> listTeste
+        {
+            get { return (List<TesteDTO>)(HttpContext.Current.Session["listTeste"] ?? (HttpContext.Current.Session["listTeste"] = new List<TesteDTO>())); }
+            set { HttpContext.Current.Session["listTeste"] = value; }
+        }
         private int quantidadeTesteDTO;
 
         [DataObjectMethod(DataObjectMethodType.Select)]
