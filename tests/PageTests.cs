@@ -117,12 +117,15 @@ namespace Tests
 		[Fact]
 		public void DefaultPageKeepsItsColumnsAndRowsOnPostBack()
 		{
-			// Page_Load builds the columns on the first request only: view state must bring them back.
+			// Page_Load builds the columns on the first request only: view state must bring them back. A reload is a
+			// first request again: it builds the readings anew rather than adding them to the session's list twice.
 			Browser b = new Browser();
+			b.Get(new DefaultPage());
 			b.Get(new DefaultPage());
 			DefaultPage page = new DefaultPage();
 			string html = b.PostBack(page, "gridViewDadosLeitura", "NEXT:R:x:x");
 			Assert.Equal(19, page.Grid.TableDescriptor.Columns.Count);
+			Assert.Equal(4, page.Grid.Table.Records.Count);
 			Assert.Equal(19, Regex.Matches(Row(html, 3), "<td[^>]*>").Count);
 			Assert.Equal(3, Regex.Matches(html, "<td id=\"gridViewDadosLeitura\\+_TOPGROUP_~CH~\\d+\"[^>]*colspan=\"6\"").Count);
 		}

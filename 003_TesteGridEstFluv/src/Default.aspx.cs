@@ -34,6 +34,7 @@ namespace TesteGridEstFluv
                 try
                 {
                     colDadoLeituraDTO = new ColDadosLeituraDTO();
+                    colDadoLeituraDTO.ApagarLista();
 
                     ArrayList lstReservatorios = new ArrayList();
                     lstReservatorios.Add(new ListItem("PEDRA DO CAVALO", "PGUCV"));
