@@ -54,6 +54,7 @@ namespace TesteGridEstFluv
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -179,9 +180,11 @@ namespace TesteGridEstFluv
                 e.Style.Borders.Right = border;
 
            
-                FontFamily ff = new FontFamily("Arial");
-                Font fonte = new Font(ff, 10);
-                e.Style.Font = new GridFontInfo(fonte);
+                using (FontFamily ff = new FontFamily("Arial"))
+                using (Font fonte = new Font(ff, 10))
+                {
+                    e.Style.Font = new GridFontInfo(fonte);
+                }
 
 
                 DadosLeituraDTO dadosVazao = null;
