@@ -34,6 +34,7 @@ namespace TesteGridEstFluv
                 try
                 {
                     colDadoLeituraDTO = new ColDadosLeituraDTO();
+                    colDadoLeituraDTO.ApagarLista();
 
                     ArrayList lstReservatorios = new ArrayList();
                     lstReservatorios.Add(new ListItem("PEDRA DO CAVALO", "PGUCV"));
@@ -53,6 +54,7 @@ namespace TesteGridEstFluv
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -178,9 +180,11 @@ namespace TesteGridEstFluv
                 e.Style.Borders.Right = border;
 
            
-                FontFamily ff = new FontFamily("Arial");
-                Font fonte = new Font(ff, 10);
-                e.Style.Font = new GridFontInfo(fonte);
+                using (FontFamily ff = new FontFamily("Arial"))
+                using (Font fonte = new Font(ff, 10))
+                {
+                    e.Style.Font = new GridFontInfo(fonte);
+                }
 
 
                 DadosLeituraDTO dadosVazao = null;
