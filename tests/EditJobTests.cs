@@ -322,9 +322,15 @@ namespace Tests
 		{
 			List<Person> people = GridJobTests.People();
 			Browser b = new Browser();
-			Func<GridPage> page = JobPages.Listed(people, g => g.TableDescriptor.FormEditMode = TableEditMode.UseInlineForm);
+			people[1].Name = "Tom & Jerry <b>";
+			Func<GridPage> page = JobPages.Listed(people, g => {
+				g.TableDescriptor.FormEditMode = TableEditMode.UseInlineForm;
+				g.TableDescriptor.EditFormSettings.CaptionDataField = "Name";
+			});
 			StartEditing(b, page, R1);
 			Assert.Matches("<td id=\"[^\"]*FrmEdCell\"[^>]*>", b.Html);
+			// the caption shows the record's text as text
+			Assert.Contains(">Edit details for Tom &amp; Jerry &lt;b&gt;</td>", b.Html);
 			Assert.Contains("name=\"FrmEdCell$" + R1 + "^Age\"", b.Html);
 			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", "FrmEdCell$" + R1 + "^Age", "77");
 			Assert.Equal(77, people[1].Age);

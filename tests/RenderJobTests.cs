@@ -40,6 +40,9 @@ namespace Tests
 				}
 			})());
 			Assert.Matches(">Bruno</td><td[^>]*>Salvador</td><td[^>]*>25 years</td>", JobPages.Cells(html, "1"));
+			// the text is shown as text
+			html = new Browser().Get(JobPages.Listed(new System.Collections.Generic.List<Person> { new Person("Tom & Jerry <b>", "Recife", 3) })());
+			Assert.Contains(">Tom &amp; Jerry &lt;b&gt;</td>", JobPages.Cells(html, "0"));
 		}
 
 		[Fact]

@@ -689,7 +689,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 columnRow = new TableRow();
                 style2 =
                     table.GetTableCellStyle(CurrentRow.Record, tableDescriptor.EditFormSettings.CaptionDataField);
-                newCell2.Text = String.Format(tableDescriptor.EditFormSettings.CaptionFormatString, style2.Text);
+                newCell2.Text = String.Format(tableDescriptor.EditFormSettings.CaptionFormatString, System.Web.HttpUtility.HtmlEncode(style2.Text));
                 newCell2.CssClass = captionCssClass;
                 newCell2.Width = Unit.Percentage(100);
                 newCell2.Height = Unit.Percentage(100);

@@ -565,7 +565,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal static void InitCellFromStyle(TableCell cell, GridTableCellStyleInfo style, Page page)
 		{
 			if (cell.Controls.Count == 0)
-				cell.Text = style.FormattedText;
+				cell.Text = System.Web.HttpUtility.HtmlEncode(style.FormattedText);
 
 			cell.ToolTip = style.CellTipText;
 			cell.Wrap = style.WrapText;
