@@ -85,6 +85,8 @@ namespace Tests
 			public string Name { get; set; }
 			public bool Fixed { get; set; }
 			public DateTime Read { get; set; }
+			public double? Level { get; set; }
+			public double? Cost { get; set; }
 		}
 
 		[Fact]
@@ -98,11 +100,16 @@ namespace Tests
 				g.TableDescriptor.Columns["Fixed"].Appearance.AnyRecordFieldCell.CellType = "CheckBox";
 				g.TableDescriptor.Columns["Read"].Appearance.AnyRecordFieldCell.CellType = "MonthCalendar";
 				g.TableDescriptor.Columns["Read"].Appearance.AnyRecordFieldCell.Format = "yyyy-MM-dd";
+				g.TableDescriptor.Columns["Level"].Appearance.AnyRecordFieldCell.CellType = "NumericUpDown";
+				g.TableDescriptor.Columns["Cost"].Appearance.AnyRecordFieldCell.CellType = "Currency";
 			});
 			StartEditing(b, page, R1);
 			Assert.Matches("<input id=\"" + Regex.Escape(R1) + "\\^Fixed\" type=\"checkbox\" name=\"[^\"]*\" checked=\"checked\"", JobPages.Cells(b.Html, "1"));
 			// the date editor shows the column's format
 			Assert.Contains("value=\"2024-03-02\"", JobPages.Cells(b.Html, "1"));
+			// the number and money editors of fields without a value are empty
+			Assert.DoesNotMatch("<input[^>]*value=[^>]*name=\"" + Regex.Escape(R1) + "\\^(Level|Cost)\"", JobPages.Cells(b.Html, "1"));
+			Assert.Matches("name=\"" + Regex.Escape(R1) + "\\^Level\"[\\s\\S]*name=\"" + Regex.Escape(R1) + "\\^Cost\"", JobPages.Cells(b.Html, "1"));
 			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Name", "B");
 			Assert.False(gauges[1].Fixed);
 			Assert.True(gauges[0].Fixed);
@@ -144,6 +151,17 @@ namespace Tests
 			html = b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Rivers_Name", "2");
 			Assert.Equal(3, gauges.Rows[1]["RiverId"]);
 			Assert.Contains(">Tiete</td>", JobPages.Cells(html, "1"));
+			// a gauge whose river is not listed opens with no river chosen
+			StartEditing(b, page, JobPages.Row + "2");
+			Assert.Contains("value=\"-1\" /><input type=\"text\" id=\"" + JobPages.Row + "2^Rivers_Name_text\" readonly=\"readonly\" value=\"\"", b.Html);
+			// a plain field fed by a choice list opens on its value
+			System.Collections.Specialized.StringCollection cities = new System.Collections.Specialized.StringCollection();
+			cities.AddRange(new string[] { "Recife", "Salvador", "Natal" });
+			StartEditing(b, JobPages.Listed(GridJobTests.People(), g => {
+				g.TableDescriptor.Columns["City"].Appearance.AnyRecordFieldCell.CellType = "ForeignKeyCell";
+				g.TableDescriptor.Columns["City"].Appearance.AnyRecordFieldCell.ChoiceList = cities;
+			}), R1);
+			Assert.Contains("value=\"1\" /><input type=\"text\" id=\"" + R1 + "^City_text\" readonly=\"readonly\" value=\"Salvador\"", b.Html);
 		}
 
 		[Fact]

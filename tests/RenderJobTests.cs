@@ -22,10 +22,13 @@ namespace Tests
 				{
 					e.Style.TextColor = Color.Red;
 					e.Style.CellTipText = "was " + e.Style.CellValue;
+					e.Style.Borders.Left = new GridBorder(GridBorderStyle.DashDot, Color.Red, GridBorderWeight.Thin);
 				}
 			})());
 			string cells = JobPages.Cells(html, "1");
 			Assert.Matches("<td title=\"was 25\" style=\"color:Red;[^\"]*\">25</td>", cells);
+			// a side border in a style CSS knows
+			Assert.Contains("border-left:Red Dashed 1px;", cells);
 			Assert.DoesNotContain("color:Red", cells.Substring(0, cells.IndexOf("Salvador")));
 		}
 

@@ -51,7 +51,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
 
-			if (converter.CanConvertFrom(style.CellValue.GetType()))
+			if (style.CellValue == null || style.CellValue == DBNull.Value)
+			{
+				// nor for a field without a value
+			}
+			else if (converter.CanConvertFrom(style.CellValue.GetType()))
 				ntb.Value = (double)converter.ConvertFrom(style.CellValue);
 			else
 			{
@@ -86,8 +90,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal static void InitCurrencyTextBoxFromStyle(CurrencyTextBox ctb, GridStyleInfo style)
 		{
 			// for compat with CurrencyTextBox we design: 
-			// no initial value in add row
-			if (! IsAddNewCell(style))
+			// no initial value in add row (nor for a field without a value)
+			if (! IsAddNewCell(style) && style.CellValue != null && style.CellValue != DBNull.Value)
 			{
 				TypeConverter converter = TypeDescriptor.GetConverter(typeof(double));
 
@@ -208,13 +212,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (fd != null)
 				{
 					GridRelationDescriptor rd = (GridRelationDescriptor)fd.GetRelation();
-					string displayMember = fd.GetRelatedDescriptor().MappingName;
+					// a plain field (fed by a choice list or data source) has no related field: its choices show their first column
+					string displayMember = rd != null ? fd.GetRelatedDescriptor().MappingName : null;
 
-					ddl.DataTextFormatField = "{" + displayMember + "}";
+					if (rd != null)
+						ddl.DataTextFormatField = "{" + displayMember + "}";
 
 					int valueFieldColIndex = 0;
 
-					if (rd.ChildTableDescriptor.VisibleColumns.Count > 0)
+					if (rd != null && rd.ChildTableDescriptor.VisibleColumns.Count > 0)
 					{
 						BoundColumn bc;
 						bool visibleCol, keyCol;
@@ -261,7 +267,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					// matching the style if we don't have a ValueMember
 					int c = ddl.Items.Count;
 
-					string cellValue = style.CellValue.ToString();
+					string cellValue = Convert.ToString(style.CellValue);
 					for(int i=0; i<c;i++)
 					{
 						// iterate over all DataGrid Items to find the match (we can only access / select items when they are already visible in the 
@@ -790,7 +796,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			styleString += System.Drawing.ColorTranslator.ToHtml(partialBorder.Color);
 			styleString += " ";
-			styleString += partialBorder.Style.ToString();
+			styleString += GetBorderStyleFromGBS(partialBorder.Style).ToString();
 			styleString += " ";
 			styleString += partialBorder.Width.ToString() + "px";
 
