@@ -610,9 +610,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 // add the sort image for the current column
                 if (!isGrouped)
                 {
-                    SortColumnDescriptor srtColDesc = gcd.TableDescriptor.SortedColumns[gcd.Name];
+                    SortColumnDescriptor srtColDesc = gcd.TableDescriptor.SortedColumns[gcd.MappingName];
                     if (srtColDesc != null)
-                        headerControl.SortingImgSrc = GetSortImage(gcd.TableDescriptor.SortedColumns[gcd.MappingName].SortDirection);
+                        headerControl.SortingImgSrc = GetSortImage(srtColDesc.SortDirection);
                 }
                 else
                     headerControl.SortingImgSrc =

@@ -383,7 +383,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			return null;
 		}
 
-		private static Hashtable collectionToIListTable = new Hashtable();
+		private static Hashtable collectionToIListTable = Hashtable.Synchronized(new Hashtable());
 
 		private static GridPropertyStandardValuesList GetCachedStandardValues(TypeConverter converter, Type propertyType)
 		{
@@ -521,6 +521,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				ChangeID = GetBrushInfoKey(style.Interior);
 				h = ImageHolder.GetImage(ChangeID);				
+				// a cached gradient tiles as a new one does
+				repeat = style.Interior.GradientStyle == GradientStyle.Vertical ? "repeat-y" : "repeat-x";
 
 				if ( h == null) 
 				{
@@ -548,6 +550,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 					MemoryStream s = new MemoryStream();
 					bmp.Save(s, ImageFormat.Bmp);
+					bmp.Dispose();
 					s.Position = 0;
 					bgImage = Image.FromStream(s);
 				}
