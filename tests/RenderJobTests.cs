@@ -22,10 +22,13 @@ namespace Tests
 				{
 					e.Style.TextColor = Color.Red;
 					e.Style.CellTipText = "was " + e.Style.CellValue;
+					e.Style.Borders.Left = new GridBorder(GridBorderStyle.DashDot, Color.Red, GridBorderWeight.Thin);
 				}
 			})());
 			string cells = JobPages.Cells(html, "1");
 			Assert.Matches("<td title=\"was 25\" style=\"color:Red;[^\"]*\">25</td>", cells);
+			// a side border in a style CSS knows
+			Assert.Contains("border-left:Red Dashed 1px;", cells);
 			Assert.DoesNotContain("color:Red", cells.Substring(0, cells.IndexOf("Salvador")));
 		}
 
@@ -40,6 +43,9 @@ namespace Tests
 				}
 			})());
 			Assert.Matches(">Bruno</td><td[^>]*>Salvador</td><td[^>]*>25 years</td>", JobPages.Cells(html, "1"));
+			// the text is shown as text
+			html = new Browser().Get(JobPages.Listed(new System.Collections.Generic.List<Person> { new Person("Tom & Jerry <b>", "Recife", 3) })());
+			Assert.Contains(">Tom &amp; Jerry &lt;b&gt;</td>", JobPages.Cells(html, "0"));
 		}
 
 		[Fact]
