@@ -306,6 +306,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddAndDeleteOfATableInTheSourceListSetReachItsDataSourceControl()
+		{
+			PeopleStore.Table = JobPages.PeopleTable();
+			Browser b = new Browser();
+			Func<GridPage> page = () => new GridPage(g => {
+				ObjectDataSource ods = new ObjectDataSource(typeof(PeopleStore).AssemblyQualifiedName, "Select");
+				ods.ID = "ods";
+				ods.InsertMethod = "Insert";
+				ods.DeleteMethod = "Delete";
+				g.Parent.Controls.Add(ods);
+				g.SourceListSet.Add("People", "ods");
+				g.DataSource = PeopleStore.Select();
+				g.TableDescriptor.AllowNew = true;
+				g.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = true;
+			}, (g, post) => { if (!post) g.DataBind(); });
+			string add = JobPages.Row + "#ADDNEW2#";
+			StartEditing(b, page, add);
+			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", add + "^Id", "4", add + "^Name", "Davi", add + "^Age", "19");
+			Assert.Equal("Davi", PeopleStore.Table.Rows.Find(4)["Name"]);
+			b.PostBack(page(), "Grid1", "MOVETO:R:" + JobPages.Row + "0:");
+			b.PostBack(page(), "Grid1", "DELETE:R:x:");
+			Assert.Null(PeopleStore.Table.Rows.Find(1));
+		}
+
+		[Fact]
 		public void CancelledUpdateLeavesTheDataSourceAndTheRow()
 		{
 			PeopleStore.Table = JobPages.PeopleTable();

@@ -310,7 +310,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					DataRowView dr = item as DataRowView;
 					if (dr.IsNew)
 					{
-						DataSourceView dsv = ggc.GetData();
+						DataSourceView dsv = GetDSV();
 						if (dsv == null)
 							throw new HttpException("GridGroupingControl returned invalid value in GetData method.");
 					
@@ -389,7 +389,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (item is DataRowView)
 				{
 					DataRowView dr = item as DataRowView;
-					DataSourceView dsv = ggc.GetData();
+					DataSourceView dsv = GetDSV();
 					if (dsv == null)
 						throw new HttpException("GridGroupingControl returned invalid value in GetData method.");
 
@@ -486,8 +486,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			/// <summary>
 			/// Prefers the view of the data source control registered under the current table name
-			/// and falls back to the grid's own GetData. Only SaveRecord uses this lookup;
-			/// AddRecord and DeleteRecord call GetData directly.
+			/// and falls back to the grid's own GetData. SaveRecord, AddRecord and DeleteRecord
+			/// all use this lookup.
 			/// </summary>
 			private DataSourceView GetDSV()
 			{
