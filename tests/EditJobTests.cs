@@ -343,6 +343,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CancelledAddLeavesTheDataSourceAndShowsNoNewRow()
+		{
+			PeopleStore.Table = JobPages.PeopleTable();
+			Browser b = new Browser();
+			Func<GridPage> page = JobPages.BoundById(typeof(PeopleStore), g => g.DataSourceControlRowAdding += (s, e) => e.Cancel = true, g => {
+				g.TableDescriptor.AllowNew = true;
+				g.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = true;
+			});
+			string add = JobPages.Row + "#ADDNEW2#";
+			StartEditing(b, page, add);
+			string html = b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", add + "^Id", "4", add + "^Name", "Davi", add + "^Age", "19");
+			Assert.Null(PeopleStore.Table.Rows.Find(4));
+			Assert.DoesNotContain(">Davi</td>", html);
+		}
+
+		[Fact]
 		public void InlineFormEditShowsTheRecordInAFormAndWritesItBack()
 		{
 			List<Person> people = GridJobTests.People();

@@ -340,12 +340,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							ggc.RequiresDataBinding = previousRequiresDataBinding;
 						}
 						// On success EndEdit commits the new row to the view. On cancel or failure
-						// RejectChanges discards it, unless it is already detached. The flag is
-						// then reset so the next add starts false.
+						// CancelEdit discards the new row. The flag is then reset so the next add
+						// starts false.
 						if (addSuccessful)
 							dr.EndEdit();
-						else if (dr.Row.RowState != DataRowState.Detached)
-							dr.Row.RejectChanges();
+						else
+							dr.CancelEdit();
 						addSuccessful = false;
 					}
 				}
