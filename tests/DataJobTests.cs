@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml;
+using System.Web.UI.WebControls;
 using Syncfusion.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping.Common;
@@ -20,6 +22,21 @@ namespace Tests
 		public override GridEngine CreateEngine()
 		{
 			return new CustomGridEngine();
+		}
+	}
+
+	/// <summary>A data object whose items have a field that may be empty.</summary>
+	public static class MemberStore
+	{
+		public class Member
+		{
+			public string Name { get; set; }
+			public int? Age { get; set; }
+		}
+
+		public static List<Member> Select()
+		{
+			return new List<Member> { new Member { Name = "Ana", Age = 31 }, new Member { Name = "Bruno" }, new Member { Name = "Davi", Age = 19 } };
 		}
 	}
 
@@ -295,6 +312,26 @@ namespace Tests
 				string html = Sort(b, setUp, 2);
 				Assert.Equal("Davi,Bruno,Ana,Carla,Elisa", JobPage.Names(html));
 			}
+		}
+
+		[Fact]
+		public void DataSourceControlWithANullableFieldIsCachedInViewState()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				g.DataSourceCachingMode = DataSourceCachingMode.ViewState;
+				if (!post)
+				{
+					ObjectDataSource ods = new ObjectDataSource(typeof(MemberStore).AssemblyQualifiedName, "Select");
+					ods.ID = "ods";
+					g.Parent.Controls.Add(ods);
+					g.DataSource = ods;
+					g.DataBind();
+				}
+			};
+			Browser b = new Browser();
+			b.Get(new GridPage(setUp));
+			Assert.Equal("Bruno,Davi,Ana", JobPage.Names(Sort(b, setUp, 1)));
 		}
 
 		[Fact]

@@ -38,12 +38,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
 					string sCol = pd.Name;
 					if(iRow==0)
 					{
-						Type dataType = pd.PropertyType;
+						Type dataType = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
 						DataColumn dtCol = new DataColumn(sCol, dataType);
 						dt.Columns.Add(dtCol);
 					}
 
-					dt.Rows[iRow][sCol] = pd.GetValue(o);
+					dt.Rows[iRow][sCol] = pd.GetValue(o) ?? DBNull.Value;
 				}
 				iRow++;
 			}
