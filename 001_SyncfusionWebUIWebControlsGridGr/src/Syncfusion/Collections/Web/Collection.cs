@@ -20,7 +20,7 @@ namespace Syncfusion.Collections.Web
 
 		protected override void AddHandlers(object item)
 		{
-			if (((IStateManager)this).IsTrackingViewState)
+			if (((IStateManager)this).IsTrackingViewState && item is IStateManager)
 				((IStateManager)item).TrackViewState();
 			base.AddHandlers (item);
 		}
