@@ -52,8 +52,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 if( factory != value )
                 {
                     factory = value;
-                    if( ed != null )
-                        ed(typeof(GridEngineFactory), EventArgs.Empty);
+                    EventHandler handler = ed;
+                    if( handler != null )
+                        handler(typeof(GridEngineFactory), EventArgs.Empty);
                 }
             }
         }
