@@ -324,6 +324,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AddAndDeleteOfATableInTheSourceListSetReachItsDataSourceControl()
+		{
+			PeopleStore.Table = JobPages.PeopleTable();
+			Browser b = new Browser();
+			Func<GridPage> page = () => new GridPage(g => {
+				ObjectDataSource ods = new ObjectDataSource(typeof(PeopleStore).AssemblyQualifiedName, "Select");
+				ods.ID = "ods";
+				ods.InsertMethod = "Insert";
+				ods.DeleteMethod = "Delete";
+				g.Parent.Controls.Add(ods);
+				g.SourceListSet.Add("People", "ods");
+				g.DataSource = PeopleStore.Select();
+				g.TableDescriptor.AllowNew = true;
+				g.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = true;
+			}, (g, post) => { if (!post) g.DataBind(); });
+			string add = JobPages.Row + "#ADDNEW2#";
+			StartEditing(b, page, add);
+			b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", add + "^Id", "4", add + "^Name", "Davi", add + "^Age", "19");
+			Assert.Equal("Davi", PeopleStore.Table.Rows.Find(4)["Name"]);
+			b.PostBack(page(), "Grid1", "MOVETO:R:" + JobPages.Row + "0:");
+			b.PostBack(page(), "Grid1", "DELETE:R:x:");
+			Assert.Null(PeopleStore.Table.Rows.Find(1));
+		}
+
+		[Fact]
 		public void CancelledUpdateLeavesTheDataSourceAndTheRow()
 		{
 			PeopleStore.Table = JobPages.PeopleTable();
@@ -333,6 +358,22 @@ namespace Tests
 			string html = b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", R1 + "^Age", "77");
 			Assert.Equal(25, PeopleStore.Table.Rows.Find(2)["Age"]);
 			Assert.Contains(">25</td>", JobPages.Cells(html, "1"));
+		}
+
+		[Fact]
+		public void CancelledAddLeavesTheDataSourceAndShowsNoNewRow()
+		{
+			PeopleStore.Table = JobPages.PeopleTable();
+			Browser b = new Browser();
+			Func<GridPage> page = JobPages.BoundById(typeof(PeopleStore), g => g.DataSourceControlRowAdding += (s, e) => e.Cancel = true, g => {
+				g.TableDescriptor.AllowNew = true;
+				g.TopLevelGroupOptions.ShowAddNewRecordBeforeDetails = true;
+			});
+			string add = JobPages.Row + "#ADDNEW2#";
+			StartEditing(b, page, add);
+			string html = b.PostBack(page(), "Grid1", "POSTEDIT:R:x:", add + "^Id", "4", add + "^Name", "Davi", add + "^Age", "19");
+			Assert.Null(PeopleStore.Table.Rows.Find(4));
+			Assert.DoesNotContain(">Davi</td>", html);
 		}
 
 		[Fact]
