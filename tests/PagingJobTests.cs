@@ -176,5 +176,43 @@ namespace Tests
 			Assert.Equal("Carla,Davi", JobPage.Names(html));
 			Assert.Contains("<span class=\"CurrentItem\">2</span>", html);
 		}
+
+		[Fact]
+		public void GridPagerOnDemandMovesBackWhenTheLastPageEmpties()
+		{
+			int count = 5; // Elisa alone on the last page, then she is gone: 4 rows, 2 a page
+			Func<int, int, List<Person>> rows = (start, max) => GridJobTests.People().GetRange(start, Math.Max(0, Math.Min(max, count - start)));
+			Action<GridGroupingControl> markup = g =>
+			{
+				IPagingContainer container = g;
+				container.IsPagingOnDemand = true;
+				container.OnDemandTotalRowCount += (s, e) => e.TotalRowCount = count;
+				container.OnDemandDataSourceLoad += (s, e) => e.PagedDataSource = rows(e.PagedRows, e.MaximumRows);
+			};
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				GridPager pager = new GridPager();
+				pager.ID = "Pager1";
+				pager.PagingControlID = "Grid1";
+				pager.PageSize = 2;
+				g.Page.Form.Controls.Add(pager);
+				g.DataSource = rows(pager.StartRowIndex, pager.PageSize);
+				if (!post)
+				{
+					g.DataBind();
+					NextPreviousGridPagerItem item = new NextPreviousGridPagerItem();
+					item.ShowLastPageButton = true;
+					item.LastPageText = "Last";
+					pager.PagerItems.Add(item);
+				}
+			};
+			Browser b = new Browser();
+			b.Get(new GridPage(markup, setUp));
+			Assert.Equal("Elisa", JobPage.Names(b.PostBack(new GridPage(markup, setUp), "Pager1$ctl00$ctl00", "")));
+			count = 4;
+			string html = b.PostBack(new GridPage(markup, setUp), "", "");
+			Assert.Equal("Carla,Davi", JobPage.Names(html));
+			Assert.Contains(".currentPage=2;", html);
+		}
 	}
 }

@@ -445,7 +445,7 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                 this._maximumRows = e.MaximumRows;
                 // A start index at or past the end of a non-empty list is moved to the start of
                 // the last page and the container is rebound; for example, 45 rows, 10 per page
-                // and start 50 give 45 - 45 % 10 = 40.
+                // and start 50 give 44 - 44 % 10 = 40, and 40 rows give 39 - 39 % 10 = 30.
                 if (_totalRowCount <= this._startRowIndex && this._totalRowCount > 0)
                 {
 
@@ -455,7 +455,7 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                     }
                     if (_startRowIndex >= this._totalRowCount)
                     {
-                        this._startRowIndex = this._totalRowCount - (this._totalRowCount % _maximumRows );                        
+                        this._startRowIndex = (this._totalRowCount - 1) - ((this._totalRowCount - 1) % _maximumRows );                        
                     }
                     this._pagingContainer.SetPagingParameters(this._startRowIndex, this._maximumRows, true);
 
