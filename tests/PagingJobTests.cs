@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
+using System.Web.UI;
+using System.Web.UI.WebControls;
 using Syncfusion.Web.UI.WebControls.Grid.Grouping;
 using Xunit;
 
@@ -178,16 +180,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void GridPagerWritesItsSizeAndMarkupAttributes()
+		{
+			string html = new Browser().Get(new GridPage((g, post) =>
+			{
+				JobPage.Bind(g, post);
+				GridPager pager = new GridPager();
+				pager.ID = "Pager1";
+				pager.PagingControlID = "Grid1";
+				pager.Width = Unit.Percentage(50);
+				pager.Height = new Unit(2, UnitType.Em);
+				((IAttributeAccessor)pager).SetAttribute("title", "Pages"); // as the parser sets title="Pages"
+				g.Page.Form.Controls.Add(pager);
+			}));
+			Assert.Contains("<div id=\"Pager1\" class=\"GridPager_Default\" title=\"Pages\" style=\"width:50%;height:2em;\">", html);
+		}
+
+		[Fact]
 		public void GridPagerOnDemandMovesBackWhenTheLastPageEmpties()
 		{
 			int count = 5; // Elisa alone on the last page, then she is gone: 4 rows, 2 a page
+			int loads = 0, loadsForItems = 0;
 			Func<int, int, List<Person>> rows = (start, max) => GridJobTests.People().GetRange(start, Math.Max(0, Math.Min(max, count - start)));
 			Action<GridGroupingControl> markup = g =>
 			{
 				IPagingContainer container = g;
 				container.IsPagingOnDemand = true;
 				container.OnDemandTotalRowCount += (s, e) => e.TotalRowCount = count;
-				container.OnDemandDataSourceLoad += (s, e) => e.PagedDataSource = rows(e.PagedRows, e.MaximumRows);
+				container.OnDemandDataSourceLoad += (s, e) => { loads++; e.PagedDataSource = rows(e.PagedRows, e.MaximumRows); };
 			};
 			Action<GridGroupingControl, bool> setUp = (g, post) =>
 			{
@@ -203,11 +223,15 @@ namespace Tests
 					NextPreviousGridPagerItem item = new NextPreviousGridPagerItem();
 					item.ShowLastPageButton = true;
 					item.LastPageText = "Last";
+					int before = loads;
 					pager.PagerItems.Add(item);
+					pager.PagerItems.Add(new NumericGridPagerItem());
+					loadsForItems = loads - before;
 				}
 			};
 			Browser b = new Browser();
 			b.Get(new GridPage(markup, setUp));
+			Assert.Equal(2, loadsForItems); // one load for each item added
 			Assert.Equal("Elisa", JobPage.Names(b.PostBack(new GridPage(markup, setUp), "Pager1$ctl00$ctl00", "")));
 			count = 4;
 			string html = b.PostBack(new GridPage(markup, setUp), "", "");

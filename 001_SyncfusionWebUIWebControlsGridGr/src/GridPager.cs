@@ -125,10 +125,10 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                         {
                             ((IStateManager)this._pagerItems).TrackViewState();
                         }
+                        // Item changes reach OnItemsChanged, which rebinds the container once the
+                        // pager is initialized.
+                        this._pagerItems.FieldsChanged += new EventHandler(this.OnItemsChanged);
                     }
-                    // Item changes reach OnItemsChanged, which rebinds the container once the
-                    // pager is initialized.
-                    this._pagerItems.FieldsChanged += new EventHandler(this.OnItemsChanged);
                     return this._pagerItems;
                 }
             }
@@ -151,12 +151,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
             
                 if (!this.Width.IsEmpty)
                 {
-                    writer.AddStyleAttribute(HtmlTextWriterStyle.Width, this.Width.Value.ToString());
+                    writer.AddStyleAttribute(HtmlTextWriterStyle.Width, this.Width.ToString(CultureInfo.InvariantCulture));
                 }
 
                 if (!this.Height.IsEmpty)
                 {
-                    writer.AddStyleAttribute(HtmlTextWriterStyle.Height, this.Height.Value.ToString());
+                    writer.AddStyleAttribute(HtmlTextWriterStyle.Height, this.Height.ToString(CultureInfo.InvariantCulture));
                 }
                 // Custom attributes are written after the built-in ones, one attribute per key.
                 if (_attributes != null)
@@ -673,12 +673,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
 
             public string GetAttribute(string key)
             {
-                return this._attributes[key];
+                return this.Attributes[key];
             }
 
             public void SetAttribute(string key, string value)
             {
-                this._attributes[key] = value;
+                this.Attributes[key] = value;
             }
 
             private void OnItemsChanged(object sender, EventArgs args)
