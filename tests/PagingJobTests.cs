@@ -145,6 +145,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PageSizeBoxTakesANewSize()
+		{
+			Action<GridGroupingControl, bool> setUp = (g, post) =>
+			{
+				PagedWithPagerBar(g, post);
+				((ButtonBar)g.ButtonBars[0]).BarItems.Add(new ButtonBarItem(ButtonBarItemType.ChangePageSize));
+			};
+			string html = new Browser().Get(new GridPage(setUp));
+			Assert.Matches("<input id=\"Grid1PageSizeEdit0~5\"[^>]*>", html); // not disabled
+		}
+
+		[Fact]
 		public void PagingCaptionAndPageListAreLocalized()
 		{
 			Browser b = new Browser();

@@ -82,10 +82,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						if( grid.IsPagingOn() == false )
 							continue;
 						
-						// The page-size box is prefilled with the current page size and created
-						// with its enabled flag false, unlike the go-to-page box, which follows
-						// grid.Enabled.
-						new EditBarCellRenderer( bbitem, this, grid, grid.PageSize.ToString(), false );
+						// The page-size box is prefilled with the current page size and, like the
+						// go-to-page box, follows grid.Enabled.
+						new EditBarCellRenderer( bbitem, this, grid, grid.PageSize.ToString(), grid.Enabled );
 						break;
 
 					case ButtonBarItemType.GoToPage:
