@@ -712,6 +712,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
       ((NextPreviousGridPagerItem)other).ShowLastPageButton = ShowLastPageButton;
       ((NextPreviousGridPagerItem)other).ShowNextPageButton = ShowNextPageButton;
       ((NextPreviousGridPagerItem)other).ShowPreviousPageButton = ShowPreviousPageButton;
+      ((NextPreviousGridPagerItem)other).ButtonType = ButtonType;
       base.InitializeOn(other);
     }
 
