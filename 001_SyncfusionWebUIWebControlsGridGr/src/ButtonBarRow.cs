@@ -125,9 +125,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 						// Centres a window of PageIndexButtonCount buttons on the current page and
 						// keeps it inside the page range. With 20 pages, count 5 and current page
-						// 10, start is 8 and buttons 9 to 13 appear. At current page 19, start 17
-						// plus 5 reaches 20, so start becomes 15 and buttons 16 to 20 appear.
-						int start = nCurrentPage - grid.PageIndexButtonCount / 2;
+						// 10, start is 7 and buttons 8 to 12 appear. At current page 19, start 16
+						// plus 5 passes 20, so start becomes 15 and buttons 16 to 20 appear.
+						int start = nCurrentPage - 1 - grid.PageIndexButtonCount / 2;
 
 						if( start + grid.PageIndexButtonCount >= nPages )
 							start = nPages - grid.PageIndexButtonCount;

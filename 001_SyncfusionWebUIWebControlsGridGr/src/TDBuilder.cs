@@ -427,7 +427,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             link.Text = buttonText;
             link.CommandName = commandName;
             link.CommandArgument = commandArgument;
-            link.CssClass = PagerConstants.NumericItemSkin;
+            link.CssClass = NextPreviousLinkCssClass.Length > 0 ? NextPreviousLinkCssClass : PagerConstants.NumericItemSkin;
+            // A set image URL shows the image in the link instead of the text.
+            if (imageUrl.Length > 0)
+            {
+                Image image = new Image();
+                image.ImageUrl = imageUrl;
+                image.AlternateText = buttonText;
+                link.Controls.Add(image);
+            }
             return link;
         }
 
