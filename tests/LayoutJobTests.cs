@@ -137,6 +137,23 @@ namespace Tests
 			Assert.Equal("ods", JobPages.Hidden(b.Html, "Grid1DataSourceID"));
 			string html = b.PostBack(page(), "Grid1", "NEXT:R:x:x");
 			Assert.Contains(">Carla</td>", JobPages.Cells(html, "2"));
+
+			// without view state the hidden fields keep the id, and only the id they were written with
+			page = JobPages.BoundById(typeof(PeopleReader), g => g.EnableViewState = false);
+			b = new Browser();
+			b.Get(page());
+			Assert.Contains(">Carla</td>", JobPages.Cells(b.PostBack(page(), "Grid1", "NEXT:R:x:x"), "2"));
+			Assert.ThrowsAny<Exception>(() => b.PostBack(page(), "Grid1", "NEXT:R:x:x", "Grid1DataSourceID", "other"));
+			// a grid bound to its list is not bound to another data source of the page by a posted id
+			page = JobPages.Listed(GridJobTests.People(), g => {
+				ObjectDataSource ods = new ObjectDataSource(typeof(PeopleReader).AssemblyQualifiedName, "Select");
+				ods.ID = "ods";
+				g.Parent.Controls.Add(ods);
+			});
+			b = new Browser();
+			b.Get(page());
+			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(b.PostBack(page(), "Grid1", "NEXT:R:x:x")));
+			Assert.ThrowsAny<Exception>(() => b.PostBack(page(), "Grid1", "NEXT:R:x:x", "Grid1DataSourceID", "ods"));
 		}
 
 		[Fact]

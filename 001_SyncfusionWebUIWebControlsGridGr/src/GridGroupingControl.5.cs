@@ -899,7 +899,7 @@ using Syncfusion.Grouping;
 			
             if (Page != null && this.Page.Application != null)
             {
-                // Get back the DataSourceID from hidden field
+                // Get back the DataSourceID from hidden field (OnLoad checks that it is the one rendered)
                 object dsid = this.Page.Request.Params[RenderID + "DataSourceID"];
 
                 if (dsid != null)
@@ -919,6 +919,10 @@ using Syncfusion.Grouping;
 		protected override void OnLoad(EventArgs e)
 		{
 			ggwrmWebResourceManager = new GroupingGridWebResourceManager(this);
+			// The DataSourceID and DataMember taken from the hidden fields in OnInit must be the ones rendered
+			foreach (string field in new string[] { "DataSourceID", "DataMember" })
+				if (Page.Request.Params[RenderID + field] != null)
+					Page.ClientScript.ValidateEvent(RenderID + field, Page.Request.Params[RenderID + field]);
 			// If useralready specified but forgot to turn to true
 			if (TableDescriptor.AllowFilter &&!this.DesignMode && !TopLevelGroupOptions.ShowFilterBarTextCell)
 			{
@@ -1109,6 +1113,8 @@ using Syncfusion.Grouping;
             if (!InDesigner)
             {
                 CreateHiddenControls(writer);
+                Page.ClientScript.RegisterForEventValidation(RenderID + "DataSourceID", DataSourceID);
+                Page.ClientScript.RegisterForEventValidation(RenderID + "DataMember", DataMember);
             }
 
             base.RenderContents(writer);
