@@ -240,6 +240,19 @@ namespace Tests
 			Assert.Equal("", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:O'Neil")));
 			// an empty text takes the search off
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:")));
+
+			// with every column templated there is no text to search in: all records stay
+			Action<GridGroupingControl, bool> templated = (g, post) =>
+			{
+				setUp(g, post);
+				foreach (GridColumnDescriptor c in g.TableDescriptor.Columns)
+					c.ItemTemplate = new Tpl(x => x.Controls.Add(new System.Web.UI.LiteralControl("t")));
+			};
+			b = new Browser();
+			b.Get(new GridPage(templated));
+			html = Post(b, templated, "SEARCH:SB:x:Sal");
+			Assert.Contains("value=\"Sal\"", html);
+			Assert.Equal(5, Regex.Matches(html, "<tr id=\"Grid1~TR~").Count);
 		}
 
 		[Fact]

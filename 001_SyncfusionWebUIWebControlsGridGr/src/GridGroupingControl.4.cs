@@ -507,6 +507,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                                 expressionBuilder.AppendFormat("[{0}] like '*{1}*' OR ", visibleColumn.Name, searchLiteral);
                             }
 
+                            // No column to search in (all templated): no search box filter.
+                            if (expressionBuilder.Length == 0)
+                                break;
+
                             expressionBuilder.Remove(expressionBuilder.Length - 4, 4);
                             recordFilterDescriptor.Expression = expressionBuilder.ToString();
                             recordFilterDescriptor.Name = searchFilterName;
