@@ -221,6 +221,27 @@ namespace Tests
 			Assert.Equal("Ana,Carla", JobPage.Names(html));
 			html = b.PostBack(new GridPage(markup, setUp), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"\",\"FilterType\":\"NoFilter\",\"ColumnName\":\"City\"}");
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(html));
+
+			// while typing (active filtering) the text begins the values, a quote or pattern character taken as itself
+			System.Collections.Generic.List<Person> people = GridJobTests.People();
+			people[3].City = "Sant'Ana";
+			Action<GridGroupingControl, bool> active = (g, post) =>
+			{
+				g.DataSource = people;
+				if (!post)
+					g.DataBind();
+				g.TableDescriptor.AllowFilter = true;
+				g.TopLevelGroupOptions.ShowFilterBar = true;
+				g.TopLevelGroupOptions.ShowFilterBarTextCell = true;
+				g.TopLevelGroupOptions.AllowActiveFilteringMode = true;
+			};
+			b = new Browser();
+			b.Get(new GridPage(markup, active));
+			foreach (string[] typed in new[] { new[] { "Sal", "Bruno,Elisa" }, new[] { "Sant'A", "Davi" }, new[] { "Sal_", "" } })
+			{
+				html = b.PostBack(new GridPage(markup, active), "Grid1", "{\"SourceType\":\"FilterText\",\"FilterString\":\"" + typed[0] + "\",\"FilterType\":\"ActiveFilter\",\"ColumnName\":\"City\"}");
+				Assert.Equal(typed[1], JobPage.Names(html));
+			}
 		}
 
 		[Fact]
@@ -236,8 +257,9 @@ namespace Tests
 			string html = Post(b, setUp, "SEARCH:SB:x:Sal");
 			Assert.Equal("Bruno,Elisa", JobPage.Names(html));
 			Assert.Contains("value=\"Sal\"", html);
-			// a quote in the text is taken literally; nothing matches
+			// a quote or a pattern character in the text is taken literally; nothing matches
 			Assert.Equal("", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:O'Neil")));
+			Assert.Equal("", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:Sal_")));
 			// an empty text takes the search off
 			Assert.Equal("Ana,Bruno,Carla,Davi,Elisa", JobPage.Names(Post(b, setUp, "SEARCH:SB:x:")));
 

@@ -497,7 +497,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                             // Apply search box filter to the table global filters.
                             var recordFilterDescriptor = new RecordFilterDescriptor();
-                            string searchLiteral = argument.Replace("'", "''");
+                            string searchLiteral = System.Text.RegularExpressions.Regex.Replace(argument, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
                             StringBuilder expressionBuilder = new StringBuilder();
                             foreach (GridVisibleColumnDescriptor visibleColumn in TableDescriptor.VisibleColumns)
                             {

@@ -516,13 +516,20 @@ namespace Syncfusion.Grouping
 			return string.Compare(Convert.ToString(value, CultureInfo.CurrentCulture), Convert.ToString(compareValue, CultureInfo.CurrentCulture), true, CultureInfo.CurrentCulture);
 		}
 
-		/// <summary>Wildcard match: '*' or '%' any run of characters, '?' or '_' one character; ignores case.</summary>
+		/// <summary>Wildcard match: '*' or '%' any run of characters, '?' or '_' one character, '[c]' the character c
+		/// itself (as "[*]"); ignores case.</summary>
 		public static bool IsLike(string text, string pattern)
 		{
 			StringBuilder sb = new StringBuilder("^");
-			foreach (char c in pattern)
+			for (int i = 0; i < pattern.Length; i++)
 			{
-				if (c == '*' || c == '%')
+				char c = pattern[i];
+				if (c == '[' && i + 2 < pattern.Length && pattern[i + 2] == ']')
+				{
+					sb.Append(Regex.Escape(pattern[i + 1].ToString()));
+					i += 2;
+				}
+				else if (c == '*' || c == '%')
 					sb.Append(".*");
 				else if (c == '?' || c == '_')
 					sb.Append('.');
