@@ -783,7 +783,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 }
 
                 cfd.Conditions.Add(compareOp, items[++i]);
-                gcd.TableDescriptor.RecordFilters.Add(cfd);
+                if (i == items.Length - 1) // the filter goes in once, with its last condition
+                    gcd.TableDescriptor.RecordFilters.Add(cfd);
             }
         }
 
