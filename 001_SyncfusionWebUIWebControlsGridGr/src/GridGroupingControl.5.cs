@@ -985,6 +985,8 @@ using Syncfusion.Grouping;
 				}
 				base.OnLoad (e);	
             }
+			else
+				base.OnLoad(e);
 
 			//Ensure that the engine is initialized
 			EnsureEngineInit();
@@ -1037,6 +1039,8 @@ using Syncfusion.Grouping;
                 {
                     if (tgGroup.IsExpanded)
                         iCount = iCount + tgGroup.GetFilteredRecordCount() + 1;
+                    else
+                        iCount++;
                 }                
             }
             else
