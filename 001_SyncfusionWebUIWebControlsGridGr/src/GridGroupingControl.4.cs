@@ -497,7 +497,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                             // Apply search box filter to the table global filters.
                             var recordFilterDescriptor = new RecordFilterDescriptor();
-                            string searchLiteral = argument.Replace("'", "''");
+                            string searchLiteral = System.Text.RegularExpressions.Regex.Replace(argument, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
                             StringBuilder expressionBuilder = new StringBuilder();
                             foreach (GridVisibleColumnDescriptor visibleColumn in TableDescriptor.VisibleColumns)
                             {
@@ -506,6 +506,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                                 expressionBuilder.AppendFormat("[{0}] like '*{1}*' OR ", visibleColumn.Name, searchLiteral);
                             }
+
+                            // No column to search in (all templated): no search box filter.
+                            if (expressionBuilder.Length == 0)
+                                break;
 
                             expressionBuilder.Remove(expressionBuilder.Length - 4, 4);
                             recordFilterDescriptor.Expression = expressionBuilder.ToString();
@@ -779,7 +783,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 }
 
                 cfd.Conditions.Add(compareOp, items[++i]);
-                gcd.TableDescriptor.RecordFilters.Add(cfd);
+                if (i == items.Length - 1) // the filter goes in once, with its last condition
+                    gcd.TableDescriptor.RecordFilters.Add(cfd);
             }
         }
 

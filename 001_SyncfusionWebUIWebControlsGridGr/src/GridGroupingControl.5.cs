@@ -899,7 +899,7 @@ using Syncfusion.Grouping;
 			
             if (Page != null && this.Page.Application != null)
             {
-                // Get back the DataSourceID from hidden field
+                // Get back the DataSourceID from hidden field (OnLoad checks that it is the one rendered)
                 object dsid = this.Page.Request.Params[RenderID + "DataSourceID"];
 
                 if (dsid != null)
@@ -919,6 +919,10 @@ using Syncfusion.Grouping;
 		protected override void OnLoad(EventArgs e)
 		{
 			ggwrmWebResourceManager = new GroupingGridWebResourceManager(this);
+			// The DataSourceID and DataMember taken from the hidden fields in OnInit must be the ones rendered
+			foreach (string field in new string[] { "DataSourceID", "DataMember" })
+				if (Page.Request.Params[RenderID + field] != null)
+					Page.ClientScript.ValidateEvent(RenderID + field, Page.Request.Params[RenderID + field]);
 			// If useralready specified but forgot to turn to true
 			if (TableDescriptor.AllowFilter &&!this.DesignMode && !TopLevelGroupOptions.ShowFilterBarTextCell)
 			{
@@ -981,6 +985,8 @@ using Syncfusion.Grouping;
 				}
 				base.OnLoad (e);	
             }
+			else
+				base.OnLoad(e);
 
 			//Ensure that the engine is initialized
 			EnsureEngineInit();
@@ -1033,6 +1039,8 @@ using Syncfusion.Grouping;
                 {
                     if (tgGroup.IsExpanded)
                         iCount = iCount + tgGroup.GetFilteredRecordCount() + 1;
+                    else
+                        iCount++;
                 }                
             }
             else
@@ -1109,6 +1117,8 @@ using Syncfusion.Grouping;
             if (!InDesigner)
             {
                 CreateHiddenControls(writer);
+                Page.ClientScript.RegisterForEventValidation(RenderID + "DataSourceID", DataSourceID);
+                Page.ClientScript.RegisterForEventValidation(RenderID + "DataMember", DataMember);
             }
 
             base.RenderContents(writer);
