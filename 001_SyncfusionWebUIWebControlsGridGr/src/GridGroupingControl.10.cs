@@ -855,7 +855,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     case "Match":
                         rc.Conditions.Add(FilterCompareOperator.Match, filterString);
                         break;
-                    case "ActiveFilter": rc.Expression = String.Format("[{0}] LIKE '{1}*'", column.Name, System.Text.RegularExpressions.Regex.Replace(filterString, @"[\[\]*%?_]", "[$0]").Replace("'", "''")); rc.Name = column.Name; break;
+                    case "ActiveFilter": rc.Expression = String.Format("[{0}] LIKE '{1}*'", column.Name, EscapeLikeText(filterString)); rc.Name = column.Name; break;
                 }
                 column.TableDescriptor.RecordFilters.Add(rc);
 

@@ -497,7 +497,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                             // Apply search box filter to the table global filters.
                             var recordFilterDescriptor = new RecordFilterDescriptor();
-                            string searchLiteral = System.Text.RegularExpressions.Regex.Replace(argument, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
+                            string searchLiteral = EscapeLikeText(argument);
                             StringBuilder expressionBuilder = new StringBuilder();
                             foreach (GridVisibleColumnDescriptor visibleColumn in TableDescriptor.VisibleColumns)
                             {
@@ -740,6 +740,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             return TableDescriptor.Columns[gcd.Name].ItemTemplate != null;
         }		
+
+        /// <summary>
+        /// Escapes typed text for a LIKE pattern of a filter expression, so that it is matched as written:
+        /// a quote is doubled and a pattern character c becomes [c].
+        /// </summary>
+        private static string EscapeLikeText(string text)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(text, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
+        }
 
         private void ParseFilterConditionString(string s, GridColumnDescriptor gcd)
         {
