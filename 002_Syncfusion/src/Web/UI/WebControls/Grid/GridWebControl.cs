@@ -535,10 +535,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid
 		}
 		string IImageProviderControl.GetImageFileName()
 		{
-			string fileName = ((IImageProviderControl)this).Guid;
+			string guid = ((IImageProviderControl)this).Guid;
 			// The name is the GUID, a dot and the format name. With ImageFormat.Png, ToString
 			// yields "Png", so the name looks like "<guid>.Png".
-			return fileName + "." + this.GetImageFormatExtension();
+			return guid + "." + this.GetImageFormatExtension();
 		}
 		/// <summary>
 		/// Gets the image format extension string to be attached to the GridWebControl image
@@ -742,7 +742,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid
 		{
 			// The handler is looked up under the shared key; when no handler has been added,
 			// nothing is raised.
-			GridEventHandler handler = (GridEventHandler) (Events[EventGridRefresh]);
+			GridEventHandler handler = (GridEventHandler) Events[EventGridRefresh];
 			if (handler != null)
 			{
 				handler(this, e);
@@ -776,19 +776,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid
 		/// <returns></returns>
 		protected string GetImageSource()
 		{
-			string value = null;
+			string imageUrl = null;
 			// The cast depends on the provider type matching OutputFormat, which the constructor
 			// and OutputFormatChanged keep in step. File gives a virtual path, and any other
 			// format gives the handler's mapped path.
 			if(this.OutputFormat == ImageProviderOutputFormat.File)
 			{
-				value = ((ImageWebFileProvider)provider).GetVirtualPath();
+				imageUrl = ((ImageWebFileProvider)provider).GetVirtualPath();
 			}
 			else
 			{
-				value = ((ImageWebHandlerProvider)provider).GetMappedPath();
+				imageUrl = ((ImageWebHandlerProvider)provider).GetMappedPath();
 			}
-			return value;
+			return imageUrl;
 		}
 		#endregion
 
@@ -917,26 +917,26 @@ namespace Syncfusion.Web.UI.WebControls.Grid
 		{
 			// With ClientObjectId "g1", ClientID "Grid1", RefreshFrequency 5000 and async on, the
 			// result is "\r\ng1.async=true;\n\r\ng1.timer('g1','Grid1__img',5000);".
-			System.Text.StringBuilder s = new System.Text.StringBuilder();
+			System.Text.StringBuilder script = new System.Text.StringBuilder();
 			// ClientObjectId is read through the ISFCallbackControl interface.
 			ISFCallbackControl me = this;
 			// ToLower turns Boolean's "True" or "False" into the lowercase literals that
 			// JavaScript expects.
 			if (this.RefreshFrequency != -1)
 			{
-				s.Append(String.Format("\r\n{0}.async={1}",
+				script.Append(String.Format("\r\n{0}.async={1}",
 					me.ClientObjectId,
 					AsyncronousRefresh.ToString().ToLower()+";\n"));
 			}
 
 			// The timer line is always written. Its second argument is the client ID with "__img"
 			// appended, and its third is the raw frequency in milliseconds.
-			s.Append(String.Format("\r\n{0}.timer('{0}','{1}',{2});",
+			script.Append(String.Format("\r\n{0}.timer('{0}','{1}',{2});",
 				me.ClientObjectId,
 				this.ClientID+"__img",
 				RefreshFrequency));
 				
-			return s.ToString();
+			return script.ToString();
 		}
 		/// <summary>
 		/// Gets the name of the typename of the client object.

@@ -27,10 +27,10 @@ GridWebControl.prototype = {
 	},
 
 	onResult: function (result) {
-		var r;
-		try { r = JSON.parse(result); } catch (ex) { r = { html: result, script: "" }; }
+		var answer;
+		try { answer = JSON.parse(result); } catch (ex) { answer = { html: result, script: "" }; }
 		var img = document.getElementById(this.imageId);
-		if (img != null && r.html) img.src = r.html;
-		if (r.script) (0, eval)(r.script);
+		if (img != null && answer.html) img.src = answer.html;
+		if (answer.script) (0, eval)(answer.script);
 	}
 };
