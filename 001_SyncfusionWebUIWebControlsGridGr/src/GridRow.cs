@@ -42,10 +42,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     {
         #region Fields
 
-        private GridCaptionRow crow;
-        private Record r;
+        private GridCaptionRow captionRow;
+        private Record record;
         private int level;
-        private Element e;
+        private Element displayElement;
         private string rowKey = string.Empty;
 
         #endregion 
@@ -66,7 +66,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </remarks>
 		public GridRow(Element e,GridTable gTable,GridGroupingControl parent,int eIndex):base(parent)
 		{
-			this.e = e;
+			this.displayElement = e;
 			
 			string cssclassName = string.Empty;
 		
@@ -74,9 +74,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				case DisplayElementKind.Caption:
 				{
-					this.crow = e as GridCaptionRow;
-					this.level = this.crow.ParentGroup.GroupLevel;
-					this.rowKey = Utils.GetTableElementKey(crow.ParentGroup);
+					this.captionRow = e as GridCaptionRow;
+					this.level = this.captionRow.ParentGroup.GroupLevel;
+					this.rowKey = Utils.GetTableElementKey(captionRow.ParentGroup);
                     cssclassName = "GTR";
 
                     // Disable default selection on group rows.
@@ -91,7 +91,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 					if(e is GridAddNewRecord)
 					{
-						this.r = e as GridAddNewRecord;
+						this.record = e as GridAddNewRecord;
 					}
 					else
 					{
@@ -99,12 +99,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						rowindex = recordRow.ParentElement.RecordRows.IndexOf(recordRow);
 
 						if(e.ParentSection is GridAddNewRecordSection)
-							this.r = ((AddNewRecordSection)e.ParentSection).Records[0];
+							this.record = ((AddNewRecordSection)e.ParentSection).Records[0];
 						else
-							this.r = recordRow.ParentGroup.FindAddNewRecord();
+							this.record = recordRow.ParentGroup.FindAddNewRecord();
 					}
-					this.level = this.r.ParentGroup.GroupLevel + 1;
-					this.rowKey = Utils.GetTableElementKey(this.r);
+					this.level = this.record.ParentGroup.GroupLevel + 1;
+					this.rowKey = Utils.GetTableElementKey(this.record);
 					if(rowindex != -1)
 						this.rowKey = this.rowKey + "*R" + rowindex;
                     cssclassName = "TR";
@@ -118,20 +118,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					{
 						GridRecordRow recordRow = e as GridRecordRow;
 						rowindex = recordRow.ParentElement.RecordRows.IndexOf(recordRow);
-						this.r = recordRow.ParentRecord;
+						this.record = recordRow.ParentRecord;
 					}
 					else
 					{
-						this.r = e as Record;
+						this.record = e as Record;
 					}
-					this.level = this.r.ParentGroup.GroupLevel + 1;
-					this.rowKey = Utils.GetTableElementKey(this.r);
+					this.level = this.record.ParentGroup.GroupLevel + 1;
+					this.rowKey = Utils.GetTableElementKey(this.record);
 					if(rowindex != -1)
 						this.rowKey = this.rowKey + "*R" + rowindex;
                     cssclassName = "TR";
 
                     if (parent.IsSelectionOn() 
-                        && this.r.IsEditing == false)
+                        && this.record.IsEditing == false)
                     {
                         parent.Scripter.AddElementEvent(this.rowKey, "onselectstart", "return false;", true);
                         parent.Scripter.AddStyleAttribute(this.rowKey, "-moz-user-select", "none");
@@ -144,12 +144,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					if(e is GridRecordPreviewRow)
 					{
 						GridRecordPreviewRow previewRow = e as GridRecordPreviewRow;
-						this.r = previewRow.ParentRecord;
-						this.rowKey = Utils.GetTableElementKey(this.r);
+						this.record = previewRow.ParentRecord;
+						this.rowKey = Utils.GetTableElementKey(this.record);
                         cssclassName = "preview";
 
                         if (parent.IsSelectionOn()
-                            && this.r.IsEditing == false)
+                            && this.record.IsEditing == false)
                         {
                             parent.Scripter.AddElementEvent(this.rowKey, "onselectstart", "return false;", true);
                             parent.Scripter.AddStyleAttribute(this.rowKey, "-moz-user-select", "none");
@@ -271,7 +271,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             get
             {
-                return this.e;
+                return this.displayElement;
             }
         }
 
@@ -293,7 +293,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             get
             {
-                return this.r;
+                return this.record;
             }
         }
 
