@@ -39,40 +39,40 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             if ((destinationType == typeof(InstanceDescriptor)) &&
                 value is GridStackedHeaderDescriptor)
             {
-                GridStackedHeaderDescriptor grid = (GridStackedHeaderDescriptor)value;
+                GridStackedHeaderDescriptor header = (GridStackedHeaderDescriptor)value;
                 Type type = typeof(GridStackedHeaderDescriptor);
 
                 // A non-default appearance leads to a parameterless constructor with isComplete
                 // false. This makes the serializer write the values that need saving as separate
                 // assignments after the new call.
-                bool bUseDefaults = !grid.ShouldSerializeAppearance();
+                bool bUseDefaults = !header.ShouldSerializeAppearance();
 
                 // If the appearance has to be serialized, the remaining properties are serialized separately
                 if (!bUseDefaults)
                     return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[0]), new object[0], false);
 
-                GridStackedHeaderVisibleColumnDescriptor[] vscList;
+                GridStackedHeaderVisibleColumnDescriptor[] visibleColumns;
                 // With no visible columns the array argument is left out. For example, a header
                 // named "H1" with default header text becomes new
                 // GridStackedHeaderDescriptor("H1").
-                if (grid.VisibleColumns.Count == 0)
+                if (header.VisibleColumns.Count == 0)
                 {
-                    if (grid.ShouldSerializeHeaderText())
-                        return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(string) }), new object[] { grid.Name, grid.HeaderText }, true);
+                    if (header.ShouldSerializeHeaderText())
+                        return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(string) }), new object[] { header.Name, header.HeaderText }, true);
                     // Special case - Since HeaderText uses its members name for its default value, we could not use just HeaderText as the only constructor property
-                    return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string) }), new object[] { grid.Name }, true);
+                    return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string) }), new object[] { header.Name }, true);
                 }
                 // The collection is copied into an array because these constructors take a
                 // GridStackedHeaderVisibleColumnDescriptor array rather than the collection.
-                vscList = new GridStackedHeaderVisibleColumnDescriptor[grid.VisibleColumns.Count];
-                grid.VisibleColumns.CopyTo(vscList, 0);
+                visibleColumns = new GridStackedHeaderVisibleColumnDescriptor[header.VisibleColumns.Count];
+                header.VisibleColumns.CopyTo(visibleColumns, 0);
 
                 // Name "H1", HeaderText "Sales" and two visible columns give the three-argument
                 // call. With default header text, the (name, columns) form is used instead.
                 // isComplete true means no further property assignments are written.
-                if (grid.ShouldSerializeHeaderText())
-                    return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(string), typeof(GridStackedHeaderVisibleColumnDescriptor[]) }), new object[] { grid.Name, grid.HeaderText, vscList }, true);
-                return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(GridStackedHeaderVisibleColumnDescriptor[]) }), new object[] { grid.Name, vscList }, true);
+                if (header.ShouldSerializeHeaderText())
+                    return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(string), typeof(GridStackedHeaderVisibleColumnDescriptor[]) }), new object[] { header.Name, header.HeaderText, visibleColumns }, true);
+                return new System.ComponentModel.Design.Serialization.InstanceDescriptor(type.GetConstructor(new Type[] { typeof(string), typeof(GridStackedHeaderVisibleColumnDescriptor[]) }), new object[] { header.Name, visibleColumns }, true);
             }
             // Values that are not stacked headers, and targets other than InstanceDescriptor, are
             // left to DescriptorBaseConverter.
@@ -86,7 +86,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             // Reads the properties of the value's runtime type, so a subclass's extra properties
             // are included, filtered by the given attributes.
-            PropertyDescriptorCollection propsAll = TypeDescriptor.GetProperties((Type)value.GetType(), attributes);
+            PropertyDescriptorCollection propsAll = TypeDescriptor.GetProperties(value.GetType(), attributes);
             // Sorting with a name list puts Name, HeaderText, VisibleColumns and Appearance first
             // in that order, and the remaining properties follow alphabetically.
             return propsAll.Sort(new string[] { "Name", "HeaderText", "VisibleColumns", "Appearance" });

@@ -23,10 +23,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (context != null)
 			{
 				PropertyDescriptorCollection pcoll = PropertyDescriptorCollection.Empty;
-				IItemPropertiesSource ols = context.Instance as IItemPropertiesSource;
-				if (ols != null)
+				IItemPropertiesSource propertiesSource = context.Instance as IItemPropertiesSource;
+				if (propertiesSource != null)
 				{
-					pcoll = ols.GetItemProperties();
+					pcoll = propertiesSource.GetItemProperties();
 				}
 				if (pcoll.Count > 0)
 				{

@@ -40,23 +40,23 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             if ( destinationType == typeof(  InstanceDescriptor ) && value is GridSummaryRowDescriptor )
             {
-                GridSummaryRowDescriptor dc = (GridSummaryRowDescriptor)value;
+                GridSummaryRowDescriptor descriptor = (GridSummaryRowDescriptor)value;
 
                 Type type = typeof( GridSummaryRowDescriptor );
 
                 // Appearance
-                if (dc.ShouldSerializeAppearance())
+                if (descriptor.ShouldSerializeAppearance())
                     return new InstanceDescriptor(type.GetConstructor(new Type[0]), null, false);
 
                 // Copy Summary Columns
-                GridSummaryColumnDescriptor[] summaryColumns = new GridSummaryColumnDescriptor[dc.SummaryColumns.Count];
-                dc.SummaryColumns.CopyTo(summaryColumns, 0);
+                GridSummaryColumnDescriptor[] summaryColumns = new GridSummaryColumnDescriptor[descriptor.SummaryColumns.Count];
+                descriptor.SummaryColumns.CopyTo(summaryColumns, 0);
 
                 // Title
-                if( dc.ShouldSerializeTitle() )
+                if( descriptor.ShouldSerializeTitle() )
                 {
                     ConstructorInfo ci = type.GetConstructor(new Type[] { typeof(string), typeof(string), typeof(GridSummaryColumnDescriptor[]) });
-                    object[] args = new object[] { dc.Name, dc.Title, summaryColumns };
+                    object[] args = new object[] { descriptor.Name, descriptor.Title, summaryColumns };
                     return new InstanceDescriptor(ci, args, true);
                 }
 
@@ -64,7 +64,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 else
                 {
                     ConstructorInfo ci = type.GetConstructor(new Type[] { typeof(string), typeof(GridSummaryColumnDescriptor[]) });
-                    object[] args = new object[] { dc.Name, summaryColumns };
+                    object[] args = new object[] { descriptor.Name, summaryColumns };
                     return new InstanceDescriptor(ci, args, true);
                 }
             }
@@ -81,10 +81,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <returns>A "<see cref="PropertyDescriptorCollection"/>" object containing the collection of properties.</returns>
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, Object value, Attribute[] attributes) 
         {
-            PropertyDescriptorCollection p = TypeDescriptor.GetProperties(value.GetType(), attributes);
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(value.GetType(), attributes);
             string[] order = { "Name", "Visible", "Title", "TitleColumnCount", "SummaryColumns" };
 
-            return p.Sort(order);
+            return properties.Sort(order);
         }
     }
 }
