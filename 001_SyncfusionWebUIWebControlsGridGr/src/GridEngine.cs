@@ -255,28 +255,28 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		public override void InitializeFrom(Engine other)
 		{
 			base.InitializeFrom(other);
-			GridEngine g = other as GridEngine;
-			if (g == null || g == this)
+			GridEngine otherEngine = other as GridEngine;
+			if (otherEngine == null || otherEngine == this)
 				return;
-			if (g.appearance != null)
-				Appearance.InitializeFrom(g.appearance);
-			if (g.baseStyles != null)
+			if (otherEngine.appearance != null)
+				Appearance.InitializeFrom(otherEngine.appearance);
+			if (otherEngine.baseStyles != null)
 			{
 				BaseStyles.Clear();
-				foreach (GridTableBaseStyle bs in g.baseStyles)
+				foreach (GridTableBaseStyle bs in otherEngine.baseStyles)
 					BaseStyles.Add(bs);
 			}
-			if (g.tableOptions != null)
-				TableOptions.CopyFrom(g.tableOptions);
-			if (g.topLevelGroupOptions != null)
-				TopLevelGroupOptions.CopyFrom(g.topLevelGroupOptions);
-			if (g.childGroupOptions != null)
-				ChildGroupOptions.CopyFrom(g.childGroupOptions);
-			if (g.nestedTableGroupOptions != null)
-				NestedTableGroupOptions.CopyFrom(g.nestedTableGroupOptions);
-			if (g.schemaTableDescriptor != null && g.schemaTableDescriptor.Columns.Count > 0)
+			if (otherEngine.tableOptions != null)
+				TableOptions.CopyFrom(otherEngine.tableOptions);
+			if (otherEngine.topLevelGroupOptions != null)
+				TopLevelGroupOptions.CopyFrom(otherEngine.topLevelGroupOptions);
+			if (otherEngine.childGroupOptions != null)
+				ChildGroupOptions.CopyFrom(otherEngine.childGroupOptions);
+			if (otherEngine.nestedTableGroupOptions != null)
+				NestedTableGroupOptions.CopyFrom(otherEngine.nestedTableGroupOptions);
+			if (otherEngine.schemaTableDescriptor != null && otherEngine.schemaTableDescriptor.Columns.Count > 0)
 			{
-				GridTableDescriptor from = g.schemaTableDescriptor;
+				GridTableDescriptor from = otherEngine.schemaTableDescriptor;
 				GridTableDescriptor td = TableDescriptor;
 				// the columns of the schema, keeping the templates the page gave them before, and the appearances the schema does not set
 				ArrayList columns = new ArrayList();

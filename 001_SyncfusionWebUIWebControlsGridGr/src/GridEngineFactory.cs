@@ -14,7 +14,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         [ThreadStatic]
         static GridEngineFactoryBase factory;
 
-        static EventHandler ed;
+        static EventHandler factoryChanged;
 
         // Occurs when the factory is changed.
         public static event EventHandler FactoryChanged
@@ -22,12 +22,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                ed = (EventHandler)System.Delegate.Combine(ed, value);
+                factoryChanged = (EventHandler)System.Delegate.Combine(factoryChanged, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                ed = (EventHandler)System.Delegate.Remove(ed, value);
+                factoryChanged = (EventHandler)System.Delegate.Remove(factoryChanged, value);
             }
         }
 
@@ -52,7 +52,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 if( factory != value )
                 {
                     factory = value;
-                    EventHandler handler = ed;
+                    EventHandler handler = factoryChanged;
                     if( handler != null )
                         handler(typeof(GridEngineFactory), EventArgs.Empty);
                 }

@@ -61,28 +61,28 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		public override Syncfusion.Styles.IStyleInfo[] GetBaseStyles(Syncfusion.Styles.IStyleInfo thisStyleInfo)
 		{
-			GridEngine g = this.owner.Collection.engine;
-			if (g == null)
+			GridEngine engine = this.owner.Collection.engine;
+			if (engine == null)
 				return cachedBaseStyles;
 
-			if (cachedBaseStyles == null || version != g.Version)
+			if (cachedBaseStyles == null || version != engine.Version)
 			{
 				ArrayList bases = new ArrayList();
 
-				if (g != null)
+				if (engine != null)
 				{
-					if (g.Appearance.IsModifiedStyle(tableCellType))
+					if (engine.Appearance.IsModifiedStyle(tableCellType))
 					{
-						bases.Add(g.Appearance.GetStyle(tableCellType));
+						bases.Add(engine.Appearance.GetStyle(tableCellType));
 					}
 
-					foreach(GridTableCellStyleInfo style in g.Appearance.GetBaseStyles(tableCellType))
+					foreach(GridTableCellStyleInfo style in engine.Appearance.GetBaseStyles(tableCellType))
 					{
 						if (style != null)
 							bases.Add(style);
 					}
 				}
-				if (g != null)
+				if (engine != null)
 				{
 					string baseStyle = "";		// make darn sure we only use the *first* base style from the list.
 					foreach(GridStyleInfo s in bases)
@@ -98,17 +98,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 					if (baseStyle != "")
 					{
-						GridTableCellStyleInfo[] gtcsi = g.BaseStyles.GetBaseStylesMapStyles(baseStyle, out cBases);
+						GridTableCellStyleInfo[] baseStyles = engine.BaseStyles.GetBaseStylesMapStyles(baseStyle, out cBases);
                         
 						for(int i = 0; i < cBases; i++)
-							bases.Add(gtcsi[i]);
+							bases.Add(baseStyles[i]);
 					}
 				}
 
 				bases.Add(GridTableCellAppearance.Default.GetStyle(tableCellType));
 				bases.AddRange(GridTableCellAppearance.Default.GetBaseStyles(tableCellType));
 
-				version = g.Version;
+				version = engine.Version;
                 cachedBaseStyles = new GridTableCellStyleInfo[bases.Count];
                 bases.CopyTo(cachedBaseStyles);
 
