@@ -25,25 +25,25 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         public string GetAutoFormatCSSLink(string sAutoFormat)
         {
-            string str = "";
+            string cssLink = "";
             int index = Array.IndexOf<string>(this.AutoFormats, sAutoFormat);
             if (index != -1)
             {
-                str = c_arrAutoFormatCSSLinks[index];
+                cssLink = c_arrAutoFormatCSSLinks[index];
             }
-            return str;
+            return cssLink;
         }
 
         private GridAutoFormat GetAutoFormat()
         {
             string gridAutoFormat = base.AutoFormatControl.AutoFormat;
-            GridAutoFormat blueOffice2003 = GridAutoFormat.BlueOffice2003;
+            GridAutoFormat autoFormat = GridAutoFormat.BlueOffice2003;
             int index = Array.IndexOf<string>(this.AutoFormats, gridAutoFormat);
             if (index != -1)
             {
-                blueOffice2003 = (GridAutoFormat) index;
+                autoFormat = (GridAutoFormat) index;
             }
-            return blueOffice2003;
+            return autoFormat;
         }
 
         internal GridAutoFormatSettingBase GetCurrentAutoFormat()

@@ -57,8 +57,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 // The arrays are filled as temporaries and assigned only after the loop, so
                 // fieldValues stays null until every slot is read.
                 fieldValues = null;
-                object[] temp1 = new object[count];
-                object[] temp2 = new object[count];
+                object[] newFieldValues = new object[count];
+                object[] newOldValues = new object[count];
 
                 for (int i = 0; i < count; i++)
                 {
@@ -69,14 +69,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     if (fd.IsPropertyField())
                         value = base.GetValue(fd);
 
-                    temp1[i] = value;
+                    newFieldValues[i] = value;
                     // The second array is a separate copy, so later writes to fieldValues do not
                     // change oldValues.
-                    temp2[i] = value;
+                    newOldValues[i] = value;
                 }
 
-                fieldValues = temp1;
-                oldValues = temp2;
+                fieldValues = newFieldValues;
+                oldValues = newOldValues;
             }
         }
 
@@ -161,18 +161,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 if (changedField.HasValue)
                 {
                     FieldDescriptor fd = ParentTableDescriptor.Fields[changedField.FieldIndex];
-                    Type pt = fd.GetPropertyType();
+                    Type propertyType = fd.GetPropertyType();
                     // The raw values are stored first, so null and DBNull stay as given and only
                     // other values are converted to the field's property type.
                     oldValues[changedField.FieldIndex] = changedField.OldValue;
                     fieldValues[changedField.FieldIndex] = changedField.NewValue;
 
-                    if (pt != null)
+                    if (propertyType != null)
                     {
                         if (changedField.OldValue != null && !(changedField.OldValue is DBNull))
-                            oldValues[changedField.FieldIndex] = Syncfusion.ComponentModel.NullableHelper.ChangeType(changedField.OldValue, pt);
+                            oldValues[changedField.FieldIndex] = Syncfusion.ComponentModel.NullableHelper.ChangeType(changedField.OldValue, propertyType);
                         if (changedField.NewValue != null && !(changedField.NewValue is DBNull))
-                            fieldValues[changedField.FieldIndex] = Syncfusion.ComponentModel.NullableHelper.ChangeType(changedField.NewValue, pt);
+                            fieldValues[changedField.FieldIndex] = Syncfusion.ComponentModel.NullableHelper.ChangeType(changedField.NewValue, propertyType);
                     }
                 }
             }
