@@ -13,7 +13,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             GridColumnSetDescriptor gridColumnSetX = (GridColumnSetDescriptor)x;
             GridColumnSetDescriptor gridColumnSetY = (GridColumnSetDescriptor)y;
             // Both arguments are cast directly, so any other type throws.
-            return (gridColumnSetX.Name).CompareTo(gridColumnSetY.Name);
+            return gridColumnSetX.Name.CompareTo(gridColumnSetY.Name);
         }
     }
 }

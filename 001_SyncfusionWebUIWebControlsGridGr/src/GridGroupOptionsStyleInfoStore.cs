@@ -49,28 +49,28 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// value. Every bool option below is registered with true as its default argument.
 		/// </summary>
 		public static readonly StyleInfoProperty CaptionTextProperty = sd.CreateStyleInfoProperty(typeof(string), "CaptionText");
-		public static readonly StyleInfoProperty ShowAddNewRecordBeforeDetailsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowAddNewRecordBeforeDetails", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowAddNewRecordAfterDetailsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowAddNewRecordAfterDetails", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowCaptionProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaption", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowCaptionPlusMinusProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaptionPlusMinus", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowGroupHeaderProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupHeader", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowGroupFooterProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupFooter", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowSummariesProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowSummaries", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowColumnHeadersProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowColumnHeaders", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowStackedHeadersProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowStackedHeaders", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowFilterBarProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterBar", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowFilterBarTextCellProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterBarTextCell", 1, (bool)true);
-    public static readonly StyleInfoProperty AllowActiveFilteringMode = sd.CreateStyleInfoProperty(typeof(bool), "AllowActiveFilteringMode", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowFilterEmptyOptionProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterEmptyOption", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowGroupSummaryWhenCollapsedProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupSummaryWhenCollapsed", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowGroupIndentAsCoveredRangeProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupIndentAsCoveredRange", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowGroupPreviewProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupPreview", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowCaptionSummaryCellsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaptionSummaryCells", 1, (bool)true);
+		public static readonly StyleInfoProperty ShowAddNewRecordBeforeDetailsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowAddNewRecordBeforeDetails", 1, true);
+		public static readonly StyleInfoProperty ShowAddNewRecordAfterDetailsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowAddNewRecordAfterDetails", 1, true);
+		public static readonly StyleInfoProperty ShowCaptionProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaption", 1, true);
+		public static readonly StyleInfoProperty ShowCaptionPlusMinusProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaptionPlusMinus", 1, true);
+		public static readonly StyleInfoProperty ShowGroupHeaderProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupHeader", 1, true);
+		public static readonly StyleInfoProperty ShowGroupFooterProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupFooter", 1, true);
+		public static readonly StyleInfoProperty ShowSummariesProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowSummaries", 1, true);
+		public static readonly StyleInfoProperty ShowColumnHeadersProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowColumnHeaders", 1, true);
+		public static readonly StyleInfoProperty ShowStackedHeadersProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowStackedHeaders", 1, true);
+		public static readonly StyleInfoProperty ShowFilterBarProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterBar", 1, true);
+		public static readonly StyleInfoProperty ShowFilterBarTextCellProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterBarTextCell", 1, true);
+    public static readonly StyleInfoProperty AllowActiveFilteringMode = sd.CreateStyleInfoProperty(typeof(bool), "AllowActiveFilteringMode", 1, true);
+		public static readonly StyleInfoProperty ShowFilterEmptyOptionProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowFilterEmptyOption", 1, true);
+		public static readonly StyleInfoProperty ShowGroupSummaryWhenCollapsedProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupSummaryWhenCollapsed", 1, true);
+		public static readonly StyleInfoProperty ShowGroupIndentAsCoveredRangeProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupIndentAsCoveredRange", 1, true);
+		public static readonly StyleInfoProperty ShowGroupPreviewProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowGroupPreview", 1, true);
+		public static readonly StyleInfoProperty ShowCaptionSummaryCellsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowCaptionSummaryCells", 1, true);
 		public static readonly StyleInfoProperty CaptionSummaryRowProperty = sd.CreateStyleInfoProperty(typeof(string), "CaptionSummaryRow");
-		public static readonly StyleInfoProperty RepaintCaptionWhenItemsChangedProperty = sd.CreateStyleInfoProperty(typeof(bool), "RepaintCaptionWhenItemsChanged", 1, (bool)true);
-		public static readonly StyleInfoProperty IsExpandedInitialValueProperty = sd.CreateStyleInfoProperty(typeof(bool), "IsExpandedInitialValue", 1, (bool)true);
-		public static readonly StyleInfoProperty ShowEmptyGroupsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowEmptyGroups", 1, (bool)true);
-		public static readonly StyleInfoProperty AllowScrollCaptionBarProperty = sd.CreateStyleInfoProperty(typeof(bool), "AllowScrollCaptionBar", 1, (bool)true);
+		public static readonly StyleInfoProperty RepaintCaptionWhenItemsChangedProperty = sd.CreateStyleInfoProperty(typeof(bool), "RepaintCaptionWhenItemsChanged", 1, true);
+		public static readonly StyleInfoProperty IsExpandedInitialValueProperty = sd.CreateStyleInfoProperty(typeof(bool), "IsExpandedInitialValue", 1, true);
+		public static readonly StyleInfoProperty ShowEmptyGroupsProperty = sd.CreateStyleInfoProperty(typeof(bool), "ShowEmptyGroups", 1, true);
+		public static readonly StyleInfoProperty AllowScrollCaptionBarProperty = sd.CreateStyleInfoProperty(typeof(bool), "AllowScrollCaptionBar", 1, true);
     #endregion
 		
 		public GridGroupOptionsStyleInfoStore()

@@ -124,7 +124,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			get
 			{
 				if (appearance == null)
-					appearance = new GridTableCellAppearance(this as IGridTableCellAppearanceSource);
+					appearance = new GridTableCellAppearance(this);
 				return appearance;
 			}
 			set

@@ -15,7 +15,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         public GridSummaryRowCollectionEnumerator(GridSummaryRowCollection collection)
 		{
-			this.inner = new RowElementCollectionEnumerator((IList)collection);
+			this.inner = new RowElementCollectionEnumerator(collection);
 		}
 
 		public virtual void Reset()
@@ -35,7 +35,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			get 
 			{
-				return (GridSummaryRow)(object)this.inner.Current;
+				return (GridSummaryRow)this.inner.Current;
 			}
 		}
 

@@ -29,7 +29,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 // The as cast yields null instead of throwing when the stored row is not a
                 // GridRow.
-                return(GridRow)(this._row as GridRow);
+                return this._row as GridRow;
             }
         }
 
