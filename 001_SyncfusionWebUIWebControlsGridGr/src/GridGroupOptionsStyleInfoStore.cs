@@ -102,9 +102,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public override object Clone()
 		{
-			StyleInfoStore c = new GridGroupOptionsStyleInfoStore();
-			this.CopyTo(c);
-			return c;
+			StyleInfoStore clone = new GridGroupOptionsStyleInfoStore();
+			this.CopyTo(clone);
+			return clone;
 		}
 	}
 	#endregion

@@ -110,17 +110,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				if (defaultAppearance == null)
 				{
-					GridTableCellAppearance a = new GridTableCellAppearance();
-					a.GetNamedStyle(AnyCellName).CellType = "Static";
-					a.GetNamedStyle(AnyRecordFieldCellName).CellType = "TextBox";
-					a.GetNamedStyle(ColumnHeaderCellName).CellType = "ColumnHeaderCell";
-					a.GetNamedStyle(RowHeaderCellName).CellType = "RowHeaderCell";
-					a.GetNamedStyle(RecordPlusMinusCellName).CellType = "PushButton";
-					a.GetNamedStyle(GroupCaptionPlusMinusCellName).CellType = "PushButton";
-					a.GetNamedStyle(GroupIndentCellName).CellType = "IndentCell";
-					a.GetNamedStyle(FilterBarCellName).CellType = "FilterBarCell";
-					a.GetNamedStyle(SummaryFieldCellName).HorizontalAlignment = GridHorizontalAlignment.Right;
-					defaultAppearance = a;
+					GridTableCellAppearance appearance = new GridTableCellAppearance();
+					appearance.GetNamedStyle(AnyCellName).CellType = "Static";
+					appearance.GetNamedStyle(AnyRecordFieldCellName).CellType = "TextBox";
+					appearance.GetNamedStyle(ColumnHeaderCellName).CellType = "ColumnHeaderCell";
+					appearance.GetNamedStyle(RowHeaderCellName).CellType = "RowHeaderCell";
+					appearance.GetNamedStyle(RecordPlusMinusCellName).CellType = "PushButton";
+					appearance.GetNamedStyle(GroupCaptionPlusMinusCellName).CellType = "PushButton";
+					appearance.GetNamedStyle(GroupIndentCellName).CellType = "IndentCell";
+					appearance.GetNamedStyle(FilterBarCellName).CellType = "FilterBarCell";
+					appearance.GetNamedStyle(SummaryFieldCellName).HorizontalAlignment = GridHorizontalAlignment.Right;
+					defaultAppearance = appearance;
 				}
 				return defaultAppearance;
 			}

@@ -57,9 +57,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		public override object Clone()
 		{
-			StyleInfoStore c = new GridTableOptionsStyleInfoStore();
-			this.CopyTo(c);
-			return c;
+			StyleInfoStore clone = new GridTableOptionsStyleInfoStore();
+			this.CopyTo(clone);
+			return clone;
 		}
 	}
 	#endregion
