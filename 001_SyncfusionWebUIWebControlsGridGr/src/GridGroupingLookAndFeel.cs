@@ -205,20 +205,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			foreach (XmlNode node in el.ChildNodes)
 			{
-				XmlElement p = node as XmlElement;
-				if (p == null || p.Name != "Property")
+				XmlElement propertyElement = node as XmlElement;
+				if (propertyElement == null || propertyElement.Name != "Property")
 					continue;
 				StyleInfoProperty sip = null;
 				foreach (StaticData sd in tables)
 				{
-					sip = sd.Find(p.GetAttribute("Name"));
+					sip = sd.Find(propertyElement.GetAttribute("Name"));
 					if (sip != null)
 						break;
 				}
 				if (sip == null)
 					continue;
 				TypeConverter converter = TypeDescriptor.GetConverter(sip.PropertyType);
-				style.SetValue(sip, converter.ConvertFromInvariantString(p.InnerText));
+				style.SetValue(sip, converter.ConvertFromInvariantString(propertyElement.InnerText));
 			}
 		}
 		#endregion

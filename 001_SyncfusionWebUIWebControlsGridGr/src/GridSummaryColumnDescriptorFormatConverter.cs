@@ -31,8 +31,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					{
 						// The null element is passed only to obtain an instance whose properties
 						// can be listed. A property named P becomes the choice {P}.
-						Syncfusion.Collections.BinaryTree.ITreeTableSummary decorator = sd.CreateSummary((Element)null);
-						pcoll = TypeDescriptor.GetProperties(decorator,
+						Syncfusion.Collections.BinaryTree.ITreeTableSummary summary = sd.CreateSummary((Element)null);
+						pcoll = TypeDescriptor.GetProperties(summary,
 							new Attribute[] {new BrowsableAttribute(true)});
 					}
 				}

@@ -292,9 +292,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			GridColumnSpanDescriptor span = td.GetColumnSpanAt(row, colIndex - indentCount);
 			if (span == null)
 				return null;
-			GridRangeInfo r = span.Range;
-			if (info != null && (r.Height > 1 || r.Width > 1))
-				info.Range = GridRangeInfo.Cells(rowIndex - row + r.Top, indentCount + r.Left, rowIndex - row + r.Bottom, indentCount + r.Right);
+			GridRangeInfo range = span.Range;
+			if (info != null && (range.Height > 1 || range.Width > 1))
+				info.Range = GridRangeInfo.Cells(rowIndex - row + range.Top, indentCount + range.Left, rowIndex - row + range.Bottom, indentCount + range.Right);
 			return td.Columns.FindByMappingName(span.Name);
 		}
 
@@ -364,11 +364,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			for (int i = coveredRanges.Count - 1; i >= 0; i--)
 			{
-				MergedRange m = (MergedRange)coveredRanges[i];
-				GridRangeInfo r = m.Range;
-				bool stale = m.Elements != elements
-					|| r.Top >= elements.Count || elements[r.Top] != m.Anchor
-					|| r.Top > rowIndex || (r.Top == rowIndex && r.Left >= colIndex);
+				MergedRange merged = (MergedRange)coveredRanges[i];
+				GridRangeInfo range = merged.Range;
+				bool stale = merged.Elements != elements
+					|| range.Top >= elements.Count || elements[range.Top] != merged.Anchor
+					|| range.Top > rowIndex || (range.Top == rowIndex && range.Left >= colIndex);
 				if (stale)
 					coveredRanges.RemoveAt(i);
 			}

@@ -276,10 +276,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				int width = 0;
 				foreach (GridColumnSpanDescriptor span in cs.ColumnSpans)
 				{
-					GridRangeInfo r = span.Range;
-					if (r.Contains(row, col - left))
-						found = new GridColumnSpanDescriptor(span.Name, GridRangeInfo.Cells(r.Top, left + r.Left, r.Bottom, left + r.Right));
-					width = Math.Max(width, r.Right + 1);
+					GridRangeInfo range = span.Range;
+					if (range.Contains(row, col - left))
+						found = new GridColumnSpanDescriptor(span.Name, GridRangeInfo.Cells(range.Top, left + range.Left, range.Bottom, left + range.Right));
+					width = Math.Max(width, range.Right + 1);
 				}
 				left += width;
 			}
