@@ -29,14 +29,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			// extra properties.
 			PropertyDescriptorCollection propertyCollection = TypeDescriptor.GetProperties(value.GetType(), attributes);
 
-			GridTableCellAppearance styleInfo = value as GridTableCellAppearance;
+			GridTableCellAppearance appearance = value as GridTableCellAppearance;
 
 			// Values of other types, or a null filter, get the unfiltered set.
-			if (styleInfo!=null && styleInfo.PropertyFilter!=null) 
+			if (appearance!=null && appearance.PropertyFilter!=null) 
 			{
 				ArrayList propertyDescriptorList = new ArrayList();
 
-				foreach (string propertyName in styleInfo.PropertyFilter) 
+				foreach (string propertyName in appearance.PropertyFilter) 
 				{
 					// Order follows the filter, so ["Font", "BackColor"] shows Font first. A name
 					// listed twice is added twice.
