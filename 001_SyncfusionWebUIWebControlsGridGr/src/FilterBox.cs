@@ -14,7 +14,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     {
         private bool _allowActiveFilterBarMode;
         private GridColumnDescriptor _colDesc;
-        private GridGroupingControl _Grid;
+        private GridGroupingControl _grid;
         private string _parentId = string.Empty;
 
         public FilterBox(GridGroupingControl ggc, GridColumnDescriptor gcd, bool allowActiveFilterBarMode, string parentId)
@@ -22,7 +22,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             this._colDesc = gcd;
             this._allowActiveFilterBarMode = allowActiveFilterBarMode;
             this._parentId = parentId;
-            this._Grid = ggc;
+            this._grid = ggc;
         }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
@@ -39,36 +39,36 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             this.Controls.Clear();
             if (this.IsScriptManagerPresent)
             {
-                Table child = new Table();
-                child.Style.Add(HtmlTextWriterStyle.Width, "100%");
-                this.Controls.Add(child);
+                Table table = new Table();
+                table.Style.Add(HtmlTextWriterStyle.Width, "100%");
+                this.Controls.Add(table);
                 TableRow row = new TableRow();
                 row.Style.Add(HtmlTextWriterStyle.BorderWidth, "0");
                 row.Style.Add(HtmlTextWriterStyle.Padding, "0");
-                child.Rows.Add(row);
+                table.Rows.Add(row);
                 TableCell cell = new TableCell();
                 cell.Style.Add(HtmlTextWriterStyle.BorderWidth, "0");
                 cell.Style.Add(HtmlTextWriterStyle.BorderStyle, "none");
                 cell.Style.Add(HtmlTextWriterStyle.Padding, "0");
                 cell.Style.Add(HtmlTextWriterStyle.Width, (this.Column.Name.Length + 50) + "px");
                 row.Cells.Add(cell);
-                TextBox box = new TextBox();
-                box.Text = this.TextBoxValue;
-                box.ID = base.ID + "InnerTextBox";
-                box.Style.Add(HtmlTextWriterStyle.Width, (this.Column.Name.Length + 50) + "px");
-                cell.Controls.Add(box);
+                TextBox textBox = new TextBox();
+                textBox.Text = this.TextBoxValue;
+                textBox.ID = base.ID + "InnerTextBox";
+                textBox.Style.Add(HtmlTextWriterStyle.Width, (this.Column.Name.Length + 50) + "px");
+                cell.Controls.Add(textBox);
                 cell.Wrap = false;
-                TableCell cell2 = new TableCell();
-                cell2.Style.Add(HtmlTextWriterStyle.BorderWidth, "0");
-                cell2.Style.Add(HtmlTextWriterStyle.BorderStyle, "none");
-                cell2.Style.Add(HtmlTextWriterStyle.Padding, "0");
-                row.Cells.Add(cell2);
+                TableCell imageCell = new TableCell();
+                imageCell.Style.Add(HtmlTextWriterStyle.BorderWidth, "0");
+                imageCell.Style.Add(HtmlTextWriterStyle.BorderStyle, "none");
+                imageCell.Style.Add(HtmlTextWriterStyle.Padding, "0");
+                row.Cells.Add(imageCell);
                 HtmlImage image = new HtmlImage();
                 image.Alt = "";
                 image.ID = base.ID + "InnerImage";
-                image.Src = this.GetImage("filter.png");
-                cell2.Controls.Add(image);
-                cell2.Wrap = false;
+                image.Src = this.GetImage(FilterBoxConstants.FilterImage);
+                imageCell.Controls.Add(image);
+                imageCell.Wrap = false;
             }
             else
             {
@@ -78,22 +78,22 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private string GetCSSLocation(string resourceName)
         {
-            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.CSS." + resourceName);
+            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), FilterBoxConstants.CSSResourceLocation + resourceName);
         }
 
         private string GetImage(string resourceName)
         {
-            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Images." + resourceName);
+            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), FilterBoxConstants.ImagesResourceLocation + resourceName);
         }
 
         private string GetScripts(string resourceName)
         {
-            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), "Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Scripts." + resourceName);
+            return base.Page.ClientScript.GetWebResourceUrl(typeof(FilterBox), FilterBoxConstants.ScriptResourceLocation + resourceName);
         }
 
         IEnumerable<ScriptDescriptor> IScriptControl.GetScriptDescriptors()
         {
-            ScriptControlDescriptor descriptor = new FilterBoxDescriptor("Syncfusion.Web.UI.WebControls.Grid.ClientScripts.FilterBox", this.ClientID);
+            ScriptControlDescriptor descriptor = new FilterBoxDescriptor(FilterBoxConstants.ScriptsName + "FilterBox", this.ClientID);
             descriptor.AddProperty("activeFilteringMode", this._allowActiveFilterBarMode);
             descriptor.AddProperty("columnName", this._colDesc.Name);
             descriptor.AddProperty("parentId", this._parentId);
@@ -107,7 +107,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         IEnumerable<ScriptReference> IScriptControl.GetScriptReferences()
         {
-            yield return new ScriptReference(this.GetScripts("FilterBoxScript.js"));
+            yield return new ScriptReference(this.GetScripts(FilterBoxConstants.FilterBoxScript));
         }
 
         bool IScriptProviderService.RefreshNeedsScript
@@ -120,16 +120,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         string IScriptProviderService.GetCallbackResultScript()
         {
-            string str = "";
+            string script = "";
             IEnumerable<ScriptDescriptor> scriptDescriptors = ((IScriptControl) this).GetScriptDescriptors();
             if (scriptDescriptors != null)
             {
                 foreach (FilterBoxDescriptor descriptor in scriptDescriptors)
                 {
-                    str = str + descriptor.GetRegisteredScripts();
+                    script = script + descriptor.GetRegisteredScripts();
                 }
             }
-            return str;
+            return script;
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -194,22 +194,21 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             get
             {
-                Dictionary<string, string> savedFilterText = this._Grid.SavedFilterText;
+                Dictionary<string, string> savedFilterText = this._grid.SavedFilterText;
                 if ((savedFilterText != null) && (savedFilterText.Count > 0))
                 {
-                    bool flag = false;
-                    foreach (string str in savedFilterText.Keys)
+                    bool found = false;
+                    foreach (string columnName in savedFilterText.Keys)
                     {
-                        if (str == this._colDesc.Name)
+                        if (columnName == this._colDesc.Name)
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (found)
                     {
-                        string str2 = savedFilterText[this._colDesc.Name];
-                        return str2;
+                        return savedFilterText[this._colDesc.Name];
                     }
                 }
                 return string.Empty;
@@ -224,8 +223,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
             public string GetRegisteredScripts()
             {
-                string script = this.GetScript();
-                return script;
+                return this.GetScript();
             }
         }
     }

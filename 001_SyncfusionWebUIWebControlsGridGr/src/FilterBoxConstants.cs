@@ -14,36 +14,35 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         internal static string GetRepString(string filterType)
         {
-            string str = filterType;
-            if (str != null)
+            if (filterType != null)
             {
-                if (!(str == "Equals"))
+                if (!(filterType == "Equals"))
                 {
-                    if (str == "NotEquals")
+                    if (filterType == "NotEquals")
                     {
                         return "!=";
                     }
-                    if (str == "LessThan")
+                    if (filterType == "LessThan")
                     {
                         return "<";
                     }
-                    if (str == "LessThanOrEqualTo")
+                    if (filterType == "LessThanOrEqualTo")
                     {
                         return "<=";
                     }
-                    if (str == "GreaterThan")
+                    if (filterType == "GreaterThan")
                     {
                         return ">";
                     }
-                    if (str == "GreaterThanOrEqualTo")
+                    if (filterType == "GreaterThanOrEqualTo")
                     {
                         return ">=";
                     }
-                    if (str == "Like")
+                    if (filterType == "Like")
                     {
                         return "*";
                     }
-                    if (str == "Match")
+                    if (filterType == "Match")
                     {
                         return "";
                     }
