@@ -140,12 +140,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <seealso cref="T:GridQueryCellInfoEventArgs"/>
         protected virtual void SetValue(string modifiedText)
         {
-            string strmsg = string.Empty;
+            string errorMessage = string.Empty;
 
             GridStyleInfo style = this.StyleInfo;
 
             //Validate the modified Text with the current cell value.
-            bool isValidText = this.grid.ValidateChangedText(style, modifiedText, ref strmsg, this.ColumnDescriptor);
+            bool isValidText = this.grid.ValidateChangedText(style, modifiedText, ref errorMessage, this.ColumnDescriptor);
 
             if (isValidText)
             {
@@ -154,7 +154,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
             else
             {
-                Exception ex = new Exception(strmsg); ((ITableEventsTarget)this.grid).OnExceptionRaised(new ExceptionRaisedEventArgs(this.Table, null, ex));
+                Exception ex = new Exception(errorMessage); ((ITableEventsTarget)this.grid).OnExceptionRaised(new ExceptionRaisedEventArgs(this.Table, null, ex));
                 this.grid.recordUpdateUnsuccessful = true;
             }
 
@@ -168,11 +168,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <seealso cref="T:GridQueryCellInfoEventArgs"/>
         protected virtual void SetValueWithoutException(string modifiedText)
         {
-            string strmsg = string.Empty;
+            string errorMessage = string.Empty;
             GridStyleInfo style = this.StyleInfo;
 
             //Validate the modified Text with the current cell value.
-            bool isValidText = this.grid.ValidateChangedText(style, modifiedText, ref strmsg, this.ColumnDescriptor);
+            bool isValidText = this.grid.ValidateChangedText(style, modifiedText, ref errorMessage, this.ColumnDescriptor);
 
             if (isValidText)
             {

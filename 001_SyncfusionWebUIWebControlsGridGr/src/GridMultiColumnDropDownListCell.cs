@@ -15,7 +15,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     public class GridMultiColumnDropDownListCell : GridCell
     {
 
-        private MultiColumnDropDownCombo mcddc;
+        private MultiColumnDropDownCombo dropDownCombo;
         /// <summary>
         /// Creates grid cell with multicolumn DropDown List
         /// </summary>
@@ -31,12 +31,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <param name="dropDownList">Multicolumn DropDownList</param>
         public GridMultiColumnDropDownListCell(GridGroupingControl grid, GridTableCellStyleInfo style, Element rowElem, GridColumnDescriptor gcd, GridRangeInfo cellRange, GridRow gridRow, GridTable table, ITemplate template, string id, MultiColumnDropDownCombo dropDownList):base(grid,style,rowElem,gcd,cellRange,gridRow,table,template,id)
         {
-            this.mcddc = dropDownList;
+            this.dropDownCombo = dropDownList;
             this.SetDDLStyle(grid);
-            this.mcddc.DataGrid.Width = Unit.Empty; 
-            this.mcddc.PopupHeight = Unit.Pixel(300);
-            this.mcddc.SelectedIndexChanged += new MultiColumnDropDownCombo.MultiColumnItemSelectedEventHandler(ddl_SelectedIndexChanged);
-            this.Controls.Add(mcddc);
+            this.dropDownCombo.DataGrid.Width = Unit.Empty; 
+            this.dropDownCombo.PopupHeight = Unit.Pixel(300);
+            this.dropDownCombo.SelectedIndexChanged += new MultiColumnDropDownCombo.MultiColumnItemSelectedEventHandler(dropDownCombo_SelectedIndexChanged);
+            this.Controls.Add(dropDownCombo);
         }
 
         // Getter method to get GridDDL
@@ -47,7 +47,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             get
             {
-                return mcddc;
+                return dropDownCombo;
             }
         }
         /// <summary>
@@ -55,7 +55,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         /// <param name="sender">sender</param>
         /// <param name="e">EventArgs</param>
-        private void ddl_SelectedIndexChanged(object sender, EventArgs e)
+        private void dropDownCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.InternalSetValue();
         }
@@ -75,22 +75,22 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private void InternalSetValue()
         {
-            DataGrid dg = this.mcddc.DataGrid;
+            DataGrid dataGrid = this.dropDownCombo.DataGrid;
             int dataKeyFieldIndex = -1;
 
             // Find the index of the column containing the datafield
-            for (int i = 0; i < dg.Columns.Count; i++)
+            for (int i = 0; i < dataGrid.Columns.Count; i++)
             {
-                if (dg.Columns[i].HeaderText == dg.DataKeyField)
+                if (dataGrid.Columns[i].HeaderText == dataGrid.DataKeyField)
                 {
                     dataKeyFieldIndex = i;
                     break;
                 }
             }
 
-            if ((dataKeyFieldIndex != -1) && (this.mcddc.SelectedIndex != -1))
+            if ((dataKeyFieldIndex != -1) && (this.dropDownCombo.SelectedIndex != -1))
             {
-                SetValue(dg.Items[this.mcddc.SelectedIndex].Cells[dataKeyFieldIndex].Text);
+                SetValue(dataGrid.Items[this.dropDownCombo.SelectedIndex].Cells[dataKeyFieldIndex].Text);
             }
 
         }
@@ -105,35 +105,35 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private void SetDDLStyle(GridGroupingControl grid)
         {
             string gridstyle = grid.AutoFormat == null ? string.Empty : grid.AutoFormat;
-            GridTableCellAppearance gcte = grid.Appearance;
+            GridTableCellAppearance appearance = grid.Appearance;
             switch (gridstyle)
             {
                 case "Office 2007": break;
 
-                case "Office 2003 Blue": this.mcddc.AutoFormat = "Classic Blue"; break;
-                case "Office 2003 Olive": this.mcddc.AutoFormat = "Classic Olive"; break;
-                case "Office 2003 Silver": this.mcddc.AutoFormat = "Classic Silver"; break;
+                case "Office 2003 Blue": this.dropDownCombo.AutoFormat = "Classic Blue"; break;
+                case "Office 2003 Olive": this.dropDownCombo.AutoFormat = "Classic Olive"; break;
+                case "Office 2003 Silver": this.dropDownCombo.AutoFormat = "Classic Silver"; break;
             }
             if (grid.UseAutoFormat)
             {
                 GridAutoFormatSettingBase style = grid.OwnAutoFormatImpl.GetCurrentAutoFormat();
-                if (string.IsNullOrEmpty(this.mcddc.AutoFormat) || this.mcddc.AutoFormat == "None")
+                if (string.IsNullOrEmpty(this.dropDownCombo.AutoFormat) || this.dropDownCombo.AutoFormat == "None")
                 {
-                    this.mcddc.AutoFormat = "Office2007 Luna Blue";
+                    this.dropDownCombo.AutoFormat = "Office2007 Luna Blue";
                 }
-                this.mcddc.HoverItemStyle.CssClass = style.BaseCssClass + "MouseHover";
-                this.mcddc.HeaderStyle.CssClass = gcte.ColumnHeaderCell.CssClass;
-                this.mcddc.ItemStyle.CssClass = gcte.AnyRecordFieldCell.CssClass;
-                this.mcddc.AlternatingItemStyle.CssClass = gcte.AlternateRecordFieldCell.CssClass;
-                this.mcddc.SelectedItemStyle.CssClass = style.BaseCssClass + "SelectedRowCells";
+                this.dropDownCombo.HoverItemStyle.CssClass = style.BaseCssClass + "MouseHover";
+                this.dropDownCombo.HeaderStyle.CssClass = appearance.ColumnHeaderCell.CssClass;
+                this.dropDownCombo.ItemStyle.CssClass = appearance.AnyRecordFieldCell.CssClass;
+                this.dropDownCombo.AlternatingItemStyle.CssClass = appearance.AlternateRecordFieldCell.CssClass;
+                this.dropDownCombo.SelectedItemStyle.CssClass = style.BaseCssClass + "SelectedRowCells";
             }
             else
             {
-                this.mcddc.AutoFormat = "None";
-                this.mcddc.HoverItemStyle.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.ControlLight);
-                this.mcddc.SelectedItemStyle.BackColor = System.Drawing.Color.Silver;
-                this.mcddc.ItemStyle.BackColor = System.Drawing.Color.White;
-                this.mcddc.HeaderStyle.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.ControlDark);
+                this.dropDownCombo.AutoFormat = "None";
+                this.dropDownCombo.HoverItemStyle.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.ControlLight);
+                this.dropDownCombo.SelectedItemStyle.BackColor = System.Drawing.Color.Silver;
+                this.dropDownCombo.ItemStyle.BackColor = System.Drawing.Color.White;
+                this.dropDownCombo.HeaderStyle.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.ControlDark);
             }
         }
     }

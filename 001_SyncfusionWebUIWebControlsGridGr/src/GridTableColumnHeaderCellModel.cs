@@ -52,8 +52,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             // Uses the column-level style at the column index taken from the cell style's
             // identity; that identity must be a GridStyleInfoIdentity or the cast throws.
-            GridStyleInfo msi = Grid.ColStyles[((GridStyleInfoIdentity)style.Identity).ColIndex];
-            string desc = msi.Description;
+            GridStyleInfo columnStyle = Grid.ColStyles[((GridStyleInfoIdentity)style.Identity).ColIndex];
+            string desc = columnStyle.Description;
             // Any non-empty description wins whatever the value, e.g. a description of "Total"
             // shows "Total"; an empty one falls through to base formatting.
             if (desc.Length > 0)

@@ -19,7 +19,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping{
 	public class MemoryImageControl : WebControl
 	{
 		private Syncfusion.Web.UI.WebControls.Shared.ImageHolder imgHolder;
-		private GridImageSizeMode imSzMode;
+		private GridImageSizeMode sizeMode;
 		private System.Web.UI.Control parentControl;
 		private System.Web.UI.WebControls.Image img;
 		/// <summary>
@@ -31,7 +31,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping{
 		{
 			this.parentControl = parentControl;
 			this.imgHolder = new ImageHolder(img, imgSize, page, null);
-			this.imSzMode = imSzMode;
+			this.sizeMode = imSzMode;
 			this.Init();
 		}
 
@@ -41,13 +41,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping{
 		
 		private void Init()
 		{
-			if(imSzMode != GridImageSizeMode.CenterImage)
+			if(sizeMode != GridImageSizeMode.CenterImage)
 			{
 				img = new System.Web.UI.WebControls.Image();
 				this.parentControl.Controls.Add(img);
 				img.ImageUrl = imgHolder.ImgSrc;
 				img.EnableViewState = false;
-				if(imSzMode != GridImageSizeMode.Normal)
+				if(sizeMode != GridImageSizeMode.Normal)
 				{
 					img.Width = System.Web.UI.WebControls.Unit.Percentage(100);
 					img.Height = System.Web.UI.WebControls.Unit.Percentage(100);
@@ -64,7 +64,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping{
 					img.Height = new Unit(imgHolder.Size.Height);
 				}
 				this.parentControl.Controls.Add(img);
-				if(imSzMode == GridImageSizeMode.CenterImage)
+				if(sizeMode == GridImageSizeMode.CenterImage)
 				{
 					// A table cell is centred on both axes and a panel only horizontally; any
 					// other parent is left unaligned.
