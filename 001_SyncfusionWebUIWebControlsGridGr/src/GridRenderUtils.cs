@@ -126,8 +126,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					ddCal.IsNullDate = true;
 				else
 				{
-					DateTime cv = DateTime.Parse(style.Text);
-					ddCal.Value = cv;
+					ddCal.Value = DateTime.Parse(style.Text);
 				}
 			}
 
@@ -162,20 +161,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal static void InitCheckBoxFromStyle(CheckBox checkBox, GridStyleInfo style)
 		{
 			CultureInfo ci = style.GetCulture(true);
-			string CheckedValue = "";
+			string checkedValue = "";
 			GridCheckBoxCellInfo readOnlyInfo = style.ReadOnlyCheckBoxOptions;
 			string textValue;
 			
 			if (readOnlyInfo != null && readOnlyInfo.CheckedValue != null)
-				CheckedValue = readOnlyInfo.CheckedValue;
+				checkedValue = readOnlyInfo.CheckedValue;
 
-			if (GridUtil.IsEmpty(CheckedValue))
-				CheckedValue = "1";
+			if (GridUtil.IsEmpty(checkedValue))
+				checkedValue = "1";
 
 			textValue = style.Text;
 
-			bool b = textValue.ToLower(ci) == CheckedValue.ToLower(ci);
-			checkBox.Checked = b;
+			checkBox.Checked = textValue.ToLower(ci) == checkedValue.ToLower(ci);
 		}
 
 		internal static object GetTransformedFieldValue(object fieldValue, 
@@ -184,9 +182,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (fd.GetPropertyType() == typeof(bool))
 			{
 				if (fieldValue == null)
-					fieldValue = (object)false;
+					fieldValue = false;
 				else if (fieldValue.ToString()== "on") // from checkbox
-					fieldValue = (object)true;
+					fieldValue = true;
 			}
 			return fieldValue;
 		}
@@ -265,15 +263,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 					// we will have to find the right index of the value
 					// matching the style if we don't have a ValueMember
-					int c = ddl.Items.Count;
+					int itemCount = ddl.Items.Count;
 
 					string cellValue = Convert.ToString(style.CellValue);
-					for(int i=0; i<c;i++)
+					for(int i=0; i<itemCount;i++)
 					{
 						// iterate over all DataGrid Items to find the match (we can only access / select items when they are already visible in the 
 						// drop down window)
-						DataGridItem it = ddl.Items[i];
-						if (cellValue == it.Cells[valueFieldColIndex].Text)
+						DataGridItem item = ddl.Items[i];
+						if (cellValue == item.Cells[valueFieldColIndex].Text)
 						{
 							ddl.SelectedIndex = i;
 							break;
@@ -334,7 +332,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						return r.GetRelatedChildTable(rd).GroupTypedListRecords;
 					else if (rd.RelationKeys.Count > 0)
 					{
-						GridTable childTable = ((GridTable)table.RelatedTables[rd.Name]);
+						GridTable childTable = (GridTable)table.RelatedTables[rd.Name];
 						if (childTable != null)
 						{
 							if (rd.RelationKeys.Count == 1)
@@ -396,13 +394,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (collectionToIListTable.Contains(key))
 					return collectionToIListTable[key] as GridPropertyStandardValuesList;
 
-				ICollection rip = converter.GetStandardValues();
+				ICollection standardValues = converter.GetStandardValues();
 
-				GridPropertyStandardValuesList ip = new GridPropertyStandardValuesList("Value", propertyType);
-				ip.AddRange(rip);
-				collectionToIListTable[key] = ip;
+				GridPropertyStandardValuesList list = new GridPropertyStandardValuesList("Value", propertyType);
+				list.AddRange(standardValues);
+				collectionToIListTable[key] = list;
 
-				return ip;
+				return list;
 			}
 			return null;
 		}

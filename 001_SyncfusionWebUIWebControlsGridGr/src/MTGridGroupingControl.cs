@@ -179,7 +179,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			/// Casts the current table's descriptor to SourceListDescriptor, so a descriptor of
 			/// another type throws InvalidCastException.
 			/// </summary>
-			private string tName
+			private string TableName
 			{
 				get
 				{
@@ -198,7 +198,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			/// </summary>
 			public bool CanSaveRecord(object item)
 			{
-				if ((ggc.IsBoundUsingDataSourceID || ggc.SourceListSet.Contains(tName) || ggc.Engine.SourceListSet.Contains(tName)) && item is DataRowView)
+				if ((ggc.IsBoundUsingDataSourceID || ggc.SourceListSet.Contains(TableName) || ggc.Engine.SourceListSet.Contains(TableName)) && item is DataRowView)
 					return true;
 				else
 					return false;
@@ -317,13 +317,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						GridDataSourceControlRowAddingEventArgs args = new GridDataSourceControlRowAddingEventArgs();
 						for (int i=0;i<dr.DataView.Table.Columns.Count;i++)
 						{
-							Object obj = dr[dr.DataView.Table.Columns[i].ColumnName];
-							if (obj == System.DBNull.Value)
+							Object value = dr[dr.DataView.Table.Columns[i].ColumnName];
+							if (value == System.DBNull.Value)
 							{
 								if (dr.DataView.Table.Columns[i].DataType == typeof(DateTime))
-									obj = null;
+									value = null;
 							}
-							args.NewValues.Add(dr.DataView.Table.Columns[i].ColumnName, obj);
+							args.NewValues.Add(dr.DataView.Table.Columns[i].ColumnName, value);
 						}
 						ggc.OnDataSourceControlRowAdding(args);
 						
@@ -492,7 +492,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			private DataSourceView GetDSV()
 			{
 				DataSourceView dsv;
-				dsv = ggc.SourceListSet.GetDSV(tName);
+				dsv = ggc.SourceListSet.GetDSV(TableName);
 				if (dsv != null)
 					return dsv;
 				else
@@ -662,10 +662,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (c is IDataSource)
 			{
 				IDataSource ds = c as IDataSource;
-				DataSourceView m_DSview = ds.GetView("DefaultView");
+				DataSourceView view = ds.GetView("DefaultView");
 				// DSVSelect stores the selected data in m_list. The check below expects that
 				// callback to have run before Select returns.
-				m_DSview.Select(System.Web.UI.DataSourceSelectArguments.Empty, new DataSourceViewSelectCallback(DSVSelect));
+				view.Select(System.Web.UI.DataSourceSelectArguments.Empty, new DataSourceViewSelectCallback(DSVSelect));
 				if (m_list != null)
 				{
 					m_ggc.Engine.SourceListSet.Add(name, m_list);
@@ -685,7 +685,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public DataSourceView GetDSV(string name)
 		{
-			DataSourceView m_DSview = null;
+			DataSourceView view = null;
 			if (m_ggc.SourceListSet.Contains(name))
 			{
 				Control c = m_ggc.Page.FindControl((string)m_ggc.SourceListSet[name]);
@@ -694,10 +694,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				if (c is IDataSource)
 				{
 					IDataSource ds = c as IDataSource;
-					m_DSview = ds.GetView("DefaultView");
+					view = ds.GetView("DefaultView");
 				}
 			}
-			return m_DSview;
+			return view;
 		}
 
 		/// <summary>
