@@ -790,20 +790,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
       switch (ButtonType) {
         case ButtonType.Button:
           button = new Button();
-          ((Button)(button)).Enabled = enabled;
-          ((Button)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((Button)button).Enabled = enabled;
+          ((Button)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
         case ButtonType.Image:
           button = new ImageButton();
-          ((ImageButton)(button)).Enabled = enabled;
-          ((ImageButton)(button)).ImageUrl = imageUrl;
-          ((ImageButton)(button)).AlternateText = HttpUtility.HtmlDecode(text);
-          ((ImageButton)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((ImageButton)button).Enabled = enabled;
+          ((ImageButton)button).ImageUrl = imageUrl;
+          ((ImageButton)button).AlternateText = HttpUtility.HtmlDecode(text);
+          ((ImageButton)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
         default:
           button = new LinkButton();
-          ((LinkButton)(button)).Enabled = enabled;
-          ((LinkButton)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((LinkButton)button).Enabled = enabled;
+          ((LinkButton)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
       }
       button.Text = text;

@@ -190,8 +190,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		protected override Style CreateControlStyle()
 		{
-			TableItemStyle style = new TableItemStyle();
-			return style;
+			return new TableItemStyle();
 		}
 
         /// <summary>
@@ -206,7 +205,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				return true;
 			}
-			return false; ;
+			return false;
 		}
 
 		internal Label InnerLabel

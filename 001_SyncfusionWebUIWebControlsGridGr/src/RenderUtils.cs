@@ -94,9 +94,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		public static WebControl AddEditControlToCell(TableCell cell)
 		{
-			WebControl c = new WebControl(HtmlTextWriterTag.Input);
-			cell.Controls.Add(c);
-			return c;
+			WebControl input = new WebControl(HtmlTextWriterTag.Input);
+			cell.Controls.Add(input);
+			return input;
 		}
 
 		public static void CreateIndentBetweenRows(Table table, Unit height)
@@ -127,10 +127,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			if(MySelectedValue != null)
 			{
-				ListItem l = Items.FindByValue(MySelectedValue);
-				if(l != null)
+				ListItem item = Items.FindByValue(MySelectedValue);
+				if(item != null)
 				{
-					l.Selected = true;
+					item.Selected = true;
 				}
 			}
 		}
@@ -174,10 +174,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			if(MySelectedValue != null)
 			{
-				ListItem l = Items.FindByValue(MySelectedValue);
-				if(l != null)
+				ListItem item = Items.FindByValue(MySelectedValue);
+				if(item != null)
 				{
-					l.Selected = true;
+					item.Selected = true;
 				}
 			}
 		}

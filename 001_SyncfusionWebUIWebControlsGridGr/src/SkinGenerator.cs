@@ -136,8 +136,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 // The base preset returns the default table options unchanged; subclasses start
                 // from base.Skin and set their own heights on it.
-                GridTableOptionsStyleInfo si = GridTableOptionsStyleInfo.Default;
-                return si;
+                return GridTableOptionsStyleInfo.Default;
             }
         }
 
@@ -147,20 +146,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 // A new appearance object is built on every read, with each cell kind given the
                 // class name of the preset's base name plus a suffix.
-                GridTableCellAppearance rca = new GridTableCellAppearance();
-                rca.RowHeaderCell.CssClass = this.BaseCssClass + "RowHeaders";
-                rca.ColumnHeaderCell.CssClass = this.BaseCssClass + "ColumnHeaders";
-                rca.GroupHeaderRowHeaderCell.CssClass = this.BaseCssClass + "GroupedColumnHeaders";
-                rca.TopLeftHeaderCell.CssClass = this.BaseCssClass + "TopLeftHeaderCell";
-                rca.AnyRecordFieldCell.CssClass = this.BaseCssClass + "AnyRecord";
-                rca.GroupCaptionCell.CssClass = this.BaseCssClass + "GroupCaption";
-                rca.GroupCaptionPlusMinusCell.CssClass = this.BaseCssClass + "PlusMinus";
-                rca.GroupIndentCell.CssClass = this.BaseCssClass + "GroupIndentCell";
-                rca.RecordPreviewCell.CssClass = this.BaseCssClass + "RecordPreview";
-                rca.AlternateRecordFieldCell.CssClass = this.BaseCssClass + "AlternateRecord";
-                rca.AnySummaryCell.CssClass = this.BaseCssClass + "AnySummary";
-                rca.FilterBarCell.CssClass = this.BaseCssClass + "FilterBarCell";
-                return rca;
+                GridTableCellAppearance appearance = new GridTableCellAppearance();
+                appearance.RowHeaderCell.CssClass = this.BaseCssClass + "RowHeaders";
+                appearance.ColumnHeaderCell.CssClass = this.BaseCssClass + "ColumnHeaders";
+                appearance.GroupHeaderRowHeaderCell.CssClass = this.BaseCssClass + "GroupedColumnHeaders";
+                appearance.TopLeftHeaderCell.CssClass = this.BaseCssClass + "TopLeftHeaderCell";
+                appearance.AnyRecordFieldCell.CssClass = this.BaseCssClass + "AnyRecord";
+                appearance.GroupCaptionCell.CssClass = this.BaseCssClass + "GroupCaption";
+                appearance.GroupCaptionPlusMinusCell.CssClass = this.BaseCssClass + "PlusMinus";
+                appearance.GroupIndentCell.CssClass = this.BaseCssClass + "GroupIndentCell";
+                appearance.RecordPreviewCell.CssClass = this.BaseCssClass + "RecordPreview";
+                appearance.AlternateRecordFieldCell.CssClass = this.BaseCssClass + "AlternateRecord";
+                appearance.AnySummaryCell.CssClass = this.BaseCssClass + "AnySummary";
+                appearance.FilterBarCell.CssClass = this.BaseCssClass + "FilterBarCell";
+                return appearance;
             }
         }
     }

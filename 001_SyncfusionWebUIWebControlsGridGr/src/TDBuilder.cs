@@ -392,10 +392,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     // This is the button indicating the current page,
                     // so we make it a label.
-                    Label l = new Label();
-                    l.Text = (i + startPage + 1).ToString(CultureInfo.InvariantCulture);
-                    l.CssClass = PagerConstants.CurrentItemSkin;
-                    container.Controls.Add(l);
+                    Label label = new Label();
+                    label.Text = (i + startPage + 1).ToString(CultureInfo.InvariantCulture);
+                    label.CssClass = PagerConstants.CurrentItemSkin;
+                    container.Controls.Add(label);
                 }
                 else
                 {
