@@ -502,7 +502,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		private static void SetBackgroundImageFromStyle(TableCell cell, GridTableCellStyleInfo style, Page page)
 		{
-			ImageHolder h = null;
+			ImageHolder holder = null;
 			Image bgImage = null;
 			object ChangeID = null;
 			string repeat = string.Empty;
@@ -510,19 +510,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if (style.BackgroundImage != null)
 			{
 				ChangeID = style.BackgroundImage;
-				h = ImageHolder.GetImage(ChangeID);				
+				holder = ImageHolder.GetImage(ChangeID);				
 
-				if ( h == null) 
+				if ( holder == null) 
 					bgImage = style.BackgroundImage;
 			}
 			else if ( style.Interior.Style == BrushStyle.Gradient)
 			{
 				ChangeID = GetBrushInfoKey(style.Interior);
-				h = ImageHolder.GetImage(ChangeID);				
+				holder = ImageHolder.GetImage(ChangeID);				
 				// a cached gradient tiles as a new one does
 				repeat = style.Interior.GradientStyle == GradientStyle.Vertical ? "repeat-y" : "repeat-x";
 
-				if ( h == null) 
+				if ( holder == null) 
 				{
 					int width = 0, height = 0;
 					// render a test bitmap and try
@@ -554,13 +554,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				}
 			}
 			
-			if (h == null && bgImage != null)
-				h = new ImageHolder(bgImage, bgImage.Size, page, ChangeID);
+			if (holder == null && bgImage != null)
+				holder = new ImageHolder(bgImage, bgImage.Size, page, ChangeID);
 
-			if (h != null)
+			if (holder != null)
 			{
 
-				h.RenderAsCellBG(cell);
+				holder.RenderAsCellBG(cell);
                 cell.Style.Add("BACKGROUND-REPEAT", repeat);
             }
 		}

@@ -741,12 +741,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
       }
       else if (args.CommandName == "Last") {
         int newStartRowIndex;
-        int k = _totalRowCount % Pager.PageSize;
-        if (k == 0) {
+        int lastPageRows = _totalRowCount % Pager.PageSize;
+        if (lastPageRows == 0) {
           newStartRowIndex = _totalRowCount - Pager.PageSize;
         }
         else {
-          newStartRowIndex = _totalRowCount - k;
+          newStartRowIndex = _totalRowCount - lastPageRows;
         }
         Pager.SetPagingParameters(newStartRowIndex, Pager.PageSize, true);
       }

@@ -69,7 +69,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
             FieldDescriptor fdFrom = si.Column.FieldDescriptor;
             FieldDescriptor fd = fdFrom.GetRelatedDescriptor();
-            FieldDescriptor fdFrom2 = fdFrom.GetNestedRelatedDescriptor();
+            FieldDescriptor fdNested = fdFrom.GetNestedRelatedDescriptor();
             Type pt = fd != null ? fd.GetPropertyType() : null;
             RelationDescriptor rel = fdFrom.GetRelation();
 
@@ -138,7 +138,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                 value = r.GetValue(fd);
                 // The type comes from the nested related descriptor, not from fd.
-                pt = fdFrom2.GetPropertyType();
+                pt = fdNested.GetPropertyType();
             }
             return ValueConvert.FormatValue(value, pt, style.Format, culture, nf);
         }
