@@ -741,12 +741,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
       }
       else if (args.CommandName == "Last") {
         int newStartRowIndex;
-        int k = _totalRowCount % Pager.PageSize;
-        if (k == 0) {
+        int lastPageRows = _totalRowCount % Pager.PageSize;
+        if (lastPageRows == 0) {
           newStartRowIndex = _totalRowCount - Pager.PageSize;
         }
         else {
-          newStartRowIndex = _totalRowCount - k;
+          newStartRowIndex = _totalRowCount - lastPageRows;
         }
         Pager.SetPagingParameters(newStartRowIndex, Pager.PageSize, true);
       }
@@ -790,20 +790,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping {
       switch (ButtonType) {
         case ButtonType.Button:
           button = new Button();
-          ((Button)(button)).Enabled = enabled;
-          ((Button)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((Button)button).Enabled = enabled;
+          ((Button)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
         case ButtonType.Image:
           button = new ImageButton();
-          ((ImageButton)(button)).Enabled = enabled;
-          ((ImageButton)(button)).ImageUrl = imageUrl;
-          ((ImageButton)(button)).AlternateText = HttpUtility.HtmlDecode(text);
-          ((ImageButton)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((ImageButton)button).Enabled = enabled;
+          ((ImageButton)button).ImageUrl = imageUrl;
+          ((ImageButton)button).AlternateText = HttpUtility.HtmlDecode(text);
+          ((ImageButton)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
         default:
           button = new LinkButton();
-          ((LinkButton)(button)).Enabled = enabled;
-          ((LinkButton)(button)).CssClass = PagerConstants.NextPrevItemSkin;
+          ((LinkButton)button).Enabled = enabled;
+          ((LinkButton)button).CssClass = PagerConstants.NextPrevItemSkin;
           break;
       }
       button.Text = text;
