@@ -62,8 +62,7 @@ using Syncfusion.Grouping;
 
             if (rowStates != null && rowStates.Length > 0)
             {
-                object expandedState = rowStates[0];
-                SetExpandedState(expandedState);
+                SetExpandedState(rowStates[0]);
             }
 
             LoadCurrentRow();
@@ -134,9 +133,9 @@ using Syncfusion.Grouping;
             string strState = Page.Request.Params[RenderID + "HiddenColState"];
             if (strState != null && strState != "")
             {
-                string[] statechnage = strState.Split(',');
+                string[] stateChanges = strState.Split(',');
 
-                foreach (string state in statechnage)
+                foreach (string state in stateChanges)
                 {
                     if (state != "")
                     {
@@ -323,8 +322,7 @@ using Syncfusion.Grouping;
             foreach (object o in elementList)
             {
                 listIndex++;
-                string strTableElementId = Utils.GetTableElementKey(o);
-                returnValue[listIndex] = strTableElementId;
+                returnValue[listIndex] = Utils.GetTableElementKey(o);
             }
 
             return returnValue;
@@ -699,12 +697,12 @@ using Syncfusion.Grouping;
         
         private void SaveSourceListSet()
         {
-            ArrayList arr = new ArrayList();
+            ArrayList dataSourceTableNames = new ArrayList();
 
             if (DataSource is System.Data.DataTable)
             {                
                 System.Data.DataTable dataTable = DataSource as System.Data.DataTable;
-                arr.Add(dataTable.TableName);
+                dataSourceTableNames.Add(dataTable.TableName);
             }
             else if (DataSource is System.Data.DataSet)
             {                
@@ -712,18 +710,18 @@ using Syncfusion.Grouping;
 
                 foreach (System.Data.DataTable dataTable in dataSet.Tables)
                 {
-                    arr.Add(dataTable.TableName);
+                    dataSourceTableNames.Add(dataTable.TableName);
                 }
             }
             else
             {
-                arr.Add(string.Empty);
+                dataSourceTableNames.Add(string.Empty);
             }
 
             Hashtable sourceListSet = new Hashtable();
             foreach (SourceListSetEntry entry in Engine.SourceListSet)
             {
-                if (!arr.Contains(entry.Name))
+                if (!dataSourceTableNames.Contains(entry.Name))
                 {
                     sourceListSet.Add(entry.Name, entry.List);
                 }  
