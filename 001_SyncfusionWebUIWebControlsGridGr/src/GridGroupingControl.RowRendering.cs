@@ -26,7 +26,7 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
     /// <summary>
     /// This method renders group drop area.
     /// </summary>
-    private void AddGroupHeaderRows(Table table, GridTable gtable, string GroupDropAreaText)
+    private void AddGroupHeaderRows(Table table, GridTable gtable, string dropAreaText)
     {
         TableRow dropRow = new TableRow();
         table.Rows.Add(dropRow);
@@ -58,7 +58,7 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
             Scripter.AddElementID(scrID);
             Scripter.AddElementAttribute(scrID, "nowrap", "nowrap");
             Scripter.AddStyleAttribute(scrID, "overflow", "hidden");
-            LiteralControl literalControl = new LiteralControl(GroupDropAreaText);
+            LiteralControl literalControl = new LiteralControl(dropAreaText);
             control.ToolTip = GroupDropAreaTextTooltip;
             if (UseAutoFormat)
             {
@@ -111,7 +111,7 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
         {
             if (relDesc.RelationKind == RelationKind.RelatedMasterDetails)
             {
-                AddGroupHeaderRows(table, gtable.RelatedTables[relDesc.Name] as GridTable, GroupDropAreaText);
+                AddGroupHeaderRows(table, gtable.RelatedTables[relDesc.Name] as GridTable, dropAreaText);
             }
         }
     }
@@ -177,24 +177,24 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
                         cell.Style.Add("padding-left", "2px");
                         cell.Style.Add("border", "none");
 
-                        GridNestedTable cst = (GridNestedTable)rowElem;
-                        bool IsIe = true;
-                        string NestedName = topLevelTable.ClientID + string.Format("_Table{0}{1}", cst.ChildTable.Name, cst.ChildTable.Id);
+                        GridNestedTable nestedTable = (GridNestedTable)rowElem;
+                        bool addToControlHierarchy = true;
+                        string nestedTableId = topLevelTable.ClientID + string.Format("_Table{0}{1}", nestedTable.ChildTable.Name, nestedTable.ChildTable.Id);
 
-                        Table htmlTable = CreateWebTable(cst.ChildTable, true, out IsIe, NestedName);
+                        Table htmlTable = CreateWebTable(nestedTable.ChildTable, true, out addToControlHierarchy, nestedTableId);
 
-                        htmlTable.ID = topLevelTable.ID + string.Format("_Table{0}{1}", cst.ChildTable.Name,
-                                                                       cst.ChildTable.Id);
+                        htmlTable.ID = topLevelTable.ID + string.Format("_Table{0}{1}", nestedTable.ChildTable.Name,
+                                                                       nestedTable.ChildTable.Id);
 
-                        ChildTable oldChildFilter = cst.ChildTable.ParentTable.FilteredChildTable;
-                        cst.ChildTable.ParentTable.FilteredChildTable = (ChildTable)cst.ChildTable;
-                        if (cst.ParentRecord != cst.ChildTable.ParentDisplayElement.ParentRecord)
-                            CorrectParentRecord = cst.ParentRecord;
+                        ChildTable oldChildFilter = nestedTable.ChildTable.ParentTable.FilteredChildTable;
+                        nestedTable.ChildTable.ParentTable.FilteredChildTable = nestedTable.ChildTable;
+                        if (nestedTable.ParentRecord != nestedTable.ChildTable.ParentDisplayElement.ParentRecord)
+                            CorrectParentRecord = nestedTable.ParentRecord;
 
-                        RenderAll(htmlTable, cst.ChildTable.ParentTable, cst.ChildTable);
+                        RenderAll(htmlTable, nestedTable.ChildTable.ParentTable, nestedTable.ChildTable);
 
                         CorrectParentRecord = null;
-                        cst.ChildTable.ParentTable.FilteredChildTable = oldChildFilter;
+                        nestedTable.ChildTable.ParentTable.FilteredChildTable = oldChildFilter;
                         cell.Controls.Add(htmlTable);
 
                     }

@@ -135,7 +135,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     colGroup.Cols.Add(new TableColGroupCol(-1));
                 }
-                ((TableWithColGroups)(object)table).ColGroup = colGroup;
+                ((TableWithColGroups)table).ColGroup = colGroup;
                 return;
             }
 
@@ -174,7 +174,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                 cg.Cols.Add(colGroupCol);
             }
-            ((TableWithColGroups)(object)table).ColGroup = cg;
+            ((TableWithColGroups)table).ColGroup = cg;
         }
 
         bool ArePageIndicesRendered
@@ -349,9 +349,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             Element element = cTable.DisplayElements[curDisplayElementIndex];
 
-            Group gg = element.ParentGroup;
+            Group elementGroup = element.ParentGroup;
 
-            if (gg != group)
+            if (elementGroup != group)
                 element = null;
 
             if (group.IsExpanded)
@@ -389,7 +389,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         //adjust curDisplayElementIndex in big sections such as groupheadersection, where there are preview rows in the beginning.
                         int extraCaptionRows = 0;
                         if (element is GridCaptionRow)
-                            extraCaptionRows += (element as GridCaptionRow).ParentElement.CaptionRows.Count - 0;
+                            extraCaptionRows += (element as GridCaptionRow).ParentElement.CaptionRows.Count;
 
                         if (filteredCount == 0)
                         {
