@@ -453,7 +453,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         if (image == null)
                             break;
 
-                        MemoryImageControl miControl = new MemoryImageControl(cell, image, style.ImageSize, style.ImageSizeMode, Page);
+                        new MemoryImageControl(cell, image, style.ImageSize, style.ImageSizeMode, Page);
                     }
                 }
                     break;
@@ -627,13 +627,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             if (ShowHeaderGroupingIndicators && gcd.AllowGroupByColumn)
             {
 
-                headerControl.GroupingBtnId = ((Control)this).ID.ToString() + "+" + Utils.GetGroupButtonKey(table, gcd);
+                headerControl.GroupingBtnId = ID.ToString() + "+" + Utils.GetGroupButtonKey(table, gcd);
 
                 headerControl.GroupingBtnOnClick = "EG_OnGBCl(event)";
 
                 headerControl.GroupingImgSrc = !isGrouped ? this.Images.Grouped : this.Images.Ungrouped;
 
-                headerControl.GroupingBtnClass = ((Control)this).ID + "GB";
+                headerControl.GroupingBtnClass = ID + "GB";
             }
 
             headerControl.Width = Unit.Percentage(100);
@@ -676,35 +676,35 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             Table[] innerControls = new Table[colNumber];
             HtmlGenericControl container = new HtmlGenericControl("div");
             FormEditCell.Controls.Add(container);
-            Table cell2 = new Table();
-            cell2.Width = Unit.Percentage(100);
+            Table formTable = new Table();
+            formTable.Width = Unit.Percentage(100);
 
             TableRow columnRow = null;
-            TableCell newCell2 = null;
-            GridTableCellStyleInfo style2 = null;
+            TableCell newCell = null;
+            GridTableCellStyleInfo style = null;
 
             if (tableDescriptor.EditFormSettings.CaptionDataField != String.Empty)
             {
-                newCell2 = new TableCell();
+                newCell = new TableCell();
                 columnRow = new TableRow();
-                style2 =
+                style =
                     table.GetTableCellStyle(CurrentRow.Record, tableDescriptor.EditFormSettings.CaptionDataField);
-                newCell2.Text = String.Format(tableDescriptor.EditFormSettings.CaptionFormatString, System.Web.HttpUtility.HtmlEncode(style2.Text));
-                newCell2.CssClass = captionCssClass;
-                newCell2.Width = Unit.Percentage(100);
-                newCell2.Height = Unit.Percentage(100);
-                newCell2.ColumnSpan = colNumber;
-                columnRow.Cells.Add(newCell2);
-                cell2.Rows.Add(columnRow);
+                newCell.Text = String.Format(tableDescriptor.EditFormSettings.CaptionFormatString, System.Web.HttpUtility.HtmlEncode(style.Text));
+                newCell.CssClass = captionCssClass;
+                newCell.Width = Unit.Percentage(100);
+                newCell.Height = Unit.Percentage(100);
+                newCell.ColumnSpan = colNumber;
+                columnRow.Cells.Add(newCell);
+                formTable.Rows.Add(columnRow);
             }
 
             columnRow = new TableRow();
-            cell2.Rows.Add(columnRow);
+            formTable.Rows.Add(columnRow);
 
             for (int j = 0; j < colNumber; ++j)
             {
-                newCell2 = new TableCell();
-                columnRow.Cells.Add(newCell2);
+                newCell = new TableCell();
+                columnRow.Cells.Add(newCell);
 
                 Table innerTable = new Table();
                 innerTable.CssClass = tableCssClass;
@@ -713,10 +713,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 innerTable.Height = Unit.Percentage(100);
 
                 innerControls[j] = innerTable;
-                newCell2.Controls.Add(innerTable);
+                newCell.Controls.Add(innerTable);
             }
 
-            container.Controls.Add(cell2);
+            container.Controls.Add(formTable);
 
 
             // the fields of each of the record's rows (with column sets a record is shown in several rows), once each
@@ -728,10 +728,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     continue;
                 for (int i = colIndent; i < colCount; i++)
                 {
-                    style2 = table.GetTableCellStyle(currIndex, i);
+                    style = table.GetTableCellStyle(currIndex, i);
 
                     // exclude the row header cells and the push buttons from the default detail area
-                    if (style2.CellType != "RowHeaderCell" && style2.CellType != "PushButton")
+                    if (style.CellType != "RowHeaderCell" && style.CellType != "PushButton")
                     {
                         GridColumnDescriptor gcd = table.GetColumnDescriptorAt(currElement, i);
 
@@ -748,27 +748,27 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                                 throw new Exception(String.Format("EditFormColumnIndex for column \"{0}\" is wrong",
                                                                       gcd.HeaderText));
                             }
-                            newCell2 = new TableCell();
-                            newCell2.Text = gcd.HeaderText;
-                            columnRow.Cells.Add(newCell2);
+                            newCell = new TableCell();
+                            newCell.Text = gcd.HeaderText;
+                            columnRow.Cells.Add(newCell);
                             columnRow.CssClass = cellCssClass;
 
-                            newCell2 = CreateCell(style2, currElement, gcd, null, CurrentRow, table);
+                            newCell = CreateCell(style, currElement, gcd, null, CurrentRow, table);
 
                             // Remove class info if any.
-                            style2.CssClass = string.Empty;
+                            style.CssClass = string.Empty;
 
-                            InitCell(newCell2, style2, currElement, gcd, null, CurrentRow, table);
+                            InitCell(newCell, style, currElement, gcd, null, CurrentRow, table);
 
-                            int count = newCell2.Controls.Count;
+                            int count = newCell.Controls.Count;
 
-                            columnRow.Cells.Add(newCell2);
+                            columnRow.Cells.Add(newCell);
                         }
                     }
                 }
             }
 
-            cell2.DataBind();
+            formTable.DataBind();
 
         }
 
@@ -816,9 +816,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         internal string CreateElementId(string elemType, int level, string key)
         {
-            string strId;
-            strId = this.ID + "~" + elemType + "~" + level + "~" + key;
-            return strId;
+            return this.ID + "~" + elemType + "~" + level + "~" + key;
         }
 
         internal string CreateClientElementId(string elemType, int level, string key)
