@@ -70,9 +70,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                 foreach (RelationDescriptor rd in td.Relations)
                 {
-                    GridRelationDescriptor record = (GridRelationDescriptor)rd;
+                    GridRelationDescriptor relation = (GridRelationDescriptor)rd;
                     // Check for a master-details relation
-                    if (record.RelationKind == RelationKind.RelatedMasterDetails)
+                    if (relation.RelationKind == RelationKind.RelatedMasterDetails)
                     {
                         addColumnForRelations = true;
                         break;
@@ -129,16 +129,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             // add column info for table row header
             uniqueTable[-1] = 1;
 
-            int vi = -1;
+            int rowIndex = -1;
             int dataColIndex = 0;
             foreach (ArrayList vCols in rowCols)
             {
-                vi++;
+                rowIndex++;
                 int nCols = vcolindex.GetLength(1);
                 for (int cs = 0; cs < nCols; cs++)
                 {
                     dataColIndex++;
-                    int csIndex = vcolindex[vi, cs];
+                    int csIndex = vcolindex[rowIndex, cs];
                     if (!uniqueTable.Contains(csIndex))
                     {
                         uniqueTable[csIndex] = 1;
@@ -154,16 +154,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
             stb.Append("__gridTable.multiRowInfo = new GridMultiRowRecordInfo();\n");
 
-            vi = -1;
+            rowIndex = -1;
             foreach (ArrayList rowInfo in rowCols)
             {
                 // add rows
-                vi++;
+                rowIndex++;
                 stb.Append(string.Format("__gridTable.multiRowInfo.rows.push(new Array);\n"));
                 foreach (GridColumnInfo info in rowInfo)
                 {
                     // add cols
-                    stb.Append(string.Format("__gridTable.multiRowInfo.rows[{0}].push(new GridColumn({1}, \"{2}\", \"{3}\"));\n", vi, info.index, info.colType, info.Name));
+                    stb.Append(string.Format("__gridTable.multiRowInfo.rows[{0}].push(new GridColumn({1}, \"{2}\", \"{3}\"));\n", rowIndex, info.index, info.colType, info.Name));
                 }
             }
         }
@@ -193,9 +193,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 bool addColumnForRelations = false;
                 foreach (RelationDescriptor rd in td.Relations)
                 {
-                    GridRelationDescriptor record = (GridRelationDescriptor)rd;
+                    GridRelationDescriptor relation = (GridRelationDescriptor)rd;
                     // Check for a master-details or a child list relation
-                    if (record.RelationKind == RelationKind.RelatedMasterDetails || record.RelationKind == RelationKind.UniformChildList)
+                    if (relation.RelationKind == RelationKind.RelatedMasterDetails || relation.RelationKind == RelationKind.UniformChildList)
                     {
                         addColumnForRelations = true;
                         break;
@@ -462,12 +462,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private ArrayList GetColumns(GridVisibleColumnDescriptor vcol, GridTableDescriptor td)
         {
-            ArrayList arr = new ArrayList();
+            ArrayList columns = new ArrayList();
             GridColumnDescriptor col = td.Columns[vcol.Name];
             if (col != null)
             {
-                arr.Add(col);
-                return arr;
+                columns.Add(col);
+                return columns;
             }
             // find column span that had that name
             if (td.ColumnSets.Count > 0)
@@ -477,11 +477,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     foreach (GridColumnSpanDescriptor csd in cs.ColumnSpans)
                     {
-                        arr.Add(td.Columns.FindByMappingName(csd.Name));
+                        columns.Add(td.Columns.FindByMappingName(csd.Name));
                     }
                 }
             }
-            return arr;
+            return columns;
         }
 
         #region PreRender Methods
@@ -493,8 +493,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             if (this.UseAutoFormat)
             {
                 string autoFormatCSSLink = this.OwnAutoFormatImpl.GetAutoFormatCSSLink(AutoFormat);
-                String CSSClass = this.CssClass;
-                ggwrmWebResourceManager.RegisterClientCSSResource(autoFormatCSSLink, EResourceScope.AssemblyScope, CSSClass);
+                ggwrmWebResourceManager.RegisterClientCSSResource(autoFormatCSSLink, EResourceScope.AssemblyScope, this.CssClass);
             }
 
             if (!this.DesignTime)
@@ -818,7 +817,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private void ProcessFilters(string filterType, string filterString, GridColumnDescriptor column)
         {
-            RecordFilterDescriptor rc = new RecordFilterDescriptor(column.Name);
+            RecordFilterDescriptor recordFilter = new RecordFilterDescriptor(column.Name);
             if (filterType == "NoFilter" || filterString=="Clear")
             {
                 if (column.TableDescriptor.RecordFilters.Contains(column.Name))
@@ -832,32 +831,32 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 switch (filterType)
                 {
                     case "Equals":
-                        rc.Conditions.Add(FilterCompareOperator.Equals, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.Equals, filterString);
                         break;
                     case "NotEquals":
-                        rc.Conditions.Add(FilterCompareOperator.NotEquals, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.NotEquals, filterString);
                         break;
                     case "GreaterThan":
-                        rc.Conditions.Add(FilterCompareOperator.GreaterThan, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.GreaterThan, filterString);
                         break;
                     case "GreaterThanOrEqualTo":
-                        rc.Conditions.Add(FilterCompareOperator.GreaterThanOrEqualTo, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.GreaterThanOrEqualTo, filterString);
                         break;
                     case "LessThan":
-                        rc.Conditions.Add(FilterCompareOperator.LessThan, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.LessThan, filterString);
                         break;
                     case "LessThanOrEqualTo":
-                        rc.Conditions.Add(FilterCompareOperator.LessThanOrEqualTo, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.LessThanOrEqualTo, filterString);
                         break;
                     case "Like":
-                        rc.Conditions.Add(FilterCompareOperator.Like, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.Like, filterString);
                         break;
                     case "Match":
-                        rc.Conditions.Add(FilterCompareOperator.Match, filterString);
+                        recordFilter.Conditions.Add(FilterCompareOperator.Match, filterString);
                         break;
-                    case "ActiveFilter": rc.Expression = String.Format("[{0}] LIKE '{1}*'", column.Name, EscapeLikeText(filterString)); rc.Name = column.Name; break;
+                    case "ActiveFilter": recordFilter.Expression = String.Format("[{0}] LIKE '{1}*'", column.Name, EscapeLikeText(filterString)); recordFilter.Name = column.Name; break;
                 }
-                column.TableDescriptor.RecordFilters.Add(rc);
+                column.TableDescriptor.RecordFilters.Add(recordFilter);
 
             }
         }
