@@ -12,27 +12,27 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 {
     class GridTableDescriptorPropertyDescriptor : PropertyDescriptor
     {
-        TableDescriptor sip;
+        TableDescriptor tableDescriptor;
         string name;
-        public GridTableDescriptorPropertyDescriptor(string name, TableDescriptor sip, System.Attribute[] attributes):base(name,attributes)
+        public GridTableDescriptorPropertyDescriptor(string name, TableDescriptor tableDescriptor, System.Attribute[] attributes):base(name,attributes)
         {
-            this.sip = sip;
+            this.tableDescriptor = tableDescriptor;
             this.name = name;            
         }
 
         public override bool CanResetValue(object comp)
         {
-            return sip.GetModified();
+            return tableDescriptor.GetModified();
         }
 
         public override object GetValue(object comp)
         {
-            return sip;
+            return tableDescriptor;
         }
 
         public override void ResetValue(object comp)
         {
-            sip.ResetTableDescriptor();
+            tableDescriptor.ResetTableDescriptor();
         }
 
         public override void SetValue(object comp, object value)
@@ -46,7 +46,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
         /// </summary>
         public override bool ShouldSerializeValue(object comp)
         {
-            return sip.GetModified();
+            return tableDescriptor.GetModified();
         }
 
 
@@ -78,7 +78,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
             {
                 // The runtime type is used rather than typeof(TableDescriptor), so the lookup of a
                 // converter or editor sees a derived descriptor's own type.
-                return sip.GetType();
+                return tableDescriptor.GetType();
             }
         }
     }
