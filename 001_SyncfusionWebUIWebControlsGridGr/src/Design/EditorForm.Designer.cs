@@ -102,7 +102,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
             this.columnsListView.TabIndex = 4;
             this.columnsListView.UseCompatibleStateImageBehavior = false;
             this.columnsListView.View = System.Windows.Forms.View.Details;
-            this.columnsListView.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
+            this.columnsListView.SelectedIndexChanged += new System.EventHandler(this.columnsListView_SelectedIndexChanged);
             // 
             // indexColumn
             // 

@@ -145,13 +145,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 		{
 			// Both arrows are resources embedded in this assembly and are stretched to fill the
 			// 19×19 buttons.
-			Image img = Image.FromStream(Assembly.GetExecutingAssembly().
-				GetManifestResourceStream("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Images.hintarrowup.gif")); 
-			this.moveUpBtn.BackgroundImage = img;
+			Image upImage = Image.FromStream(Assembly.GetExecutingAssembly().
+				GetManifestResourceStream(m_cBitmapNamespace + m_cUpImage)); 
+			this.moveUpBtn.BackgroundImage = upImage;
 			this.moveUpBtn.BackgroundImageLayout = ImageLayout.Stretch;
-			Image img2 = Image.FromStream(Assembly.GetExecutingAssembly().
-				GetManifestResourceStream("Syncfusion.Web.UI.WebControls.Grid.Grouping.Resources.Images.hintarrowdown.gif")); 
-			this.moveDownBtn.BackgroundImage = img2;
+			Image downImage = Image.FromStream(Assembly.GetExecutingAssembly().
+				GetManifestResourceStream(m_cBitmapNamespace + m_cDownImage)); 
+			this.moveDownBtn.BackgroundImage = downImage;
 			this.moveDownBtn.BackgroundImageLayout = ImageLayout.Stretch;
 		}
 		
@@ -264,7 +264,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 		private void MoveColumn(ListViewItem columnItem, int index)
 		{
 			int i = this.columnsListView.Items.IndexOf(columnItem);
-			object dataObj;
 			// Does nothing when index is outside 0..Count-1, so moving the top row up or the
 			// bottom row down is ignored. Removing before inserting makes index the final
 			// position: with four rows, moving row 2 to 1 removes it, leaving three, and inserts
@@ -272,7 +271,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			// list.
 			if ((index >= 0) && (index < this.columnsListView.Items.Count))
 			{
-				dataObj = columnItem.Tag;
 				this.columnsListView.Items.Remove(columnItem);
 				this.columnsListView.Items.Insert(index, columnItem);
 				this.RefreshColumnsList();
@@ -353,7 +351,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 			this.AddNewColumn();
 		}
 		
-		private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+		private void columnsListView_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// When the selection is cleared, the property grid keeps showing the last object.
 			if (this.columnsListView.SelectedItems.Count > 0)
