@@ -203,10 +203,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 				if(pd != null)
 				{
 					// get the value of the property
-					object pdobj = pd.GetValue(e.Component);
+					object propertyValue = pd.GetValue(e.Component);
 	
 					// rebuild the control
-					ForceRefill(pdobj);
+					ForceRefill(propertyValue);
 				}
 			}
 		}
@@ -220,17 +220,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Design
 				if(pd != null)
 				{
 					// get the value of the property
-					object pdobj = pd.GetValue(e.Component);
+					object propertyValue = pd.GetValue(e.Component);
 	
 					// rebuild the control
-					ForceRefill(pdobj);
+					ForceRefill(propertyValue);
 				}
 			}
 		}
 
-		private void ForceRefill(object PropertyObj)
+		private void ForceRefill(object propertyValue)
 		{
-			if(PropertyObj is IInsideCollectionEditorProperty && ((IInsideCollectionEditorProperty)PropertyObj).InsideCollectionEditor)
+			if(propertyValue is IInsideCollectionEditorProperty && ((IInsideCollectionEditorProperty)propertyValue).InsideCollectionEditor)
 			{
 				// refill the control
 				TypeDescriptor.Refresh(this.GridControl);

@@ -95,7 +95,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 		/// normally rest at Choose_action, which the setters restore after each run.
 		/// </summary>
 		private DropDownAction m_schemaAction = DropDownAction.Choose_action;
-		private DropDownAction m_lookAndFellAction = DropDownAction.Choose_action;
+		private DropDownAction m_lookAndFeelAction = DropDownAction.Choose_action;
 
 		/// <summary>
 		/// The phrase is null until the user types one; UrlEncode passes null through, so the query
@@ -319,13 +319,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 		{
 			get
 			{
-				return m_lookAndFellAction;
+				return m_lookAndFeelAction;
 			}
 			set
 			{
-				if (m_lookAndFellAction != value)
+				if (m_lookAndFeelAction != value)
 				{
-					m_lookAndFellAction = value;
+					m_lookAndFeelAction = value;
 					switch(value)
 					{
 						case DropDownAction.Copy:
@@ -343,7 +343,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 					}
 					// As in SchemaAction, the field resets after the action so the same
 					// look-and-feel entry can be picked again.
-					m_lookAndFellAction = DropDownAction.Choose_action;
+					m_lookAndFeelAction = DropDownAction.Choose_action;
 				}
 			}
 		}
@@ -519,16 +519,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
         public void PasteSchema()
         {
             // Only text on the clipboard is accepted; anything else goes to the error branch.
-            System.Windows.Forms.IDataObject d = System.Windows.Forms.Clipboard.GetDataObject();
+            System.Windows.Forms.IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
             // If the designer offers no UI service, a missing-text clipboard produces no message
             // at all.
             IUIService ui = (IUIService)grid.ControlDesigner.GetService(typeof(IUIService));
-            if (d.GetDataPresent(DataFormats.Text))
+            if (data.GetDataPresent(DataFormats.Text))
             {
-                string s = (string)d.GetData(DataFormats.Text);
+                string xmlText = (string)data.GetData(DataFormats.Text);
                 // DtdProcessing.Prohibit makes reading fail on any DTD in the pasted text instead
                 // of processing it.
-                XmlReader xr = new XmlTextReader(new System.IO.StringReader(s)) { DtdProcessing = DtdProcessing.Prohibit };
+                XmlReader xr = new XmlTextReader(new System.IO.StringReader(xmlText)) { DtdProcessing = DtdProcessing.Prohibit };
                 // The second argument is shown in the confirmation text, and the third carries the
                 // grid ID.
                 ApplySchema(xr, "the clipboard", "Engine Schema " + grid.ID);
@@ -600,7 +600,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 		{
 			// Parsing happens before the question, so malformed XML fails here and no dialog
 			// appears.
-			GridEngine g = GridEngine.CreateFromXml(xr);
+			GridEngine engine = GridEngine.CreateFromXml(xr);
 			string msg = "Do you want to inititialize the grouping control with the definition from " + info + "?\r\nYour existing settings will all be replaced.";
 			DialogResult dr = MessageBox.Show(msg, "Paste Engine Schema", MessageBoxButtons.YesNo);
 			if (dr == DialogResult.Yes)
@@ -608,7 +608,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 				// The whole engine is replaced, so any setting not in the XML is lost, as the
 				// prompt warns; NotifyChanges then tells the control designer that the grid
 				// changed.
-				grid.Engine = g;
+				grid.Engine = engine;
 				grid.ControlDesigner.NotifyChanges();
 			}
 		}
@@ -633,12 +633,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
         public void PasteLookAndFeel()
         {
             // Mirrors PasteSchema, except that the clipboard text is parsed as look-and-feel XML.
-            System.Windows.Forms.IDataObject d = System.Windows.Forms.Clipboard.GetDataObject();
+            System.Windows.Forms.IDataObject data = System.Windows.Forms.Clipboard.GetDataObject();
             IUIService ui = (IUIService)grid.ControlDesigner.GetService(typeof(IUIService));
-            if (d.GetDataPresent(DataFormats.Text))
+            if (data.GetDataPresent(DataFormats.Text))
             {
-                string s = (string)d.GetData(DataFormats.Text);
-                XmlReader xr = new XmlTextReader(new System.IO.StringReader(s)) { DtdProcessing = DtdProcessing.Prohibit };
+                string xmlText = (string)data.GetData(DataFormats.Text);
+                XmlReader xr = new XmlTextReader(new System.IO.StringReader(xmlText)) { DtdProcessing = DtdProcessing.Prohibit };
                 ApplyLookAndFeel(xr, "the clipboard", "Look and Feel " + grid.ID);
             }
             else
@@ -703,8 +703,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 			{
 				// The parsed look and feel is applied onto the existing grid rather than replacing
 				// its engine.
-				GridGroupingLookAndFeel l = GridGroupingLookAndFeel.CreateFromXml(xr);
-				l.ApplyTo(grid);
+				GridGroupingLookAndFeel lookAndFeel = GridGroupingLookAndFeel.CreateFromXml(xr);
+				lookAndFeel.ApplyTo(grid);
 				grid.ControlDesigner.NotifyChanges();
 			}
 		}
@@ -715,13 +715,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
         /// </summary>
         private void OpenEditorForm()
         {
-			using(EditorForm f = new EditorForm())
+			using(EditorForm editorForm = new EditorForm())
 			{
-				f.GridControl = grid;
-				DialogResult result = f.ShowDialog();
+				editorForm.GridControl = grid;
+				DialogResult result = editorForm.ShowDialog();
 				if (result == DialogResult.Yes)
 				{
-					((EditorForm)f).SaveChanges();
+					editorForm.SaveChanges();
 				}
 			}
 		}
