@@ -749,7 +749,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// moreover this datatable does not have records at all or has only child records but
 		/// DataAdapter was not configured to obtain those child records.
 		/// </summary>
-		private bool IsNoChildRecordsFound(GridTable gTable)
+		private bool AreRecordsFound(GridTable gTable)
 		{
 			if (gTable.GetFilteredRecordCount() > 0)
 				return true;

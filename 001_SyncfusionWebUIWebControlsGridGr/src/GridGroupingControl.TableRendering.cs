@@ -65,7 +65,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
             else
             {
-                if (gTable.TableDescriptor.GetColCount() > 0 && !IsNoChildRecordsFound(gTable))
+                if (gTable.TableDescriptor.GetColCount() > 0 && !AreRecordsFound(gTable))
                 {
                     RenderAll(table, gTable, cTable);
                     FillEmptyRecordsText(table, gTable);
