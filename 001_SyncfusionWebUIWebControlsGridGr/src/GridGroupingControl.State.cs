@@ -1010,10 +1010,10 @@ using Syncfusion.Grouping;
             }
             else
             {
-                GridPagerOnDemandTotalRowCountArgs e1 = new GridPagerOnDemandTotalRowCountArgs();
-                OnPagingContainerDemandTotalRowCountAvailable(e1);
+                GridPagerOnDemandTotalRowCountArgs countArgs = new GridPagerOnDemandTotalRowCountArgs();
+                OnPagingContainerDemandTotalRowCountAvailable(countArgs);
 
-                totalRecordCount = (e1.TotalRowCount > 0) ? e1.TotalRowCount : 0;
+                totalRecordCount = (countArgs.TotalRowCount > 0) ? countArgs.TotalRowCount : 0;
 
                 if (TableDescriptor.GroupedColumns.Count > 0)
                 {

@@ -118,9 +118,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
         /// model; an unknown name throws ArgumentException carrying propName instead of returning
         /// null.
         /// </summary>
-        private System.ComponentModel.PropertyDescriptor GetPropertyByName(object obj, string propName)
+        private System.ComponentModel.PropertyDescriptor GetPropertyByName(object component, string propName)
         {
-            PropertyDescriptor prop = TypeDescriptor.GetProperties(obj)[propName];
+            PropertyDescriptor prop = TypeDescriptor.GetProperties(component)[propName];
             if (prop == null)
             {
                 throw new ArgumentException("Matching GridGroupingControl property not found!", propName);
