@@ -696,10 +696,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Designers
 		/// </summary>
 		private void ApplyLookAndFeel(XmlReader xr, string info, string undoDescription)
 		{
-			DialogResult tempResult = MessageBox.Show("This will affect the look and feel without support for undoing changes. Do you want to continue?",
+			DialogResult result = MessageBox.Show("This will affect the look and feel without support for undoing changes. Do you want to continue?",
 				"Lack of undo support warning.", MessageBoxButtons.YesNo);
 
-			if (tempResult == DialogResult.Yes)
+			if (result == DialogResult.Yes)
 			{
 				// The parsed look and feel is applied onto the existing grid rather than replacing
 				// its engine.
