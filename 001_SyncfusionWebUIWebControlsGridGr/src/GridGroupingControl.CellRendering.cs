@@ -360,10 +360,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     {
                         DerivedDropDownList dl = new DerivedDropDownList();
                         dl.EnableViewState = false; 
-                        bool showFilterDropDown = TopLevelGroupOptions.ShowFilterEmptyOption ? TableDescriptor.TopLevelGroupOptions.ShowFilterEmptyOption : false;
+                        bool showEmptyOption = TopLevelGroupOptions.ShowFilterEmptyOption ? TableDescriptor.TopLevelGroupOptions.ShowFilterEmptyOption : false;
                         bool fdChoicesFilled = false;
                         GridTableFilterBarCellModel model = (GridTableFilterBarCellModel)style.CellModel;
-                        model.FillWithChoices(dl, style, showFilterDropDown, out fdChoicesFilled); 
+                        model.FillWithChoices(dl, style, showEmptyOption, out fdChoicesFilled); 
 
                         if (UseAutoFormat)
                         {

@@ -715,9 +715,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 gdc.ID = this.ID + CONST_SEPARATOR + "SearchButton";
                 string buttonClientID = this.ClientID + CONST_SEPARATOR + "SearchButton";
 
-                HtmlInputSubmit searchButn = new HtmlInputSubmit();
-                searchButn.Value = "Search";
-                searchButn.ID = this.ID + "_SearchBtn";
+                HtmlInputSubmit searchButton = new HtmlInputSubmit();
+                searchButton.Value = "Search";
+                searchButton.ID = this.ID + "_SearchBtn";
                 string searchButtonClientId = this.ClientID + "_SearchBtn";
                 Scripter.AddElementID(buttonClientID);
                 Scripter.AddElementID(searchButtonClientId);
@@ -730,12 +730,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 }
                 if (UseAutoFormat)
                 {
-                    searchButn.Attributes.Add("class", autoFormat.ButtonBarCssClass);
+                    searchButton.Attributes.Add("class", autoFormat.ButtonBarCssClass);
 
-                    searchButn.Style.Add(HtmlTextWriterStyle.Height, "23px");
+                    searchButton.Style.Add(HtmlTextWriterStyle.Height, "23px");
                 }
 
-                gdc.Controls.Add(searchButn);
+                gdc.Controls.Add(searchButton);
                 sr.Cells.Add(gdc);
 
                 dropTable.Rows.Add(sr);
