@@ -750,7 +750,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 filterMenu.ContextMenu = ContextMenuType.Body;
                 filterMenu.AutoFormat = "Lucent Blue";
                 filterMenu.Layout = MenuPanelLayout.Vertical;
-                filterMenu.ClientSideOnItemSelect = "window.sfEGridfilterTextCellFnCall(this)";
+                filterMenu.ClientSideOnItemSelect = FilterBoxConstants.ClientItemOnSelect;
                 if (!TopLevelGroupOptions.AllowActiveFilteringMode)
                 {
                     foreach (string item in FilterBoxConstants.ComparerList)
