@@ -65,7 +65,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
             else
             {
-                if (gTable.TableDescriptor.GetColCount() > 0 && !IsNoChildRecordsFound(gTable))
+                if (gTable.TableDescriptor.GetColCount() > 0 && !AreRecordsFound(gTable))
                 {
                     RenderAll(table, gTable, cTable);
                     FillEmptyRecordsText(table, gTable);
@@ -135,7 +135,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 {
                     colGroup.Cols.Add(new TableColGroupCol(-1));
                 }
-                ((TableWithColGroups)(object)table).ColGroup = colGroup;
+                ((TableWithColGroups)table).ColGroup = colGroup;
                 return;
             }
 
@@ -174,7 +174,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                 cg.Cols.Add(colGroupCol);
             }
-            ((TableWithColGroups)(object)table).ColGroup = cg;
+            ((TableWithColGroups)table).ColGroup = cg;
         }
 
         bool ArePageIndicesRendered
@@ -349,9 +349,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {
             Element element = cTable.DisplayElements[curDisplayElementIndex];
 
-            Group gg = element.ParentGroup;
+            Group elementGroup = element.ParentGroup;
 
-            if (gg != group)
+            if (elementGroup != group)
                 element = null;
 
             if (group.IsExpanded)
@@ -389,7 +389,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         //adjust curDisplayElementIndex in big sections such as groupheadersection, where there are preview rows in the beginning.
                         int extraCaptionRows = 0;
                         if (element is GridCaptionRow)
-                            extraCaptionRows += (element as GridCaptionRow).ParentElement.CaptionRows.Count - 0;
+                            extraCaptionRows += (element as GridCaptionRow).ParentElement.CaptionRows.Count;
 
                         if (filteredCount == 0)
                         {
@@ -715,9 +715,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 gdc.ID = this.ID + CONST_SEPARATOR + "SearchButton";
                 string buttonClientID = this.ClientID + CONST_SEPARATOR + "SearchButton";
 
-                HtmlInputSubmit searchButn = new HtmlInputSubmit();
-                searchButn.Value = "Search";
-                searchButn.ID = this.ID + "_SearchBtn";
+                HtmlInputSubmit searchButton = new HtmlInputSubmit();
+                searchButton.Value = "Search";
+                searchButton.ID = this.ID + "_SearchBtn";
                 string searchButtonClientId = this.ClientID + "_SearchBtn";
                 Scripter.AddElementID(buttonClientID);
                 Scripter.AddElementID(searchButtonClientId);
@@ -730,12 +730,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 }
                 if (UseAutoFormat)
                 {
-                    searchButn.Attributes.Add("class", autoFormat.ButtonBarCssClass);
+                    searchButton.Attributes.Add("class", autoFormat.ButtonBarCssClass);
 
-                    searchButn.Style.Add(HtmlTextWriterStyle.Height, "23px");
+                    searchButton.Style.Add(HtmlTextWriterStyle.Height, "23px");
                 }
 
-                gdc.Controls.Add(searchButn);
+                gdc.Controls.Add(searchButton);
                 sr.Cells.Add(gdc);
 
                 dropTable.Rows.Add(sr);
