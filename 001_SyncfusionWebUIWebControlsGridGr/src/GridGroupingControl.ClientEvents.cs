@@ -227,14 +227,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private void ProcessClientEvent(string eventArgument)
 		{
 			string type = string.Empty;
+			string sourceType = string.Empty;
 			string activeElement = string.Empty;
-			string assistElement = string.Empty;
 			string argument = string.Empty;
 			ParseEventArgument(eventArgument,ref type, 
-				ref activeElement, ref assistElement, 
+				ref sourceType, ref activeElement, 
 				ref argument);
 
-            if (type != string.Empty && assistElement != string.Empty)
+            if (type != string.Empty && activeElement != string.Empty)
             {
                 forceFocusOnGrid = true;
 
@@ -245,7 +245,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         GridTable tableSort = null;
                         bool inHeader = true;
 
-                        GridColumnDescriptor colSortDescr = Utils.GetColumnFromKey(assistElement, Table, out tableSort, out inHeader);
+                        GridColumnDescriptor colSortDescr = Utils.GetColumnFromKey(activeElement, Table, out tableSort, out inHeader);
                         
                         if (colSortDescr.TableDescriptor.TableOptions.AllowSortColumns)
                         {
@@ -258,7 +258,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     case "GROUP":
                         CheckBrowseMode();
                         GridTable tableGroup = null;
-                        GridColumnDescriptor colGroupDescr = Utils.GetColumnFromKey(assistElement, Table, out tableGroup, out inHeader);
+                        GridColumnDescriptor colGroupDescr = Utils.GetColumnFromKey(activeElement, Table, out tableGroup, out inHeader);
 
 
                         int colIndex = Convert.ToInt32(argument);
@@ -292,7 +292,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     case "UNGROUP":
                         CheckBrowseMode();
                         GridTable t = null;
-                        GridColumnDescriptor col = Utils.GetColumnFromKey(assistElement, Table, out t, out inHeader);
+                        GridColumnDescriptor col = Utils.GetColumnFromKey(activeElement, Table, out t, out inHeader);
 
                         int newIndex = Convert.ToInt32(argument);
                         if (newIndex == -1)
@@ -314,7 +314,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "MOVECOLUMN":
                         GridTable tableMove = null;
-                        GridColumnDescriptor colDescr = Utils.GetColumnFromKey(assistElement, Table, out tableMove, out inHeader);
+                        GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out tableMove, out inHeader);
 
                         int newToIndex = Convert.ToInt32(argument);
 
@@ -325,11 +325,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "RESIZECOLUMN":
-                        ResizeColumn(assistElement, argument);
+                        ResizeColumn(activeElement, argument);
                         break;
 
                     case "GROUP_EXPAND":
-                        object target = Utils.GetTableElement(assistElement, Table);
+                        object target = Utils.GetTableElement(activeElement, Table);
                         if (target is Group)
                         {
                             ((Group)target).IsExpanded = !((Group)target).IsExpanded;
@@ -352,7 +352,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "START_EDIT":
                         bool forward = true;
-                        if (activeElement == "BB" && argument != "")
+                        if (sourceType == "BB" && argument != "")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
@@ -368,7 +368,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "PRINT_START":
                         bool f = true;
-                        if (activeElement == "BB" && argument != "")
+                        if (sourceType == "BB" && argument != "")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
@@ -418,7 +418,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "MOVETO":
-                        object objectToMove = Utils.GetTableElement(assistElement, Table);
+                        object objectToMove = Utils.GetTableElement(activeElement, Table);
 
                         if (objectToMove == null)
                             return;
@@ -430,13 +430,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         CheckBrowseMode();
                         bool custom = false;
 
-                        if (assistElement.StartsWith("Custom~"))
+                        if (activeElement.StartsWith("Custom~"))
                         {
-                            assistElement = assistElement.Replace("Custom~", string.Empty);
+                            activeElement = activeElement.Replace("Custom~", string.Empty);
                             custom = true;
                         }
 
-                        object targetFilter = Utils.GetTableElement(assistElement, Table);
+                        object targetFilter = Utils.GetTableElement(activeElement, Table);
 
                         if (!(targetFilter is GridColumnDescriptor))
                             return;
@@ -611,7 +611,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "GOTOPAGE":
-                        string newPage = assistElement;
+                        string newPage = activeElement;
 
                         if (newPage == null || newPage == "")
                             return;
@@ -633,7 +633,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "CHANGEPAGESIZE":
                         CheckBrowseMode();
-                        int newPageSize = Convert.ToInt32(assistElement);
+                        int newPageSize = Convert.ToInt32(activeElement);
 
                         if (newPageSize < 0)
                             return;
@@ -651,7 +651,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "POSTEDIT":
                         bool fwd = true;
-                        if (activeElement == "BB")
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
@@ -672,7 +672,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                     case "CANCELEDIT":
                         bool fw = true;
-                        if (activeElement == "BB")
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
@@ -689,7 +689,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                     case "DELETE":
                         bool forwardB = true;
-                        if (activeElement == "BB")
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = new ButtonBarItem(ButtonBarItemType.DeleteRow);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
