@@ -291,25 +291,25 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "UNGROUP":
                         CheckBrowseMode();
-                        GridTable t = null;
-                        GridColumnDescriptor col = Utils.GetColumnFromKey(activeElement, Table, out t, out inHeader);
+                        GridTable tableUngroup = null;
+                        GridColumnDescriptor col = Utils.GetColumnFromKey(activeElement, Table, out tableUngroup, out inHeader);
 
                         int newIndex = Convert.ToInt32(argument);
                         if (newIndex == -1)
                             newIndex = col.index;
 
-                        if (newIndex != col.index && t.TableOptions.AllowDragColumns)
+                        if (newIndex != col.index && tableUngroup.TableOptions.AllowDragColumns)
                         {
                             if (col.index < newIndex)
                                 newIndex--;
 
-                            t.TableDescriptor.Columns.Move(col.index, newIndex);
+                            tableUngroup.TableDescriptor.Columns.Move(col.index, newIndex);
                         }
 
-                        if (t.TableDescriptor.SortedColumns.Contains(col.MappingName))
-                            t.TableDescriptor.SortedColumns.Remove(col.MappingName);
+                        if (tableUngroup.TableDescriptor.SortedColumns.Contains(col.MappingName))
+                            tableUngroup.TableDescriptor.SortedColumns.Remove(col.MappingName);
 
-                        t.TableDescriptor.GroupedColumns.Remove(col.MappingName);
+                        tableUngroup.TableDescriptor.GroupedColumns.Remove(col.MappingName);
 
                         break;
                     case "MOVECOLUMN":
@@ -367,17 +367,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         this.CurrentTable.BeginEdit();
                         break;
                     case "PRINT_START":
-                        bool f = true;
+                        bool forwardPrint = true;
                         if (sourceType == "BB" && argument != "")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            f = !eva.Handled;
+                            forwardPrint = !eva.Handled;
                         }
 
-                        if (!f)
+                        if (!forwardPrint)
                             return;
 
                         CheckBrowseMode();
@@ -519,15 +519,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "FIRST":
-                        ButtonBarItem b1 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even1 = new ButtonBarItemClickEventArgs(b1);
+                        ButtonBarItem buttonFirst = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsFirst = new ButtonBarItemClickEventArgs(buttonFirst);
 
-                        OnBarButtonItemClicked(even1);
-                        if (even1.Handled)
+                        OnBarButtonItemClicked(clickArgsFirst);
+                        if (clickArgsFirst.Handled)
                             return;
 
-                        var data1 = GetData();
-                        if (data1.CanPage)
+                        var dataFirst = GetData();
+                        if (dataFirst.CanPage)
                         {
                             CurrentPage = 1;
                             DoDataBound();
@@ -539,15 +539,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "LAST":
-                        ButtonBarItem b2 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even2 = new ButtonBarItemClickEventArgs(b2);
+                        ButtonBarItem buttonLast = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsLast = new ButtonBarItemClickEventArgs(buttonLast);
 
-                        OnBarButtonItemClicked(even2);
-                        if (even2.Handled)
+                        OnBarButtonItemClicked(clickArgsLast);
+                        if (clickArgsLast.Handled)
                             return;
 
-                        var data2 = GetData();
-                        if (data2.CanPage)
+                        var dataLast = GetData();
+                        if (dataLast.CanPage)
                         {
                             int lastPageIndex = Pages;
 
@@ -561,11 +561,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "PREVPAGE":
-                        ButtonBarItem b3 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even3 = new ButtonBarItemClickEventArgs(b3);
+                        ButtonBarItem buttonPrevPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPrevPage = new ButtonBarItemClickEventArgs(buttonPrevPage);
 
-                        OnBarButtonItemClicked(even3);
-                        if (even3.Handled)
+                        OnBarButtonItemClicked(clickArgsPrevPage);
+                        if (clickArgsPrevPage.Handled)
                             return;
 
                         MovePreviousPage();
@@ -573,11 +573,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "NEXTPAGE":
-                        ButtonBarItem b4 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even4 = new ButtonBarItemClickEventArgs(b4);
+                        ButtonBarItem buttonNextPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsNextPage = new ButtonBarItemClickEventArgs(buttonNextPage);
 
-                        OnBarButtonItemClicked(even4);
-                        if (even4.Handled)
+                        OnBarButtonItemClicked(clickArgsNextPage);
+                        if (clickArgsNextPage.Handled)
                             return;
 
                         MoveNextPage();
@@ -585,11 +585,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "PREV":
-                        ButtonBarItem b5 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even5 = new ButtonBarItemClickEventArgs(b5);
+                        ButtonBarItem buttonPrev = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPrev = new ButtonBarItemClickEventArgs(buttonPrev);
 
-                        OnBarButtonItemClicked(even5);
-                        if (even5.Handled)
+                        OnBarButtonItemClicked(clickArgsPrev);
+                        if (clickArgsPrev.Handled)
                             return;
 
                         CurrentTable.CurrentRecordManager.Navigate(-1);
@@ -598,11 +598,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "NEXT":
-                        ButtonBarItem b6 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even6 = new ButtonBarItemClickEventArgs(b6);
+                        ButtonBarItem buttonNext = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsNext = new ButtonBarItemClickEventArgs(buttonNext);
 
-                        OnBarButtonItemClicked(even6);
-                        if (even6.Handled)
+                        OnBarButtonItemClicked(clickArgsNext);
+                        if (clickArgsNext.Handled)
                             return;
 
                         CurrentTable.CurrentRecordManager.Navigate(1);
@@ -620,11 +620,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         if (newPageIndex < 1)
                             return;
 
-                        ButtonBarItem b7 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even7 = new ButtonBarItemClickEventArgs(b7);
+                        ButtonBarItem buttonGoToPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsGoToPage = new ButtonBarItemClickEventArgs(buttonGoToPage);
 
-                        OnBarButtonItemClicked(even7);
-                        if (even7.Handled)
+                        OnBarButtonItemClicked(clickArgsGoToPage);
+                        if (clickArgsGoToPage.Handled)
                             return;
 
                         CurrentPage = newPageIndex;
@@ -638,11 +638,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         if (newPageSize < 0)
                             return;
 
-                        ButtonBarItem b8 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even8 = new ButtonBarItemClickEventArgs(b8);
+                        ButtonBarItem buttonPageSize = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPageSize = new ButtonBarItemClickEventArgs(buttonPageSize);
 
-                        OnBarButtonItemClicked(even8);
-                        if (even8.Handled)
+                        OnBarButtonItemClicked(clickArgsPageSize);
+                        if (clickArgsPageSize.Handled)
                             return;
 
                         PageSize = newPageSize;
@@ -650,17 +650,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "POSTEDIT":
-                        bool fwd = true;
+                        bool forwardPostEdit = true;
                         if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            fwd = !eva.Handled;
+                            forwardPostEdit = !eva.Handled;
                         }
 
-                        if (!fwd)
+                        if (!forwardPostEdit)
                             return;
 
                         CurrentTable.EndEdit();
@@ -671,34 +671,34 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "CANCELEDIT":
-                        bool fw = true;
+                        bool forwardCancelEdit = true;
                         if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            fw = !eva.Handled;
+                            forwardCancelEdit = !eva.Handled;
                         }
 
-                        if (!fw)
+                        if (!forwardCancelEdit)
                             return;
 
                         CurrentTable.CancelEdit();
                         break;
 
                     case "DELETE":
-                        bool forwardB = true;
+                        bool forwardDelete = true;
                         if (sourceType == "BB")
                         {
                             ButtonBarItem b = new ButtonBarItem(ButtonBarItemType.DeleteRow);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            forwardB = !eva.Handled;
+                            forwardDelete = !eva.Handled;
                         }
 
-                        if (!forwardB)
+                        if (!forwardDelete)
                             return;
 
                         if (CurrentTable.CurrentRecord != null)
@@ -722,10 +722,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "CUSTOM":
-                        ButtonBarItem b9 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even9 = new ButtonBarItemClickEventArgs(b9);
+                        ButtonBarItem buttonCustom = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsCustom = new ButtonBarItemClickEventArgs(buttonCustom);
 
-                        OnBarButtonItemClicked(even9);
+                        OnBarButtonItemClicked(clickArgsCustom);
                         break;
                 }
             }
