@@ -128,11 +128,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     case "DragDropRows":
                         {
                             var rows = new List<Syncfusion.Grouping.Record>();
-                            foreach (var r in (object[])serverInfo["Rows"])
+                            foreach (var rowElementId in (object[])serverInfo["Rows"])
                             {
-                                var rtemp = (Syncfusion.Grouping.Record)Utils.GetTableElement((r.ToString()), this.Table);
-                                if (rtemp != null)
-                                    rows.Add(rtemp);
+                                var record = (Syncfusion.Grouping.Record)Utils.GetTableElement(rowElementId.ToString(), this.Table);
+                                if (record != null)
+                                    rows.Add(record);
                             }
                             var dargs = new GridDragDropEventArgs(rows, serverInfo["TargetHtmlElement"].ToString());
                             RaiseOnRowsDropped(dargs);
@@ -700,18 +700,18 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             string keyComponent;
             GridTable table;
             object[] relTableDescColNames;
-            object[] relTableDescColWidths;
+            object[] relTableDescColDirections;
             foreach (object[] valTuple in sortedInfoList)
             {
                 // get the table from the key.
                 keyComponent = valTuple[0] as string;
                 table = Utils.GetTableFromKey(keyComponent, this.Table);
                 relTableDescColNames = valTuple[1] as object[];
-                relTableDescColWidths = valTuple[2] as object[];
+                relTableDescColDirections = valTuple[2] as object[];
                 table.TableDescriptor.SortedColumns.Clear();
                 for (int index = 0; index < relTableDescColNames.Length; index++)
                 {
-                    if ((int)(relTableDescColWidths[index]) == 0)
+                    if ((int)relTableDescColDirections[index] == 0)
                     {
                         table.TableDescriptor.SortedColumns.Add(
                             relTableDescColNames[index] as String, System.ComponentModel.ListSortDirection.Descending);
@@ -730,7 +730,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             string keyComponent;
             GridTable table;
             object[] relTableDescColNames;
-            object[] relTableDescColWidths;
+            object[] relTableDescColDirections;
 
             foreach (object[] valTuple in groupedInfoList)
             {
@@ -739,14 +739,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 table = Utils.GetTableFromKey(keyComponent, this.Table);
 
                 relTableDescColNames = valTuple[1] as object[];
-                relTableDescColWidths = valTuple[2] as object[];
+                relTableDescColDirections = valTuple[2] as object[];
 
                 table.TableDescriptor.GroupedColumns.Clear();
                 for (int index = 0; index < relTableDescColNames.Length; index++)
                 {
                     table.TableDescriptor.GroupedColumns.Add(
                         relTableDescColNames[index] as String,
-                        (bool)relTableDescColWidths[index] ? System.ComponentModel.ListSortDirection.Descending :
+                        (bool)relTableDescColDirections[index] ? System.ComponentModel.ListSortDirection.Descending :
                             System.ComponentModel.ListSortDirection.Ascending);
                 }
             }
@@ -769,7 +769,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             GridTable table;
             object[] relTableDescColNames;
             object[] relTableDescColWidths;
-            int index1;
+            int foundIndex;
             foreach (object[] valTuple in colPosList)
             {
                 // make sure to assign the fields in appropriate order
@@ -783,10 +783,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     String descriptorname = (string)relTableDescColNames[index];
                     if (table.TableDescriptor.Columns[index].Name != descriptorname)
                     {
-                        index1 = table.TableDescriptor.Columns.Find(relTableDescColNames[index] as string);
-                        if (index1 != -1)
+                        foundIndex = table.TableDescriptor.Columns.Find(relTableDescColNames[index] as string);
+                        if (foundIndex != -1)
                         {
-                            table.TableDescriptor.Columns.Move(index1, index);
+                            table.TableDescriptor.Columns.Move(foundIndex, index);
                         }
                     }
 
@@ -802,19 +802,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 String keyInfo;
                 object[] descInfo = new object[3];
                 object[] namesInfo = new object[table.TableDescriptor.SortedColumns.Count];
-                object[] widthInfo = new object[table.TableDescriptor.SortedColumns.Count];
+                object[] directionInfo = new object[table.TableDescriptor.SortedColumns.Count];
                 int count = -1;
                 foreach (Syncfusion.Grouping.SortColumnDescriptor descriptor in table.TableDescriptor.SortedColumns)
                 {
                     count++;
                     namesInfo[count] = descriptor.Name;
-                    widthInfo[count] = descriptor.SortDirection == System.ComponentModel.ListSortDirection.Ascending ? 1 : 0;
+                    directionInfo[count] = descriptor.SortDirection == System.ComponentModel.ListSortDirection.Ascending ? 1 : 0;
                 }
 
                 keyInfo = Utils.GetTableKey(table);
                 descInfo[0] = keyInfo;
                 descInfo[1] = namesInfo;
-                descInfo[2] = widthInfo;
+                descInfo[2] = directionInfo;
                 resultList.Add(descInfo);
             }
 
@@ -832,19 +832,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 String keyInfo;
                 object[] descInfo = new object[3];
                 object[] namesInfo = new object[table.TableDescriptor.GroupedColumns.Count];
-                object[] widthInfo = new object[table.TableDescriptor.GroupedColumns.Count];
+                object[] directionInfo = new object[table.TableDescriptor.GroupedColumns.Count];
                 int count = -1;
                 foreach (Syncfusion.Grouping.SortColumnDescriptor descriptor in table.TableDescriptor.GroupedColumns)
                 {
                     count++;
                     namesInfo[count] = descriptor.Name;
-                    widthInfo[count] = descriptor.SortDirection != System.ComponentModel.ListSortDirection.Ascending;
+                    directionInfo[count] = descriptor.SortDirection != System.ComponentModel.ListSortDirection.Ascending;
                 }
 
                 keyInfo = Utils.GetTableKey(table);
                 descInfo[0] = keyInfo;
                 descInfo[1] = namesInfo;
-                descInfo[2] = widthInfo;
+                descInfo[2] = directionInfo;
                 resultList.Add(descInfo);
             }
 
