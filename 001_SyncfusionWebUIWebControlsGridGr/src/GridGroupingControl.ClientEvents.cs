@@ -389,7 +389,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         Height = Unit.Empty;
                         Width = Unit.Empty;
 
-                        ((Group)Table.TopLevelGroup).ExpandAllGroups(false);
+                        Table.TopLevelGroup.ExpandAllGroups(false);
 
                         PageSize = 0;
 

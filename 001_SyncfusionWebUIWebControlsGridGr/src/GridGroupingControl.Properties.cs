@@ -888,7 +888,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     buttonBars = new ButtonBarCollection(this);
 
                     if(this.IsTrackingViewState)
-                    {((IStateManager)(buttonBars)).TrackViewState();}
+                    {((IStateManager)buttonBars).TrackViewState();}
                 }
                 return buttonBars;
             }

@@ -499,7 +499,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
   protected override System.Web.UI.WebControls.Style CreateControlStyle()
   {
-   TableStyle ret = new TableStyle((StateBag) ViewState);
+   TableStyle ret = new TableStyle(ViewState);
    ret.GridLines = GridLines.Both;
    ret.CellPadding = 0;
    ret.CellSpacing = 0;

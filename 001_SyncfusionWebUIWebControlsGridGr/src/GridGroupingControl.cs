@@ -468,13 +468,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			}
 			set
 			{
-				if ( (object) this._currentRow != (object) value )
+				if ( this._currentRow != value )
 				{
 					if (value!=null && this._currentRow!=null)
 					{
-						if ((object) this._currentRow.Record != null)
+						if (this._currentRow.Record != null)
 						{
-							if ((object) this._currentRow.Record != (object) value.Record)
+							if (this._currentRow.Record != value.Record)
 								this._currentRow = value;
 						}
 					}
@@ -601,7 +601,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			get
 			{
-				return (typeof(GridGroupingControl).Assembly.GetName().Version).ToString();
+				return typeof(GridGroupingControl).Assembly.GetName().Version.ToString();
 			}
 		}
 

@@ -128,7 +128,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			GridTable table = gtable;
 			for ( int i = 1; i < tokens.Length; i++)
 			{
-				string tableName = (string)tokens[i];
+				string tableName = tokens[i];
 				table = table.RelatedTables [ tableName] as GridTable;
 				if ( null == table ) 
 				{
@@ -450,7 +450,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal static string InternalGetGroupId(Group group)
 		{
 			string groupID = string.Empty;
-			foreach(object val in (object[])group.CategoryKeys)
+			foreach(object val in group.CategoryKeys)
 			{
 				if(groupID != string.Empty)
 				{
