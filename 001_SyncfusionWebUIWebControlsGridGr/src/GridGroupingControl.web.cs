@@ -818,10 +818,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 resultList.Add(descInfo);
             }
 
-            foreach (Syncfusion.Grouping.Table TGTable in table.RelatedTables)
+            foreach (Syncfusion.Grouping.Table relatedTable in table.RelatedTables)
             {
-                GridTable GTable = (GridTable)TGTable;
-                SaveSortColumnsInfo(resultList, GTable);
+                SaveSortColumnsInfo(resultList, (GridTable)relatedTable);
             }
         }
 
@@ -894,10 +893,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 resultList.Add(descInfo);
             }
 
-            foreach (Syncfusion.Grouping.Table TGTable in table.RelatedTables)
+            foreach (Syncfusion.Grouping.Table relatedTable in table.RelatedTables)
             {
-                GridTable GTable = (GridTable)TGTable;
-                SaveColumnsInfo(resultList, GTable);
+                SaveColumnsInfo(resultList, (GridTable)relatedTable);
             }
         }
 

@@ -429,8 +429,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if(r.Kind == DisplayElementKind.AddNewRecord)
 			{
 			    int index = r.ParentChildTable.DisplayElements.IndexOf(r);
-				string str="#ADDNEW"+index.ToString()+"#";
-		        return str;
+		        return "#ADDNEW"+index.ToString()+"#";
 			}
 			return r.GetSourceIndex().ToString();
 		}
@@ -440,8 +439,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		static string GetGroupId(Group group)
 		{
-			string groupID = group.ParentGroup.Groups.IndexOf(group).ToString();
-			return groupID;
+			return group.ParentGroup.Groups.IndexOf(group).ToString();
 		}
 
 		/// <summary>

@@ -57,9 +57,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
                             new DataSourceViewSelectCallback(
                             OnDataSourceViewSelectExecuted));
 
-            DataTable dataSource = m_oDataSource as DataTable;
-
-            return dataSource;
+            return m_oDataSource as DataTable;
 		}
 
         internal static string ConvertDataSetToString(object oDataSource, XmlWriteMode xwmMode)
@@ -149,16 +147,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
             newStream.Read(buffer2, 0, size2);
             newStream.Close();
 
-            string str = Convert.ToBase64String(buffer2);
-            return str;
+            return Convert.ToBase64String(buffer2);
         }
 
         private static MemoryStream DecompressData( string sData)
         {
             byte[] buffer = Convert.FromBase64String(sData);
 
-            MemoryStream ramStream = new MemoryStream(buffer);
-            return ramStream;
+            return new MemoryStream(buffer);
         }
 
 
