@@ -750,9 +750,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             return System.Text.RegularExpressions.Regex.Replace(text, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
         }
 
-        private void ParseFilterConditionString(string s, GridColumnDescriptor gcd)
+        private void ParseFilterConditionString(string filterCondition, GridColumnDescriptor gcd)
         {
-            string[] items = s.Split('\t');
+            string[] items = filterCondition.Split('\t');
 
             RecordFilterDescriptor cfd = new RecordFilterDescriptor(items[0]);
             if (items[1] == "Or")
@@ -800,8 +800,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private void ResizeColumn(string activeElement, string assistElement)
         {
             bool headers;
-            GridTable tableGroup = null;
-            GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out tableGroup, out headers);
+            GridTable columnTable = null;
+            GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out columnTable, out headers);
 
             if (colDescr != null)
             {

@@ -433,10 +433,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
    if (pdcCache == null || equals == false)
    {
-    PropertyDescriptor[] tr = new PropertyDescriptor[this.typeProperties.Count + tdPropertiesCollection.Count];
-    this.typeProperties.CopyTo(tr, 0);
-    tdPropertiesCollection.CopyTo(tr, this.typeProperties.Count);
-    pdcCache = new PropertyDescriptorCollection(tr);
+    PropertyDescriptor[] allProperties = new PropertyDescriptor[this.typeProperties.Count + tdPropertiesCollection.Count];
+    this.typeProperties.CopyTo(allProperties, 0);
+    tdPropertiesCollection.CopyTo(allProperties, this.typeProperties.Count);
+    pdcCache = new PropertyDescriptorCollection(allProperties);
    }
 
    return pdcCache;

@@ -330,22 +330,22 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			char [] delimiter = {'^'};
 			string [] tokens = key.Split (delimiter);
-			object table = gtable;
+			object element = gtable;
 			foreach(string elementId in tokens)
 			{
 				bool foundElement = false;
-				if(table is Table)
+				if(element is Table)
 				{
-					Table t = table as Table;
+					Table t = element as Table;
 					if(elementId.Equals(Utils.TopGroupTag))
 					{
 						foundElement = true;
-						table = t.TopLevelGroup;
+						element = t.TopLevelGroup;
 					}
 				}
-				else if(table is Group)
+				else if(element is Group)
 				{
-					Group g = table as Group;
+					Group g = element as Group;
 					if(g.Groups.Count > 0)
 					{
 						foreach(Group subGrp in g.Groups)
@@ -353,7 +353,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							if(Utils.GetGroupId(subGrp).Equals(elementId))
 							{
 								foundElement = true;
-								table = subGrp;
+								element = subGrp;
 								break;
 							}
 						}
@@ -365,7 +365,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							if(Utils.GetRecordId(record).Equals(elementId))
 							{
 								foundElement = true;
-								table = record;
+								element = record;
 								break;
 							}
 						}
@@ -376,7 +376,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						if(columnDescriptor != null)
 						{
 							foundElement = true;
-							table = columnDescriptor;
+							element = columnDescriptor;
 							break;
 						}
 					}
@@ -390,15 +390,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 								if(Utils.GetRecordId(record).Equals(elementId))
 								{
 									foundElement = true;
-									table = record;
+									element = record;
 								}
 							}
 						}
 					}
 				}
-				else if(table is Record)
+				else if(element is Record)
 				{
-					Record record = table as Record;
+					Record record = element as Record;
 					if(elementId.IndexOf(NestedTableTag) == 0)
 					{
 						string nTableStr = elementId.Substring(NestedTableTag.Length);
@@ -406,19 +406,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						if(record.NestedTables.Count > nTableIndex)
 						{
 							foundElement = true;
-							table = record.NestedTables[nTableIndex].ChildTable;
+							element = record.NestedTables[nTableIndex].ChildTable;
 						}
 					}
 				}
 
 				if(!foundElement)
 				{
-					table = null;
+					element = null;
 					break;
 				}
 			}
 
-			return table;
+			return element;
 		}
 
 		/// <summary>

@@ -168,33 +168,33 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
 		}
 
         //Get the count of the rows present in the datasource
-        internal static int GetTotalRowCount(Object DataSource)
+        internal static int GetTotalRowCount(Object oDataSource)
         {
-            if (DataSource != null)
+            if (oDataSource != null)
             {
-                if (DataSource is DataView)
+                if (oDataSource is DataView)
                 {
-                    DataView dv = DataSource as DataView;
+                    DataView dv = oDataSource as DataView;
                     return dv.Count;
                 }
-                else if (DataSource is IList)
+                else if (oDataSource is IList)
                 {
-                    IList list = DataSource as IList;
+                    IList list = oDataSource as IList;
                     return list.Count;
                 }
-                else if (DataSource is IListSource)
+                else if (oDataSource is IListSource)
                 {
-                    IListSource list = DataSource as IListSource;
+                    IListSource list = oDataSource as IListSource;
                     return list.GetList().Count;
                 }
-                else if (DataSource is ICollection)
+                else if (oDataSource is ICollection)
                 {
-                    ICollection list = DataSource as ICollection;
+                    ICollection list = oDataSource as ICollection;
                     return list.Count;
                 }
-                else if (DataSource is IEnumerable)
+                else if (oDataSource is IEnumerable)
                 {
-                    IEnumerable en = DataSource as IEnumerable;
+                    IEnumerable en = oDataSource as IEnumerable;
                     int iCount = 0;
                     IEnumerator enumerator = en.GetEnumerator();
                     while (enumerator.MoveNext())
