@@ -238,8 +238,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		#region internal ButtonBar Management
 		private ButtonBarItem ParseBarButtonID(string barButtonID)
 		{
-			char[] cs = { '~' };
-			string[] parts = barButtonID.Split(cs);
+			char[] separator = { '~' };
+			string[] parts = barButtonID.Split(separator);
 
 			if(parts != null && parts.Length == 2)
 			{

@@ -234,7 +234,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public static string GetTableElementKey(object tableElement)
 		{
-			string str = string.Empty;
+			string key = string.Empty;
 			object parentEl = null;
 			if(tableElement is ChildTable)
 			{
@@ -242,7 +242,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				// if child, specify a delimiter that identifies a child ^ nestedtable
 				if(child.ParentNestedTable != null)
 				{
-					str = NestedTableTag + child.ParentNestedTable.ParentRecord.NestedTables.IndexOf(child.ParentNestedTable);
+					key = NestedTableTag + child.ParentNestedTable.ParentRecord.NestedTables.IndexOf(child.ParentNestedTable);
 					GridChildTable childTable = child as GridChildTable;
 					Record correctParentRecord = childTable.Engine.ParentControl.CorrectParentRecord;
 					if(correctParentRecord != null && correctParentRecord.ParentTable == child.ParentNestedTable.ParentRecord.ParentTable)
@@ -256,19 +256,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				}
 				else
 				{
-					str = TopGroupTag;
+					key = TopGroupTag;
 				}
 			}
 			else if(tableElement is Group)
 			{
 				Group g = tableElement as Group;
-				str = GetGroupId(g);
+				key = GetGroupId(g);
 				parentEl = g.ParentGroup;
 			}				
 			else if(tableElement is Record)
 			{
 				Record r = tableElement as Record;
-				str = GetRecordId(r);
+				key = GetRecordId(r);
 				parentEl = r.ParentGroup;
 			}
 
@@ -279,10 +279,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
 			if(parentKey != string.Empty)
 			{
-				str = parentKey + "^" + str;
+				key = parentKey + "^" + key;
 			}
 
-			return str;		
+			return key;		
 		}
 
 		public static GridColumnDescriptor GetColumn(string colName, ChildTable table)
@@ -298,11 +298,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				if(group.Groups.Count >0)
 				{
-					foreach(Group group1 in group.Groups)
+					foreach(Group childGroup in group.Groups)
 					{
-						if(((GridTableDescriptor)group1.ParentTable.TableDescriptor).Columns.Contains(colName))
+						if(((GridTableDescriptor)childGroup.ParentTable.TableDescriptor).Columns.Contains(colName))
 						{
-							column = ((GridTableDescriptor)group1.ParentTable.TableDescriptor).Columns[colName];
+							column = ((GridTableDescriptor)childGroup.ParentTable.TableDescriptor).Columns[colName];
 							break;
 						}
 					}
