@@ -227,14 +227,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private void ProcessClientEvent(string eventArgument)
 		{
 			string type = string.Empty;
+			string sourceType = string.Empty;
 			string activeElement = string.Empty;
-			string assistElement = string.Empty;
 			string argument = string.Empty;
 			ParseEventArgument(eventArgument,ref type, 
-				ref activeElement, ref assistElement, 
+				ref sourceType, ref activeElement, 
 				ref argument);
 
-            if (type != string.Empty && assistElement != string.Empty)
+            if (type != string.Empty && activeElement != string.Empty)
             {
                 forceFocusOnGrid = true;
 
@@ -245,7 +245,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         GridTable tableSort = null;
                         bool inHeader = true;
 
-                        GridColumnDescriptor colSortDescr = Utils.GetColumnFromKey(assistElement, Table, out tableSort, out inHeader);
+                        GridColumnDescriptor colSortDescr = Utils.GetColumnFromKey(activeElement, Table, out tableSort, out inHeader);
                         
                         if (colSortDescr.TableDescriptor.TableOptions.AllowSortColumns)
                         {
@@ -258,7 +258,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                     case "GROUP":
                         CheckBrowseMode();
                         GridTable tableGroup = null;
-                        GridColumnDescriptor colGroupDescr = Utils.GetColumnFromKey(assistElement, Table, out tableGroup, out inHeader);
+                        GridColumnDescriptor colGroupDescr = Utils.GetColumnFromKey(activeElement, Table, out tableGroup, out inHeader);
 
 
                         int colIndex = Convert.ToInt32(argument);
@@ -291,30 +291,30 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "UNGROUP":
                         CheckBrowseMode();
-                        GridTable t = null;
-                        GridColumnDescriptor col = Utils.GetColumnFromKey(assistElement, Table, out t, out inHeader);
+                        GridTable tableUngroup = null;
+                        GridColumnDescriptor col = Utils.GetColumnFromKey(activeElement, Table, out tableUngroup, out inHeader);
 
                         int newIndex = Convert.ToInt32(argument);
                         if (newIndex == -1)
                             newIndex = col.index;
 
-                        if (newIndex != col.index && t.TableOptions.AllowDragColumns)
+                        if (newIndex != col.index && tableUngroup.TableOptions.AllowDragColumns)
                         {
                             if (col.index < newIndex)
                                 newIndex--;
 
-                            t.TableDescriptor.Columns.Move(col.index, newIndex);
+                            tableUngroup.TableDescriptor.Columns.Move(col.index, newIndex);
                         }
 
-                        if (t.TableDescriptor.SortedColumns.Contains(col.MappingName))
-                            t.TableDescriptor.SortedColumns.Remove(col.MappingName);
+                        if (tableUngroup.TableDescriptor.SortedColumns.Contains(col.MappingName))
+                            tableUngroup.TableDescriptor.SortedColumns.Remove(col.MappingName);
 
-                        t.TableDescriptor.GroupedColumns.Remove(col.MappingName);
+                        tableUngroup.TableDescriptor.GroupedColumns.Remove(col.MappingName);
 
                         break;
                     case "MOVECOLUMN":
                         GridTable tableMove = null;
-                        GridColumnDescriptor colDescr = Utils.GetColumnFromKey(assistElement, Table, out tableMove, out inHeader);
+                        GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out tableMove, out inHeader);
 
                         int newToIndex = Convert.ToInt32(argument);
 
@@ -325,11 +325,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "RESIZECOLUMN":
-                        ResizeColumn(assistElement, argument);
+                        ResizeColumn(activeElement, argument);
                         break;
 
                     case "GROUP_EXPAND":
-                        object target = Utils.GetTableElement(assistElement, Table);
+                        object target = Utils.GetTableElement(activeElement, Table);
                         if (target is Group)
                         {
                             ((Group)target).IsExpanded = !((Group)target).IsExpanded;
@@ -352,7 +352,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "START_EDIT":
                         bool forward = true;
-                        if (activeElement == "BB" && argument != "")
+                        if (sourceType == "BB" && argument != "")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
@@ -367,17 +367,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         this.CurrentTable.BeginEdit();
                         break;
                     case "PRINT_START":
-                        bool f = true;
-                        if (activeElement == "BB" && argument != "")
+                        bool forwardPrint = true;
+                        if (sourceType == "BB" && argument != "")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            f = !eva.Handled;
+                            forwardPrint = !eva.Handled;
                         }
 
-                        if (!f)
+                        if (!forwardPrint)
                             return;
 
                         CheckBrowseMode();
@@ -389,7 +389,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         Height = Unit.Empty;
                         Width = Unit.Empty;
 
-                        ((Group)Table.TopLevelGroup).ExpandAllGroups(false);
+                        Table.TopLevelGroup.ExpandAllGroups(false);
 
                         PageSize = 0;
 
@@ -418,7 +418,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "MOVETO":
-                        object objectToMove = Utils.GetTableElement(assistElement, Table);
+                        object objectToMove = Utils.GetTableElement(activeElement, Table);
 
                         if (objectToMove == null)
                             return;
@@ -430,13 +430,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         CheckBrowseMode();
                         bool custom = false;
 
-                        if (assistElement.StartsWith("Custom~"))
+                        if (activeElement.StartsWith("Custom~"))
                         {
-                            assistElement = assistElement.Replace("Custom~", string.Empty);
+                            activeElement = activeElement.Replace("Custom~", string.Empty);
                             custom = true;
                         }
 
-                        object targetFilter = Utils.GetTableElement(assistElement, Table);
+                        object targetFilter = Utils.GetTableElement(activeElement, Table);
 
                         if (!(targetFilter is GridColumnDescriptor))
                             return;
@@ -519,15 +519,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "FIRST":
-                        ButtonBarItem b1 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even1 = new ButtonBarItemClickEventArgs(b1);
+                        ButtonBarItem buttonFirst = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsFirst = new ButtonBarItemClickEventArgs(buttonFirst);
 
-                        OnBarButtonItemClicked(even1);
-                        if (even1.Handled)
+                        OnBarButtonItemClicked(clickArgsFirst);
+                        if (clickArgsFirst.Handled)
                             return;
 
-                        var data1 = GetData();
-                        if (data1.CanPage)
+                        var dataFirst = GetData();
+                        if (dataFirst.CanPage)
                         {
                             CurrentPage = 1;
                             DoDataBound();
@@ -539,15 +539,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "LAST":
-                        ButtonBarItem b2 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even2 = new ButtonBarItemClickEventArgs(b2);
+                        ButtonBarItem buttonLast = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsLast = new ButtonBarItemClickEventArgs(buttonLast);
 
-                        OnBarButtonItemClicked(even2);
-                        if (even2.Handled)
+                        OnBarButtonItemClicked(clickArgsLast);
+                        if (clickArgsLast.Handled)
                             return;
 
-                        var data2 = GetData();
-                        if (data2.CanPage)
+                        var dataLast = GetData();
+                        if (dataLast.CanPage)
                         {
                             int lastPageIndex = Pages;
 
@@ -561,11 +561,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "PREVPAGE":
-                        ButtonBarItem b3 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even3 = new ButtonBarItemClickEventArgs(b3);
+                        ButtonBarItem buttonPrevPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPrevPage = new ButtonBarItemClickEventArgs(buttonPrevPage);
 
-                        OnBarButtonItemClicked(even3);
-                        if (even3.Handled)
+                        OnBarButtonItemClicked(clickArgsPrevPage);
+                        if (clickArgsPrevPage.Handled)
                             return;
 
                         MovePreviousPage();
@@ -573,11 +573,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "NEXTPAGE":
-                        ButtonBarItem b4 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even4 = new ButtonBarItemClickEventArgs(b4);
+                        ButtonBarItem buttonNextPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsNextPage = new ButtonBarItemClickEventArgs(buttonNextPage);
 
-                        OnBarButtonItemClicked(even4);
-                        if (even4.Handled)
+                        OnBarButtonItemClicked(clickArgsNextPage);
+                        if (clickArgsNextPage.Handled)
                             return;
 
                         MoveNextPage();
@@ -585,11 +585,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "PREV":
-                        ButtonBarItem b5 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even5 = new ButtonBarItemClickEventArgs(b5);
+                        ButtonBarItem buttonPrev = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPrev = new ButtonBarItemClickEventArgs(buttonPrev);
 
-                        OnBarButtonItemClicked(even5);
-                        if (even5.Handled)
+                        OnBarButtonItemClicked(clickArgsPrev);
+                        if (clickArgsPrev.Handled)
                             return;
 
                         CurrentTable.CurrentRecordManager.Navigate(-1);
@@ -598,11 +598,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "NEXT":
-                        ButtonBarItem b6 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even6 = new ButtonBarItemClickEventArgs(b6);
+                        ButtonBarItem buttonNext = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsNext = new ButtonBarItemClickEventArgs(buttonNext);
 
-                        OnBarButtonItemClicked(even6);
-                        if (even6.Handled)
+                        OnBarButtonItemClicked(clickArgsNext);
+                        if (clickArgsNext.Handled)
                             return;
 
                         CurrentTable.CurrentRecordManager.Navigate(1);
@@ -611,7 +611,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
                         break;
                     case "GOTOPAGE":
-                        string newPage = assistElement;
+                        string newPage = activeElement;
 
                         if (newPage == null || newPage == "")
                             return;
@@ -620,11 +620,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         if (newPageIndex < 1)
                             return;
 
-                        ButtonBarItem b7 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even7 = new ButtonBarItemClickEventArgs(b7);
+                        ButtonBarItem buttonGoToPage = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsGoToPage = new ButtonBarItemClickEventArgs(buttonGoToPage);
 
-                        OnBarButtonItemClicked(even7);
-                        if (even7.Handled)
+                        OnBarButtonItemClicked(clickArgsGoToPage);
+                        if (clickArgsGoToPage.Handled)
                             return;
 
                         CurrentPage = newPageIndex;
@@ -633,16 +633,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
                     case "CHANGEPAGESIZE":
                         CheckBrowseMode();
-                        int newPageSize = Convert.ToInt32(assistElement);
+                        int newPageSize = Convert.ToInt32(activeElement);
 
                         if (newPageSize < 0)
                             return;
 
-                        ButtonBarItem b8 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even8 = new ButtonBarItemClickEventArgs(b8);
+                        ButtonBarItem buttonPageSize = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsPageSize = new ButtonBarItemClickEventArgs(buttonPageSize);
 
-                        OnBarButtonItemClicked(even8);
-                        if (even8.Handled)
+                        OnBarButtonItemClicked(clickArgsPageSize);
+                        if (clickArgsPageSize.Handled)
                             return;
 
                         PageSize = newPageSize;
@@ -650,17 +650,17 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         DoDataBound();
                         break;
                     case "POSTEDIT":
-                        bool fwd = true;
-                        if (activeElement == "BB")
+                        bool forwardPostEdit = true;
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            fwd = !eva.Handled;
+                            forwardPostEdit = !eva.Handled;
                         }
 
-                        if (!fwd)
+                        if (!forwardPostEdit)
                             return;
 
                         CurrentTable.EndEdit();
@@ -671,34 +671,34 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "CANCELEDIT":
-                        bool fw = true;
-                        if (activeElement == "BB")
+                        bool forwardCancelEdit = true;
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = ParseBarButtonID(argument);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            fw = !eva.Handled;
+                            forwardCancelEdit = !eva.Handled;
                         }
 
-                        if (!fw)
+                        if (!forwardCancelEdit)
                             return;
 
                         CurrentTable.CancelEdit();
                         break;
 
                     case "DELETE":
-                        bool forwardB = true;
-                        if (activeElement == "BB")
+                        bool forwardDelete = true;
+                        if (sourceType == "BB")
                         {
                             ButtonBarItem b = new ButtonBarItem(ButtonBarItemType.DeleteRow);
                             ButtonBarItemClickEventArgs eva = new ButtonBarItemClickEventArgs(b);
 
                             OnBarButtonItemClicked(eva);
-                            forwardB = !eva.Handled;
+                            forwardDelete = !eva.Handled;
                         }
 
-                        if (!forwardB)
+                        if (!forwardDelete)
                             return;
 
                         if (CurrentTable.CurrentRecord != null)
@@ -722,10 +722,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                         break;
 
                     case "CUSTOM":
-                        ButtonBarItem b9 = ParseBarButtonID(argument);
-                        ButtonBarItemClickEventArgs even9 = new ButtonBarItemClickEventArgs(b9);
+                        ButtonBarItem buttonCustom = ParseBarButtonID(argument);
+                        ButtonBarItemClickEventArgs clickArgsCustom = new ButtonBarItemClickEventArgs(buttonCustom);
 
-                        OnBarButtonItemClicked(even9);
+                        OnBarButtonItemClicked(clickArgsCustom);
                         break;
                 }
             }
@@ -750,9 +750,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             return System.Text.RegularExpressions.Regex.Replace(text, @"[\[\]*%?_]", "[$0]").Replace("'", "''");
         }
 
-        private void ParseFilterConditionString(string s, GridColumnDescriptor gcd)
+        private void ParseFilterConditionString(string filterCondition, GridColumnDescriptor gcd)
         {
-            string[] items = s.Split('\t');
+            string[] items = filterCondition.Split('\t');
 
             RecordFilterDescriptor cfd = new RecordFilterDescriptor(items[0]);
             if (items[1] == "Or")
@@ -800,8 +800,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private void ResizeColumn(string activeElement, string assistElement)
         {
             bool headers;
-            GridTable tableGroup = null;
-            GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out tableGroup, out headers);
+            GridTable columnTable = null;
+            GridColumnDescriptor colDescr = Utils.GetColumnFromKey(activeElement, Table, out columnTable, out headers);
 
             if (colDescr != null)
             {

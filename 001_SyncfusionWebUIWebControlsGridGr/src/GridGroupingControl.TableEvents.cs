@@ -433,10 +433,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
    if (pdcCache == null || equals == false)
    {
-    PropertyDescriptor[] tr = new PropertyDescriptor[this.typeProperties.Count + tdPropertiesCollection.Count];
-    this.typeProperties.CopyTo(tr, 0);
-    tdPropertiesCollection.CopyTo(tr, this.typeProperties.Count);
-    pdcCache = new PropertyDescriptorCollection(tr);
+    PropertyDescriptor[] allProperties = new PropertyDescriptor[this.typeProperties.Count + tdPropertiesCollection.Count];
+    this.typeProperties.CopyTo(allProperties, 0);
+    tdPropertiesCollection.CopyTo(allProperties, this.typeProperties.Count);
+    pdcCache = new PropertyDescriptorCollection(allProperties);
    }
 
    return pdcCache;
@@ -499,7 +499,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
   protected override System.Web.UI.WebControls.Style CreateControlStyle()
   {
-   TableStyle ret = new TableStyle((StateBag) ViewState);
+   TableStyle ret = new TableStyle(ViewState);
    ret.GridLines = GridLines.Both;
    ret.CellPadding = 0;
    ret.CellSpacing = 0;

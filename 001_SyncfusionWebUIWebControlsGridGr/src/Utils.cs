@@ -128,7 +128,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			GridTable table = gtable;
 			for ( int i = 1; i < tokens.Length; i++)
 			{
-				string tableName = (string)tokens[i];
+				string tableName = tokens[i];
 				table = table.RelatedTables [ tableName] as GridTable;
 				if ( null == table ) 
 				{
@@ -234,7 +234,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		public static string GetTableElementKey(object tableElement)
 		{
-			string str = string.Empty;
+			string key = string.Empty;
 			object parentEl = null;
 			if(tableElement is ChildTable)
 			{
@@ -242,7 +242,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				// if child, specify a delimiter that identifies a child ^ nestedtable
 				if(child.ParentNestedTable != null)
 				{
-					str = NestedTableTag + child.ParentNestedTable.ParentRecord.NestedTables.IndexOf(child.ParentNestedTable);
+					key = NestedTableTag + child.ParentNestedTable.ParentRecord.NestedTables.IndexOf(child.ParentNestedTable);
 					GridChildTable childTable = child as GridChildTable;
 					Record correctParentRecord = childTable.Engine.ParentControl.CorrectParentRecord;
 					if(correctParentRecord != null && correctParentRecord.ParentTable == child.ParentNestedTable.ParentRecord.ParentTable)
@@ -256,19 +256,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				}
 				else
 				{
-					str = TopGroupTag;
+					key = TopGroupTag;
 				}
 			}
 			else if(tableElement is Group)
 			{
 				Group g = tableElement as Group;
-				str = GetGroupId(g);
+				key = GetGroupId(g);
 				parentEl = g.ParentGroup;
 			}				
 			else if(tableElement is Record)
 			{
 				Record r = tableElement as Record;
-				str = GetRecordId(r);
+				key = GetRecordId(r);
 				parentEl = r.ParentGroup;
 			}
 
@@ -279,10 +279,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
 			if(parentKey != string.Empty)
 			{
-				str = parentKey + "^" + str;
+				key = parentKey + "^" + key;
 			}
 
-			return str;		
+			return key;		
 		}
 
 		public static GridColumnDescriptor GetColumn(string colName, ChildTable table)
@@ -298,11 +298,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				if(group.Groups.Count >0)
 				{
-					foreach(Group group1 in group.Groups)
+					foreach(Group childGroup in group.Groups)
 					{
-						if(((GridTableDescriptor)group1.ParentTable.TableDescriptor).Columns.Contains(colName))
+						if(((GridTableDescriptor)childGroup.ParentTable.TableDescriptor).Columns.Contains(colName))
 						{
-							column = ((GridTableDescriptor)group1.ParentTable.TableDescriptor).Columns[colName];
+							column = ((GridTableDescriptor)childGroup.ParentTable.TableDescriptor).Columns[colName];
 							break;
 						}
 					}
@@ -330,22 +330,22 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
 			char [] delimiter = {'^'};
 			string [] tokens = key.Split (delimiter);
-			object table = gtable;
+			object element = gtable;
 			foreach(string elementId in tokens)
 			{
 				bool foundElement = false;
-				if(table is Table)
+				if(element is Table)
 				{
-					Table t = table as Table;
+					Table t = element as Table;
 					if(elementId.Equals(Utils.TopGroupTag))
 					{
 						foundElement = true;
-						table = t.TopLevelGroup;
+						element = t.TopLevelGroup;
 					}
 				}
-				else if(table is Group)
+				else if(element is Group)
 				{
-					Group g = table as Group;
+					Group g = element as Group;
 					if(g.Groups.Count > 0)
 					{
 						foreach(Group subGrp in g.Groups)
@@ -353,7 +353,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							if(Utils.GetGroupId(subGrp).Equals(elementId))
 							{
 								foundElement = true;
-								table = subGrp;
+								element = subGrp;
 								break;
 							}
 						}
@@ -365,7 +365,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 							if(Utils.GetRecordId(record).Equals(elementId))
 							{
 								foundElement = true;
-								table = record;
+								element = record;
 								break;
 							}
 						}
@@ -376,7 +376,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						if(columnDescriptor != null)
 						{
 							foundElement = true;
-							table = columnDescriptor;
+							element = columnDescriptor;
 							break;
 						}
 					}
@@ -390,15 +390,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 								if(Utils.GetRecordId(record).Equals(elementId))
 								{
 									foundElement = true;
-									table = record;
+									element = record;
 								}
 							}
 						}
 					}
 				}
-				else if(table is Record)
+				else if(element is Record)
 				{
-					Record record = table as Record;
+					Record record = element as Record;
 					if(elementId.IndexOf(NestedTableTag) == 0)
 					{
 						string nTableStr = elementId.Substring(NestedTableTag.Length);
@@ -406,19 +406,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 						if(record.NestedTables.Count > nTableIndex)
 						{
 							foundElement = true;
-							table = record.NestedTables[nTableIndex].ChildTable;
+							element = record.NestedTables[nTableIndex].ChildTable;
 						}
 					}
 				}
 
 				if(!foundElement)
 				{
-					table = null;
+					element = null;
 					break;
 				}
 			}
 
-			return table;
+			return element;
 		}
 
 		/// <summary>
@@ -429,8 +429,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if(r.Kind == DisplayElementKind.AddNewRecord)
 			{
 			    int index = r.ParentChildTable.DisplayElements.IndexOf(r);
-				string str="#ADDNEW"+index.ToString()+"#";
-		        return str;
+		        return "#ADDNEW"+index.ToString()+"#";
 			}
 			return r.GetSourceIndex().ToString();
 		}
@@ -440,8 +439,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// </summary>
 		static string GetGroupId(Group group)
 		{
-			string groupID = group.ParentGroup.Groups.IndexOf(group).ToString();
-			return groupID;
+			return group.ParentGroup.Groups.IndexOf(group).ToString();
 		}
 
 		/// <summary>
@@ -450,7 +448,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal static string InternalGetGroupId(Group group)
 		{
 			string groupID = string.Empty;
-			foreach(object val in (object[])group.CategoryKeys)
+			foreach(object val in group.CategoryKeys)
 			{
 				if(groupID != string.Empty)
 				{

@@ -57,9 +57,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
                             new DataSourceViewSelectCallback(
                             OnDataSourceViewSelectExecuted));
 
-            DataTable dataSource = m_oDataSource as DataTable;
-
-            return dataSource;
+            return m_oDataSource as DataTable;
 		}
 
         internal static string ConvertDataSetToString(object oDataSource, XmlWriteMode xwmMode)
@@ -149,16 +147,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
             newStream.Read(buffer2, 0, size2);
             newStream.Close();
 
-            string str = Convert.ToBase64String(buffer2);
-            return str;
+            return Convert.ToBase64String(buffer2);
         }
 
         private static MemoryStream DecompressData( string sData)
         {
             byte[] buffer = Convert.FromBase64String(sData);
 
-            MemoryStream ramStream = new MemoryStream(buffer);
-            return ramStream;
+            return new MemoryStream(buffer);
         }
 
 
@@ -172,33 +168,33 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping.Common
 		}
 
         //Get the count of the rows present in the datasource
-        internal static int GetTotalRowCount(Object DataSource)
+        internal static int GetTotalRowCount(Object oDataSource)
         {
-            if (DataSource != null)
+            if (oDataSource != null)
             {
-                if (DataSource is DataView)
+                if (oDataSource is DataView)
                 {
-                    DataView dv = DataSource as DataView;
+                    DataView dv = oDataSource as DataView;
                     return dv.Count;
                 }
-                else if (DataSource is IList)
+                else if (oDataSource is IList)
                 {
-                    IList list = DataSource as IList;
+                    IList list = oDataSource as IList;
                     return list.Count;
                 }
-                else if (DataSource is IListSource)
+                else if (oDataSource is IListSource)
                 {
-                    IListSource list = DataSource as IListSource;
+                    IListSource list = oDataSource as IListSource;
                     return list.GetList().Count;
                 }
-                else if (DataSource is ICollection)
+                else if (oDataSource is ICollection)
                 {
-                    ICollection list = DataSource as ICollection;
+                    ICollection list = oDataSource as ICollection;
                     return list.Count;
                 }
-                else if (DataSource is IEnumerable)
+                else if (oDataSource is IEnumerable)
                 {
-                    IEnumerable en = DataSource as IEnumerable;
+                    IEnumerable en = oDataSource as IEnumerable;
                     int iCount = 0;
                     IEnumerator enumerator = en.GetEnumerator();
                     while (enumerator.MoveNext())
