@@ -43,7 +43,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			if(this.buttonTemplate != null)
 				return true;
 
-			foreach( ButtonBarItem bbi in( ArrayList )BarItems )
+			foreach( ButtonBarItem bbi in BarItems )
 			{
 				if( bbi.ButtonTemplate != null )
 					return true;
@@ -246,7 +246,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 				if (myState[2] != null)
 				{
-                    buttonTemplate = new CompiledTemplateBuilder((BuildTemplateMethod)Delegate.CreateDelegate(typeof(BuildTemplateMethod), ((Control)this.Owner.Owner).NamingContainer, (string)myState[2]));
+                    buttonTemplate = new CompiledTemplateBuilder((BuildTemplateMethod)Delegate.CreateDelegate(typeof(BuildTemplateMethod), this.Owner.Owner.NamingContainer, (string)myState[2]));
 				}
 			}
 		}

@@ -33,7 +33,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				{
 					if(i==index)
 					{
-						item = item_i as GridPagerItem;
+						item = item_i;
 						break;
 					}
 					i++;

@@ -19,31 +19,31 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <param name="navigatorBar">The <b>NavigatorBar</b> object to add default buttons to.</param>
 		public static void AddDefaultNavigatorBarButtons( NavigatorBar navigatorBar )
 		{
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MoveFirst ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MoveFirst ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MovePrevPage ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MovePrevPage ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MovePrev ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MovePrev ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.ChangePageSize ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.ChangePageSize ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MoveNext ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MoveNext ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MoveNextPage ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MoveNextPage ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MoveLast ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MoveLast ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.EditRow ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.EditRow ) );
 			
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.DeleteRow ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.DeleteRow ) );
 			
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.Refresh ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.Refresh ) );
 			
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.Print ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.Print ) );
 			
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.Save ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.Save ) );
 
-			((ArrayList)navigatorBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.Cancel ) );
+			navigatorBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.Cancel ) );
 		}
 
 		/// <summary>

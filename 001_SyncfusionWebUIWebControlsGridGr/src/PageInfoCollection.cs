@@ -112,7 +112,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 SuggestedVisiblePage--;
             }
-            GridCaptionSection cs = ((Syncfusion.Grouping.Group)grid.Table.TopLevelGroup).Caption as GridCaptionSection;
+            GridCaptionSection cs = grid.Table.TopLevelGroup.Caption as GridCaptionSection;
             cs.PageCount = grid.Pages;
             int cp = grid.CurrentPage;
             // A current page not below the page count is reduced by one, e.g. Pages 3 and

@@ -19,15 +19,15 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <param name="pagerBar">The <see cref="PagerBar"/> typed object, for which to add default buttons.</param>
 		public static void AddDefaultPagerBarButtons(PagerBar pagerBar)
 		{
-			((ArrayList)pagerBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MovePrevPage ) );
+			pagerBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MovePrevPage ) );
 
-			((ArrayList)pagerBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.MoveNextPage ) );
+			pagerBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.MoveNextPage ) );
 
-			((ArrayList)pagerBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.PageIndexes ) );
+			pagerBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.PageIndexes ) );
 
-			((ArrayList)pagerBar.BarItems).Add( new ButtonBarItem( ButtonBarItemType.GoToPage ) );
+			pagerBar.BarItems.Add( new ButtonBarItem( ButtonBarItemType.GoToPage ) );
 
-			((ArrayList)pagerBar.BarItems).Add(new ButtonBarItem (ButtonBarItemType.SelectPage ) );
+			pagerBar.BarItems.Add(new ButtonBarItem (ButtonBarItemType.SelectPage ) );
 		}
 
 		/// <summary>
