@@ -161,12 +161,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                 // Custom attributes are written after the built-in ones, one attribute per key.
                 if (_attributes != null)
                 {
-                    AttributeCollection attributes1 = this.Attributes;
-                    System.Collections.IEnumerator enumerator1 = attributes1.Keys.GetEnumerator();
-                    while (enumerator1.MoveNext())
+                    AttributeCollection attributes = this.Attributes;
+                    System.Collections.IEnumerator keys = attributes.Keys.GetEnumerator();
+                    while (keys.MoveNext())
                     {
-                        string text1 = (string)enumerator1.Current;
-                        writer.AddAttribute(text1, attributes1[text1]);
+                        string key = (string)keys.Current;
+                        writer.AddAttribute(key, attributes[key]);
                     }
                 }
             }
@@ -273,12 +273,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
             {
                 get
                 {
-                    object obj1 = this.ViewState["Width"];
-                    if (obj1 == null)
+                    object width = this.ViewState["Width"];
+                    if (width == null)
                     {
                         return Unit.Empty;
                     }
-                    return (Unit)obj1;
+                    return (Unit)width;
                 }
                 set
                 {
@@ -295,12 +295,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
             {
                 get
                 {
-                    object obj1 = this.ViewState["Height"];
-                    if (obj1 == null)
+                    object height = this.ViewState["Height"];
+                    if (height == null)
                     {
                         return Unit.Empty;
                     }
-                    return (Unit)obj1;
+                    return (Unit)height;
                 }
                 set
                 {
@@ -319,12 +319,12 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
             {
                 get
                 {
-                    object obj1 = this.ViewState["Skin"];
-                    if (obj1 == null)
+                    object skin = this.ViewState["Skin"];
+                    if (skin == null)
                     {
                         return PagerConstants.Default;
                     }
-                    return obj1.ToString();
+                    return skin.ToString();
                 }
                 set
                 {
@@ -360,17 +360,17 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                 // implementing IPagingContainer, or null once the Page is reached; a chain that
                 // ends in null before reaching the Page throws.
                 Control parent = this.NamingContainer;
-                IPagingContainer del = null;
-                while ((del == null) && parent != this.Page)
+                IPagingContainer pagingContainer = null;
+                while ((pagingContainer == null) && parent != this.Page)
                 {
                     if (parent == null)
                     {
                         throw new InvalidOperationException("Could not find NamingContainer control");
                     }
-                    del = parent as IPagingContainer;
+                    pagingContainer = parent as IPagingContainer;
                     parent = parent.NamingContainer;
                 }
-                return del;
+                return pagingContainer;
             }
 
             public virtual void SetPagingParameters(int startRowIndex, int maximumRows, bool databind)
@@ -544,23 +544,23 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                 this._startRowIndex = 0;
                 this._maximumRows = 12;
                 this._totalRowCount = -1;
-                object[] objArray1 = savedState as object[];
+                object[] state = savedState as object[];
                 // The array layout matches SaveControlState: base state, start index, page size,
                 // then total count.
-                if (objArray1 != null)
+                if (state != null)
                 {
-                    base.LoadControlState(objArray1[0]);
-                    if (objArray1[1] != null)
+                    base.LoadControlState(state[0]);
+                    if (state[1] != null)
                     {
-                        this._startRowIndex = (int)objArray1[1];
+                        this._startRowIndex = (int)state[1];
                     }
-                    if (objArray1[2] != null)
+                    if (state[2] != null)
                     {
-                        this._maximumRows = (int)objArray1[2];
+                        this._maximumRows = (int)state[2];
                     }
-                    if (objArray1[3] != null)
+                    if (state[3] != null)
                     {
-                        this._totalRowCount = (int)objArray1[3];
+                        this._totalRowCount = (int)state[3];
                     }
                 }
                 else
@@ -585,17 +585,17 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
 
             protected override object SaveControlState()
             {
-                object obj1 = base.SaveControlState();
+                object baseState = base.SaveControlState();
                 // Nothing is saved when the base state is empty and all three values are at their
                 // defaults.
-                if (((obj1 != null) || (this._startRowIndex != 0)) || ((this._maximumRows != 12) || (this._totalRowCount != -1)))
+                if (((baseState != null) || (this._startRowIndex != 0)) || ((this._maximumRows != 12) || (this._totalRowCount != -1)))
                 {
-                    object[] objArray1 = new object[4];
-                    objArray1[0] = obj1;
-                    objArray1[1] = (this._startRowIndex == 0) ? 0 : this._startRowIndex;
-                    objArray1[2] = (this._maximumRows == 12) ? 12 : this._maximumRows;
-                    objArray1[3] = (this._totalRowCount == -1) ? 0 : this._totalRowCount;
-                    return objArray1;
+                    object[] state = new object[4];
+                    state[0] = baseState;
+                    state[1] = (this._startRowIndex == 0) ? 0 : this._startRowIndex;
+                    state[2] = (this._maximumRows == 12) ? 12 : this._maximumRows;
+                    state[3] = (this._totalRowCount == -1) ? 0 : this._totalRowCount;
+                    return state;
                 }
                 return null;
             }
@@ -606,25 +606,25 @@ using AttributeCollection = System.Web.UI.AttributeCollection;
                 // state, which is restored only when present.
                 if (savedState != null)
                 {
-                    object[] objArray1 = (object[])savedState;
-                    base.LoadViewState(objArray1[0]);
-                    if (objArray1[1] != null)
+                    object[] state = (object[])savedState;
+                    base.LoadViewState(state[0]);
+                    if (state[1] != null)
                     {
-                        ((IStateManager)PagerItems).LoadViewState(objArray1[1]);
+                        ((IStateManager)PagerItems).LoadViewState(state[1]);
                     }
                 }
             }
 
             protected override object SaveViewState()
             {
-                object obj1 = base.SaveViewState();
+                object baseState = base.SaveViewState();
                 // Items that were never created are not saved, so an untouched collection adds
                 // nothing to view state.
-                object obj2 = (this._pagerItems != null) ? ((IStateManager)this._pagerItems).SaveViewState() : null;
-                object[] objArray1 = new object[2];
-                objArray1[0] = obj1;
-                objArray1[1] = obj2;
-                return objArray1;
+                object itemsState = (this._pagerItems != null) ? ((IStateManager)this._pagerItems).SaveViewState() : null;
+                object[] state = new object[2];
+                state[0] = baseState;
+                state[1] = itemsState;
+                return state;
             }
 
             protected override void TrackViewState()

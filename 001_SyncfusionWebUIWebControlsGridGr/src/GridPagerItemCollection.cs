@@ -29,11 +29,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			{
 				int i = 0;
 				GridPagerItem item = null;
-				foreach(GridPagerItem item_i in this)
+				foreach(GridPagerItem current in this)
 				{
 					if(i==index)
 					{
-						item = item_i;
+						item = current;
 						break;
 					}
 					i++;
@@ -49,10 +49,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		public GridPagerItemCollection CloneItems(GridPager gridPager)
 		{
-			GridPagerItemCollection cols  = new GridPagerItemCollection(gridPager);
+			GridPagerItemCollection clone  = new GridPagerItemCollection(gridPager);
 			foreach(GridPagerItem item in this)
-				cols.Add(item);
-			return cols;
+				clone.Add(item);
+			return clone;
 		}
 
 

@@ -55,8 +55,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         {           
             if (args is CommandEventArgs)
             {
-                GridPagerCommandEventArgs ge = new GridPagerCommandEventArgs(this, source, (CommandEventArgs)args);
-                this.RaiseBubbleEvent(this, ge);
+                GridPagerCommandEventArgs commandArgs = new GridPagerCommandEventArgs(this, source, (CommandEventArgs)args);
+                this.RaiseBubbleEvent(this, commandArgs);
                 return true;
             }
             return false;
