@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Web.UI.WebControls;
 using System.Web.UI;
-using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
@@ -392,19 +391,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		/// <param name="source">The source object to copy attribute values from.</param>
 		public override void Copy(BarItem source)
 		{
-			ButtonBarItem tmp = source as ButtonBarItem;
-			if(tmp != null)
+			ButtonBarItem sourceItem = source as ButtonBarItem;
+			if(sourceItem != null)
 			{
-				this.ButtonBarItemType = tmp.ButtonBarItemType;
-				this.ImageUrl = tmp.ImageUrl;
-				this.HorizontalIndent = tmp.HorizontalIndent;
-				this.Text = tmp.Text;
-				this.Tooltip = tmp.Tooltip;
-				this.EditorTooltip = tmp.EditorTooltip;
-				this.Height = tmp.Height;
-				this.Width = tmp.Width;
-				this.EditorWidth = tmp.EditorWidth;
-				this.buttonTemplate = tmp.ButtonTemplate;
+				this.ButtonBarItemType = sourceItem.ButtonBarItemType;
+				this.ImageUrl = sourceItem.ImageUrl;
+				this.HorizontalIndent = sourceItem.HorizontalIndent;
+				this.Text = sourceItem.Text;
+				this.Tooltip = sourceItem.Tooltip;
+				this.EditorTooltip = sourceItem.EditorTooltip;
+				this.Height = sourceItem.Height;
+				this.Width = sourceItem.Width;
+				this.EditorWidth = sourceItem.EditorWidth;
+				this.buttonTemplate = sourceItem.ButtonTemplate;
 			}
 			base.Copy(source);
 		}
@@ -434,20 +433,20 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		internal Unit GetEditorWidth()
 		{
 			if(!EditorWidth.IsEmpty) return EditorWidth;
-			Unit tmp = GetBtnWidth();
-			return new Unit(tmp.Value * 2,tmp.Type);
+			Unit buttonWidth = GetBtnWidth();
+			return new Unit(buttonWidth.Value * 2,buttonWidth.Type);
 		}
 		private string GetImgUrlByType(ButtonBarItemType type)
 		{
-			GridGroupingControl gg;
+			GridGroupingControl grid;
 			switch(type)
 			{
 				case ButtonBarItemType.MoveFirst:
 					return Owner.Owner.Owner.Owner.Images.GetBtnFirst();
 				case ButtonBarItemType.MovePrevPage:
-					gg = Owner.Owner.Owner.Owner;
-					if(gg.CurrentPage != 1) return gg.Images.GetBtnPrevPage();
-					return gg.Images.GetDisabledBtnPrevpage();
+					grid = Owner.Owner.Owner.Owner;
+					if(grid.CurrentPage != 1) return grid.Images.GetBtnPrevPage();
+					return grid.Images.GetDisabledBtnPrevpage();
 				case ButtonBarItemType.MovePrev:
 					return Owner.Owner.Owner.Owner.Images.GetBtnPrev();
 				case ButtonBarItemType.ChangePageSize:
@@ -455,9 +454,9 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				case ButtonBarItemType.MoveNext:
 					return Owner.Owner.Owner.Owner.Images.GetBtnNext();
 				case ButtonBarItemType.MoveNextPage:
-					gg = Owner.Owner.Owner.Owner;
-					if(!gg.CurrentPageIsLast()) return gg.Images.GetBtnNextPage();
-					return gg.Images.GetDisabledBtnNextpage();
+					grid = Owner.Owner.Owner.Owner;
+					if(!grid.CurrentPageIsLast()) return grid.Images.GetBtnNextPage();
+					return grid.Images.GetDisabledBtnNextpage();
 				case ButtonBarItemType.MoveLast:
 					return Owner.Owner.Owner.Owner.Images.GetBtnLast();
 				case ButtonBarItemType.GoToPage:
@@ -647,13 +646,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		{
     		if (savedState != null) 
 			{
-				object[] bit=(object[])savedState;
-				if(bit[0] != null) base.LoadViewState(bit[0]);
-				if(bit[1] != null) 
+				object[] state=(object[])savedState;
+				if(state[0] != null) base.LoadViewState(state[0]);
+				if(state[1] != null) 
 				{
 					BuildTemplateMethod templateMethod = 
 						(BuildTemplateMethod) Delegate.CreateDelegate(typeof(BuildTemplateMethod), 
-						this.Owner.Owner.Owner.Owner.NamingContainer,bit[1].ToString());
+						this.Owner.Owner.Owner.Owner.NamingContainer,state[1].ToString());
 					this.buttonTemplate = new CompiledTemplateBuilder(templateMethod);
 				}
 				
@@ -667,19 +666,19 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		protected override object SaveViewState() 
 		{
 			object vState = base.SaveViewState();
-			object trackBit = null;
+			object templateMethodName = null;
 
 			if(this.buttonTemplate != null && this.buttonTemplate is CompiledTemplateBuilder) 
 			{
-				FieldInfo i = this.buttonTemplate.GetType().GetField("_buildTemplateMethod", BindingFlags.NonPublic | BindingFlags.Instance);
-				BuildTemplateMethod temp = (BuildTemplateMethod) i.GetValue(this.buttonTemplate);
-				MethodInfo myMethod = temp.Method;
-				trackBit = myMethod.GetType().GetProperty("Name",BindingFlags.Public | BindingFlags.Instance).GetValue(myMethod,null);
+				FieldInfo buildMethodField = this.buttonTemplate.GetType().GetField("_buildTemplateMethod", BindingFlags.NonPublic | BindingFlags.Instance);
+				BuildTemplateMethod buildMethod = (BuildTemplateMethod) buildMethodField.GetValue(this.buttonTemplate);
+				MethodInfo myMethod = buildMethod.Method;
+				templateMethodName = myMethod.GetType().GetProperty("Name",BindingFlags.Public | BindingFlags.Instance).GetValue(myMethod,null);
 			} 
 			
-			if(vState != null || trackBit != null ) 
+			if(vState != null || templateMethodName != null ) 
 			{
-				return new object[] {vState, trackBit};
+				return new object[] {vState, templateMethodName};
 			} 
 			else 
 			{
