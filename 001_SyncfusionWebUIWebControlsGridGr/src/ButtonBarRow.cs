@@ -170,13 +170,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	
 		private void AddPageIndexButton( ButtonBarItem bbitem, bool createIndent )
 		{
-			DefaultCellRenderer d = new DefaultCellRenderer( bbitem, this, grid, createIndent, true );
+			DefaultCellRenderer renderer = new DefaultCellRenderer( bbitem, this, grid, createIndent, true );
 			string onclick = bbitem.GetBtnHandlerName() + "(event,\"" + 
 				grid.ClientID + "\" , \"" +
 				bbitem.Text + "\", \"" +
-				d.CreateBarButtonID() + "\")";
+				renderer.CreateBarButtonID() + "\")";
 			
-			d.Cell.Attributes.Add( "onclick", onclick );
+			renderer.Cell.Attributes.Add( "onclick", onclick );
 		}
 	
 		/// <summary>
@@ -560,12 +560,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			RenderUtils.AddIndentCellToRow( row, bbitem.HorizontalIndent );
 			
 			TableCell cell = RenderUtils.AddCellToRow( row );
-			WebControl wc = RenderUtils.AddEditControlToCell( cell );
-			wc.TabIndex = control.TabIndex;
-			wc.Width = bbitem.GetEditorWidth();
+			WebControl editor = RenderUtils.AddEditControlToCell( cell );
+			editor.TabIndex = control.TabIndex;
+			editor.Width = bbitem.GetEditorWidth();
 			// Editor IDs combine the grid ID, the item's editor ID and the bar key, so editor
 			// items on different bars get different IDs.
-			wc.ID = control.ID + bbitem.GetEditorId() + CreateBarButtonID();
+			editor.ID = control.ID + bbitem.GetEditorId() + CreateBarButtonID();
 		
 			string clientId = control.ClientID + bbitem.GetEditorId() + CreateBarButtonID();
             control.Scripter.AddElementID(clientId);
@@ -575,7 +575,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				control.Scripter.AddElementAttribute( clientId , "value" , val.ToString() );
 
 			if( enabled == false )
-				wc.Enabled = false;
+				editor.Enabled = false;
 		
 			control.Scripter.AddElementAttribute( clientId , "title" , bbitem.GetEditorTitle() );
 		
@@ -589,7 +589,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 					"(event, \"" + control.ClientID + "\", \"" + CreateBarButtonID() + 
 					"\")" , true );
 
-			wc.MergeStyle( bbitem.GetEditorStyle() );
+			editor.MergeStyle( bbitem.GetEditorStyle() );
 		
 			cellRef = cell;
 		
@@ -598,14 +598,14 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 				GridAutoFormatSettingBase autoFormatSettings;
 
 				autoFormatSettings = control.OwnAutoFormatImpl.GetCurrentAutoFormat();
-				wc.CssClass = autoFormatSettings.ButtonBarEditCssClass;
+				editor.CssClass = autoFormatSettings.ButtonBarEditCssClass;
 			}
 
 			Unit btnHeight = bbitem.GetBtnHeight();
 			// An unset editor height follows the button height less five pixels, so a 24px button
 			// gives a 19px box. Non-pixel button heights leave it unset.
-			if( btnHeight.Type == UnitType.Pixel && wc.Height.IsEmpty )
-				wc.Height = Unit.Pixel((int)btnHeight.Value - 5);
+			if( btnHeight.Type == UnitType.Pixel && editor.Height.IsEmpty )
+				editor.Height = Unit.Pixel((int)btnHeight.Value - 5);
 
 			// Calls the base four-argument Init, which appends the item's button after the editor
 			// without another indent and replaces cellRef with that button cell.
@@ -628,16 +628,16 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 	
 			TableCell cell = RenderUtils.AddCellToRow( row );
 
-			ArrayList vals = new ArrayList();
-			ArrayList nams = new ArrayList();
+			ArrayList values = new ArrayList();
+			ArrayList names = new ArrayList();
 	
 			int curr = control.CurrentPage;
-			int psize = control.Pages;
+			int pageCount = control.Pages;
 	
-			for( int j = 0; j < psize; j++ )
+			for( int j = 0; j < pageCount; j++ )
 			{
-				vals.Add( j + 1 );
-				nams.Add( SR.GetString("Page") + " " + (j + 1).ToString() );
+				values.Add( j + 1 );
+				names.Add( SR.GetString(SR.Page) + " " + (j + 1).ToString() );
 			}
 	
 			string pageSelCssClass = string.Empty;
@@ -655,8 +655,8 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			RenderUtils.AddComboBoxToCell( 
 				cell , 
 				control.Enabled , 
-				vals , 
-				nams ,
+				values , 
+				names ,
 				control.CurrentPage-1 ,
 				bbitem.GetBtnHandlerName() + "(event, this, \"" + 
 				control.ClientID + "\", \"" + CreateBarButtonID() + "\")" ,
