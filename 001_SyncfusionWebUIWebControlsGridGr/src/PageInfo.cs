@@ -50,12 +50,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 		public PageInfo GetFirstPage()
 		{
-			PageInfo c = this;
+			PageInfo page = this;
 
-			while (c.PrevPage != null)
-				c = c.PrevPage;
+			while (page.PrevPage != null)
+				page = page.PrevPage;
 
-			return c;
+			return page;
 		}
 
 		public void SetNewLastVisibleRow(int rowIndex, bool addPageCount)
@@ -84,10 +84,10 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			// Never removes the last remaining header, although count still goes down.
 			while (count > 0)
 			{
-				int l=GroupHeaders.Count;
+				int headerCount=GroupHeaders.Count;
 
-				if (l>1)
-					GroupHeaders.RemoveAt(l-1);
+				if (headerCount>1)
+					GroupHeaders.RemoveAt(headerCount-1);
 				count--;
 			}
 		}

@@ -114,11 +114,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
             GridCaptionSection cs = grid.Table.TopLevelGroup.Caption as GridCaptionSection;
             cs.PageCount = grid.Pages;
-            int cp = grid.CurrentPage;
+            int currentPage = grid.CurrentPage;
             // A current page not below the page count is reduced by one, e.g. Pages 3 and
             // CurrentPage 3 gives 2, while CurrentPage 1 stays 1.
-            cp = grid.Pages > cp ? cp : cp - 1;
-            cs.CurrentPage = cp;
+            currentPage = grid.Pages > currentPage ? currentPage : currentPage - 1;
+            cs.CurrentPage = currentPage;
         }
 
         public PageInfo VisiblePage
@@ -238,7 +238,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// <summary>
         /// First marks the enclosing group as having a child, so EndGroup keeps its headers. It
         /// then makes sure a page exists before pushing the group. A caption row the group shows
-        /// becomes its first header and goes on the page with flag true. For any other element the
+        /// becomes its first header and goes on the page with addPageCount true. For any other element the
         /// header info holds a null caption, because of the as cast.
         /// </summary>
         public void BeginGroup(Group group, Element e, int index)
@@ -323,7 +323,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         }
 
         /// <summary>
-        /// Goes straight to the current page field with flag false, skipping header tracking, the
+        /// Goes straight to the current page field with addPageCount false, skipping header tracking, the
         /// current-record check, end-of-page handling and page creation.
         /// </summary>
         public void AddTrailingElement(Element e, int index)
@@ -337,7 +337,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// repeated on new pages. The first such header, caption, record or trailing element
         /// instead marks every open group as having a record.
         /// </summary>
-        public void AddElement(Element e, int index, bool isRecordsTrailingElement, bool bFlag)
+        public void AddElement(Element e, int index, bool isRecordsTrailingElement, bool addPageCount)
         {
             GroupHeaderInfo ghi = groupVsGroupHeaders[CurrentGroup] as GroupHeaderInfo;
             if (e.Kind != DisplayElementKind.ColumnHeader &&
@@ -352,7 +352,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 SetRecordSeenOnAllGroups();
             }
-            AddToPage(e, index, bFlag);
+            AddToPage(e, index, addPageCount);
         }
 
         private void SetRecordSeenOnAllGroups()
@@ -391,11 +391,11 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             }
         }
 
-        private void AddToPage(Element e, int index, bool bFlag)
+        private void AddToPage(Element e, int index, bool addPageCount)
         {
             CheckIsCurrentRecord(e);
-            // When CanAdd rejects the element, the page always gets false regardless of bFlag.
-            CurrentPageInfo.SetNewLastVisibleRow(index, !CanAdd(e) ? false : bFlag);
+            // When CanAdd rejects the element, the page always gets false regardless of addPageCount.
+            CurrentPageInfo.SetNewLastVisibleRow(index, !CanAdd(e) ? false : addPageCount);
             if (_currentPageInfo.EndOfPageReached)
             {
                 OnEndOfPageReached(e);
@@ -472,8 +472,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private void CreateNewPage()
         {
-            PageInfo pi = new PageInfo(_currentPageInfo, gpi.PageSize);
-            this._currentPageInfo = pi;
+            this._currentPageInfo = new PageInfo(_currentPageInfo, gpi.PageSize);
             AddAllPartialGroupHeadersToCurrentPage();
         }
 
@@ -490,22 +489,22 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
                 Element prevEl = null;
                 foreach (Element el in headers)
                 {
-                    bool flag = true;
+                    bool increaseRowCount = true;
                     CheckIsCurrentRecord(el);
                     if (prevEl != null)
                     {
-                        // Flag is false only for two consecutive nested-table headers of the same
+                        // increaseRowCount is false only for two consecutive nested-table headers of the same
                         // parent table.
                         if (prevEl.Kind == DisplayElementKind.NestedTable &&
                             el.Kind == DisplayElementKind.NestedTable)
                         {
                             // check if this is a nested child table caption...
-                            flag = prevEl.ParentTable != el.ParentTable;
+                            increaseRowCount = prevEl.ParentTable != el.ParentTable;
                         }
                     }
 
                     // if this is the first element of a child table, indent it (if setting is true). otherwise no indent.
-                    _currentPageInfo.AddGroupHeader(el, flag);
+                    _currentPageInfo.AddGroupHeader(el, increaseRowCount);
                     prevEl = el;
                 }
             }
