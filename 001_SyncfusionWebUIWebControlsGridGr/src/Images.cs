@@ -90,13 +90,13 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["Indicator"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("Indicator.gif") : (string)value;
+                    "Indicator.gif" : (string)value;
 
             }
             set
             {
                 ViewState["Indicator"] = value != Owner.ImageFilesPath +
-                                         ("Indicator.gif") ? value : null;
+                                         "Indicator.gif" ? value : null;
                 Changed();
             }
         }
@@ -138,7 +138,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeIndicator()
         {
-            if (Indicator == Owner.ImageFilesPath + ("Indicator.gif"))
+            if (Indicator == Owner.ImageFilesPath + "Indicator.gif")
                 return false;
             else
                 return true;
@@ -162,12 +162,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnFirst"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnFirst.gif") : (string)value;
+                    "btnFirst.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnFirst"] = value != Owner.ImageFilesPath +
-                                        ("btnFirst.gif") ? value : null;
+                                        "btnFirst.gif" ? value : null;
                 Changed();
             }
         }
@@ -183,7 +183,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnFirst()
         {
-            if (BtnFirst == Owner.ImageFilesPath + ("btnFirst.gif"))
+            if (BtnFirst == Owner.ImageFilesPath + "btnFirst.gif")
                 return false;
             else
                 return true;
@@ -207,12 +207,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnPrevPage"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnPrevpage.gif") : (string)value;
+                    "btnPrevpage.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnPrevPage"] = value != Owner.ImageFilesPath +
-                                           ("btnPrevpage.gif") ? value : null;
+                                           "btnPrevpage.gif" ? value : null;
                 Changed();
             }
         }
@@ -227,7 +227,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnPrevPage()
         {
-            if (BtnPrevPage == Owner.ImageFilesPath + ("btnPrevpage.gif"))
+            if (BtnPrevPage == Owner.ImageFilesPath + "btnPrevpage.gif")
                 return false;
             else
                 return true;
@@ -252,12 +252,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnPrev"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnPrev.gif") : (string)value;
+                    "btnPrev.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnPrev"] = value != Owner.ImageFilesPath +
-                                       ("btnPrev.gif") ? value : null;
+                                       "btnPrev.gif" ? value : null;
                 Changed();
             }
         }
@@ -272,7 +272,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnPrev()
         {
-            if (BtnPrev == Owner.ImageFilesPath + ("btnPrev.gif"))
+            if (BtnPrev == Owner.ImageFilesPath + "btnPrev.gif")
                 return false;
             else
                 return true;
@@ -296,12 +296,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnChPS"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnPgsize.gif") : (string)value;
+                    "btnPgsize.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnChPS"] = value != Owner.ImageFilesPath +
-                                       ("btnPgsize.gif") ? value : null;
+                                       "btnPgsize.gif" ? value : null;
                 Changed();
             }
         }
@@ -316,7 +316,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnChPS()
         {
-            if (BtnChPS == Owner.ImageFilesPath + ("btnPgsize.gif"))
+            if (BtnChPS == Owner.ImageFilesPath + "btnPgsize.gif")
                 return false;
             else
                 return true;
@@ -340,12 +340,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnNext"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnNext.gif") : (string)value;
+                    "btnNext.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnNext"] = value != Owner.ImageFilesPath +
-                                       ("btnNext.gif") ? value : null;
+                                       "btnNext.gif" ? value : null;
                 Changed();
             }
         }
@@ -360,7 +360,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnNext()
         {
-            if (BtnNext == Owner.ImageFilesPath + ("btnNext.gif"))
+            if (BtnNext == Owner.ImageFilesPath + "btnNext.gif")
                 return false;
             else
                 return true;
@@ -385,12 +385,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnNextPage"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnNextpage.gif") : (string)value;
+                    "btnNextpage.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnNextPage"] = value != Owner.ImageFilesPath +
-                                           ("btnNextpage.gif") ? value : null;
+                                           "btnNextpage.gif" ? value : null;
                 Changed();
             }
         }
@@ -405,7 +405,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnNextPage()
         {
-            if (BtnNextPage == Owner.ImageFilesPath + ("btnNextpage.gif"))
+            if (BtnNextPage == Owner.ImageFilesPath + "btnNextpage.gif")
                 return false;
             else
                 return true;
@@ -429,12 +429,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnLast"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnLast.gif") : (string)value;
+                    "btnLast.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnLast"] = value != Owner.ImageFilesPath +
-                                       ("btnLast.gif") ? value : null;
+                                       "btnLast.gif" ? value : null;
                 Changed();
             }
         }
@@ -449,7 +449,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnLast()
         {
-            if (BtnLast == Owner.ImageFilesPath + ("btnLast.gif"))
+            if (BtnLast == Owner.ImageFilesPath + "btnLast.gif")
                 return false;
             else
                 return true;
@@ -473,12 +473,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnPrev"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnPrev.gif") : (string)value;
+                    "disabled_btnPrev.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnPrev"] = value != Owner.ImageFilesPath +
-                                               ("disabled_btnPrev.gif") ? value : null;
+                                               "disabled_btnPrev.gif" ? value : null;
                 Changed();
             }
         }
@@ -493,7 +493,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnPrev()
         {
-            return DisabledBtnPrev != Owner.ImageFilesPath + ("disabled_btnPrev.gif");
+            return DisabledBtnPrev != Owner.ImageFilesPath + "disabled_btnPrev.gif";
         }
 
         private void ResetDisabledBtnPrev()
@@ -514,12 +514,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnNext"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnNext.gif") : (string)value;
+                    "disabled_btnNext.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnNext"] = value != Owner.ImageFilesPath +
-                                               ("disabled_btnNext.gif") ? value : null;
+                                               "disabled_btnNext.gif" ? value : null;
                 Changed();
             }
         }
@@ -534,7 +534,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnNext()
         {
-            return DisabledBtnNext != Owner.ImageFilesPath + ("disabled_btnNext.gif");
+            return DisabledBtnNext != Owner.ImageFilesPath + "disabled_btnNext.gif";
         }
 
         private void ResetDisabledBtnNext()
@@ -554,12 +554,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnFirst"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnFirst.gif") : (string)value;
+                    "disabled_btnFirst.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnFirst"] = value != Owner.ImageFilesPath +
-                                                ("disabled_btnFirst.gif") ? value : null;
+                                                "disabled_btnFirst.gif" ? value : null;
                 Changed();
             }
         }
@@ -574,7 +574,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnFirst()
         {
-            return DisabledBtnFirst != Owner.ImageFilesPath + ("disabled_btnFirst.gif");
+            return DisabledBtnFirst != Owner.ImageFilesPath + "disabled_btnFirst.gif";
         }
 
         private void ResetDisabledBtnFirst()
@@ -595,12 +595,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnLast"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnLast.gif") : (string)value;
+                    "disabled_btnLast.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnLast"] = value != Owner.ImageFilesPath +
-                                               ("disabled_btnLast.gif") ? value : null;
+                                               "disabled_btnLast.gif" ? value : null;
                 Changed();
             }
         }
@@ -615,7 +615,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnLast()
         {
-            return DisabledBtnLast != Owner.ImageFilesPath + ("disabled_btnLast.gif");
+            return DisabledBtnLast != Owner.ImageFilesPath + "disabled_btnLast.gif";
         }
 
         private void ResetDisabledBtnLast()
@@ -636,12 +636,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnNextpage"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnNextpage.gif") : (string)value;
+                    "disabled_btnNextpage.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnNextpage"] = value != Owner.ImageFilesPath +
-                                                   ("disabled_btnNextpage.gif") ? value : null;
+                                                   "disabled_btnNextpage.gif" ? value : null;
                 Changed();
             }
         }
@@ -656,7 +656,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnNextpage()
         {
-            return DisabledBtnNextpage != Owner.ImageFilesPath + ("disabled_btnNextpage.gif");
+            return DisabledBtnNextpage != Owner.ImageFilesPath + "disabled_btnNextpage.gif";
         }
 
         private void ResetDisabledBtnNextpage()
@@ -677,12 +677,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["DisabledBtnPrevpage"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("disabled_btnPrevpage.gif") : (string)value;
+                    "disabled_btnPrevpage.gif" : (string)value;
             }
             set
             {
                 ViewState["DisabledBtnPrevpage"] = value != Owner.ImageFilesPath +
-                                                   ("disabled_btnPrevpage.gif") ? value : null;
+                                                   "disabled_btnPrevpage.gif" ? value : null;
                 Changed();
             }
         }
@@ -697,7 +697,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeDisabledBtnPrevpage()
         {
-            return DisabledBtnPrevpage != Owner.ImageFilesPath + ("disabled_btnPrevpage.gif");
+            return DisabledBtnPrevpage != Owner.ImageFilesPath + "disabled_btnPrevpage.gif";
         }
 
         private void ResetDisabledBtnPrevpage()
@@ -718,12 +718,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnPrint"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnPrint.gif") : (string)value;
+                    "btnPrint.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnPrint"] = value != Owner.ImageFilesPath +
-                                        ("btnPrint.gif") ? value : null;
+                                        "btnPrint.gif" ? value : null;
                 Changed();
             }
         }
@@ -738,7 +738,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnPrint()
         {
-            return BtnPrint != Owner.ImageFilesPath + ("btnPrint.gif");
+            return BtnPrint != Owner.ImageFilesPath + "btnPrint.gif";
         }
 
         private void ResetBtnPrint()
@@ -759,12 +759,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["NewRow"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("Newrow.gif") : (string)value;
+                    "Newrow.gif" : (string)value;
             }
             set
             {
                 ViewState["NewRow"] = value != Owner.ImageFilesPath +
-                                      ("Newrow.gif") ? value : null;
+                                      "Newrow.gif" ? value : null;
                 Changed();
             }
         }
@@ -779,7 +779,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeNewRow()
         {
-            if (NewRow == Owner.ImageFilesPath + ("Newrow.gif"))
+            if (NewRow == Owner.ImageFilesPath + "Newrow.gif")
                 return false;
             else
                 return true;
@@ -803,12 +803,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnEdit"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnEdit.gif") : (string)value;
+                    "btnEdit.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnEdit"] = value != Owner.ImageFilesPath +
-                                       ("btnEdit.gif") ? value : null;
+                                       "btnEdit.gif" ? value : null;
                 Changed();
             }
         }
@@ -823,7 +823,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnEdit()
         {
-            if (BtnEdit == Owner.ImageFilesPath + ("btnEdit.gif"))
+            if (BtnEdit == Owner.ImageFilesPath + "btnEdit.gif")
                 return false;
             else
                 return true;
@@ -847,12 +847,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnDel"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnDel.gif") : (string)value;
+                    "btnDel.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnDel"] = value != Owner.ImageFilesPath +
-                                      ("btnDel.gif") ? value : null;
+                                      "btnDel.gif" ? value : null;
                 Changed();
             }
         }
@@ -867,7 +867,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnDel()
         {
-            if (BtnDel == Owner.ImageFilesPath + ("btnDel.gif"))
+            if (BtnDel == Owner.ImageFilesPath + "btnDel.gif")
                 return false;
             else
                 return true;
@@ -891,12 +891,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnRefresh"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnRefresh.gif") : (string)value;
+                    "btnRefresh.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnRefresh"] = value != Owner.ImageFilesPath +
-                                          ("btnRefresh.gif") ? value : null;
+                                          "btnRefresh.gif" ? value : null;
                 Changed();
             }
         }
@@ -911,7 +911,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnRefresh()
         {
-            if (BtnRefresh == Owner.ImageFilesPath + ("btnRefresh.gif"))
+            if (BtnRefresh == Owner.ImageFilesPath + "btnRefresh.gif")
                 return false;
             else
                 return true;
@@ -935,12 +935,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnSave"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnSave.gif") : (string)value;
+                    "btnSave.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnSave"] = value != Owner.ImageFilesPath +
-                                       ("btnSave.gif") ? value : null;
+                                       "btnSave.gif" ? value : null;
                 Changed();
             }
         }
@@ -955,7 +955,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnSave()
         {
-            if (BtnSave == Owner.ImageFilesPath + ("btnSave.gif"))
+            if (BtnSave == Owner.ImageFilesPath + "btnSave.gif")
                 return false;
             else
                 return true;
@@ -979,12 +979,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BtnCancel"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnCancel.gif") : (string)value;
+                    "btnCancel.gif" : (string)value;
             }
             set
             {
                 ViewState["BtnCancel"] = value != Owner.ImageFilesPath +
-                                         ("btnCancel.gif") ? value : null;
+                                         "btnCancel.gif" ? value : null;
                 Changed();
             }
         }
@@ -999,7 +999,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnCancel()
         {
-            if (BtnCancel == Owner.ImageFilesPath + ("btnCancel.gif"))
+            if (BtnCancel == Owner.ImageFilesPath + "btnCancel.gif")
                 return false;
             else
                 return true;
@@ -1023,12 +1023,12 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 object value = ViewState["BBGoToPg"];
                 return value == null ? Owner.ImageFilesPath +
-                    ("btnGotopage.gif") : (string)value;
+                    "btnGotopage.gif" : (string)value;
             }
             set
             {
                 ViewState["BBGoToPg"] = value != Owner.ImageFilesPath +
-                                        ("btnGotopage.gif") ? value : null;
+                                        "btnGotopage.gif" ? value : null;
                 Changed();
             }
         }
@@ -1043,7 +1043,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
         private bool ShouldSerializeBtnGoToPage()
         {
-            if (BtnGoToPage == Owner.ImageFilesPath + ("btnGotopage.gif"))
+            if (BtnGoToPage == Owner.ImageFilesPath + "btnGotopage.gif")
                 return false;
             else
                 return true;
