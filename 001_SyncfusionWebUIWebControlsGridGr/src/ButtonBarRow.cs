@@ -572,7 +572,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			// A null or empty value leaves the box without a value attribute.
 			if ( val != null && val != "")
-				control.Scripter.AddElementAttribute( clientId , "value" , val.ToString() );
+				control.Scripter.AddElementAttribute( clientId , "value" , val );
 
 			if( enabled == false )
 				editor.Enabled = false;
@@ -631,7 +631,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 			ArrayList values = new ArrayList();
 			ArrayList names = new ArrayList();
 	
-			int curr = control.CurrentPage;
 			int pageCount = control.Pages;
 	
 			for( int j = 0; j < pageCount; j++ )

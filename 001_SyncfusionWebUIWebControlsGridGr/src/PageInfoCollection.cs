@@ -437,7 +437,6 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         /// </summary>
         private void OnEndOfPageReached(Element e)
         {
-            GroupHeaderInfo cgi = CurrentGroupHeaderInfo;
             foreach (Group g in groupContexts)
             {
                 GroupHeaderInfo ghi = groupVsGroupHeaders[g] as GroupHeaderInfo;
