@@ -270,7 +270,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 			if( this.buttonTemplate != null && this.buttonTemplate is CompiledTemplateBuilder )
 			{
-				MethodInfo mi = ((buttonTemplate.GetType().GetField("_buildTemplateMethod", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buttonTemplate) as BuildTemplateMethod).Method);
+				MethodInfo mi = (buttonTemplate.GetType().GetField("_buildTemplateMethod", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buttonTemplate) as BuildTemplateMethod).Method;
 				myState[2] = mi.GetType().GetProperty("Name", BindingFlags.Public | BindingFlags.Instance).GetValue(mi, null);
 			}
 
