@@ -69,7 +69,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 	#region GridPagerOnDemandTotalRowCountArgs
 	/// <summary>
-	/// Wraps the <see cref="GridPanel.PagerOnDemandTotalRowCount"/> event.
+	/// Wraps the <see cref="IPagingContainer.OnDemandTotalRowCount"/> event.
 	/// </summary>
 	public class GridPagerOnDemandTotalRowCountArgs : EventArgs
 	{
@@ -80,7 +80,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 
 	#region GridPagerOnDemandDataSourceLoadArgs
 	/// <summary>
-	/// Wraps the <see cref="GridPanel.PagerOnDemandDataSourceLoad"/> event .
+	/// Wraps the <see cref="IPagingContainer.OnDemandDataSourceLoad"/> event .
 	/// </summary>
 	public class GridPagerOnDemandDataSourceLoadArgs : EventArgs
 	{
