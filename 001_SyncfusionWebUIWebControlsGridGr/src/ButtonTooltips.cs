@@ -35,7 +35,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
 		private const string GOTOPAGE = "Go to page";
 		private const string PGINDEX = "Page index";
 
-		internal ButtonTooltips(IPropertiesCollectionOwner Owner) : base(Owner) {}
+		internal ButtonTooltips(IPropertiesCollectionOwner owner) : base(owner) {}
 
 		/// <summary>
 		/// Define the tooltip displayed for the FirstRow button in the ButtonBar.

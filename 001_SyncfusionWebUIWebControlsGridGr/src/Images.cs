@@ -12,7 +12,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
     /// </summary>
     public class Images : PropertiesCollection
     {
-        internal Images(IImagePropertiesOwner Owner) : base(Owner) { }
+        internal Images(IImagePropertiesOwner owner) : base(owner) { }
         /// <summary>
         /// Gets the owner of the collection.
         /// A value implementing the <see cref="IImagePropertiesOwner"></see> interface that
