@@ -29,7 +29,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private void AddMultiRowInfo(StringBuilder stb, GridTableDescriptor td)
         {
             //set flag to indicate that multi row information has been added.
-            ismultiRowTableShown = true;
+            isMultiRowTableShown = true;
 
             if (!Page.IsPostBack && !Page.IsCallback)
             {

@@ -312,7 +312,7 @@ public partial class GridGroupingControl : CallbackDataBoundControl, IAutoFormat
         td.Style.Add(HtmlTextWriterStyle.Padding, "3px");
 
         Label lbl = new Label();
-        lbl.Text = Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization.SR.GetString("EmptyRecordsText");
+        lbl.Text = Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization.SR.GetString(SR.EmptyRecordsText);
         td.Controls.Add(lbl);
     }
 

@@ -55,7 +55,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
         private GridRow _currentRow;
         private bool ensureCurrentRecordVisible;
         internal bool recordUpdateUnsuccessful;
-        private bool ismultiRowTableShown;
+        private bool isMultiRowTableShown;
         private ButtonBarCollection buttonBars;
         private ITemplate barBtnTemplate;
         private ITemplate groupDropAreaTemplate;

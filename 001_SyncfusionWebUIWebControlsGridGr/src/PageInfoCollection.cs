@@ -461,7 +461,7 @@ namespace Syncfusion.Web.UI.WebControls.Grid.Grouping
             {
                 visibleStart = visibleEnd = 0;
             }
-            ghi.PagingCaptionText = string.Format(" " + Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization.SR.GetString("PagingCaptionText") + " ", visibleStart, visibleEnd);
+            ghi.PagingCaptionText = string.Format(" " + Syncfusion.Web.UI.WebControls.Grid.Grouping.Localization.SR.GetString(Localization.SR.PagingCaptionText) + " ", visibleStart, visibleEnd);
 
         }
 
